@@ -17,7 +17,7 @@ using System.Data.Linq;
 using System.Windows;
 using System.Linq.Expressions;
 using System.IO.Compression;
-using DradaLix.Pdf.POP;
+using static DradaLix.Pdf.POP;
 using DradaLix.Pdf;
 
 namespace DradaLix
@@ -171,7 +171,7 @@ namespace DradaLix
                             Db.Ovcas.InsertAllOnSubmit(insertedOvce);
                         }
                         break;
-                    case BonitacieDataType.Jahnice:
+                    case BonitacieDataType.Jahnicky:
                     case BonitacieDataType.Jarky:
                         // Young animals are the presented Ovca rows of the herd that have no Rodic
                         // record.
@@ -901,8 +901,9 @@ namespace DradaLix
 
                 backup.Devices.AddDevice(path, DeviceType.File);
                 backup.LogTruncation = BackupTruncateLogType.TruncateOnly;
-                // The backup runs on the same open connection through SMO.
-                backup.SqlBackup(new Server(new Microsoft.SqlServer.Management.Common.ServerConnection(Db.Connection as SqlConnection)));
+                // SMO runs the backup on a connection of its own client, built from the same
+                // connection string.
+                backup.SqlBackup(new Server(new Microsoft.SqlServer.Management.Common.ServerConnection(new Microsoft.Data.SqlClient.SqlConnection(Db.Connection.ConnectionString))));
             }
             catch (Exception ex)
             {
@@ -937,8 +938,11 @@ namespace DradaLix
             //Change to master database before restoring
             Db.Connection.ChangeDatabase("master");
 
-            //restore
-            restore.SqlRestore(new Server(new Microsoft.SqlServer.Management.Common.ServerConnection(Db.Connection as SqlConnection)));
+            //restore on a connection of SMO's own client, also moved to master
+            var restoreConnection = new Microsoft.Data.SqlClient.SqlConnection(Db.Connection.ConnectionString);
+            restoreConnection.Open();
+            restoreConnection.ChangeDatabase("master");
+            restore.SqlRestore(new Server(new Microsoft.SqlServer.Management.Common.ServerConnection(restoreConnection)));
             Db.Connection.ChangeDatabase(restore.Database);
 
             return true;

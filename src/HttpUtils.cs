@@ -21,14 +21,14 @@ namespace DradaLix
         public event DownloadProgressChangedEventHandler DL_InstallerProgressChanged;
         public event AsyncCompletedEventHandler DL_InstallerCompleted;
 
-        private readonly string DOWNLOAD_SERVER_ADDRESS = "http://registry.example/transfer/download.aspx?id=";
+        private readonly string DOWNLOAD_SERVER_ADDRESS = Properties.Settings.Default.DownloadServerAddress;
 
-        private readonly string UPLOAD_SERVER_ADDRESS = "http://registry.example/transfer/upload.aspx?id=";
+        private readonly string UPLOAD_SERVER_ADDRESS = Properties.Settings.Default.UploadServerAddress;
 
         private readonly string REQUEST_FORMAT_STRING = "{0}{1}&val={2}{3}";
 
         /************************ DOWNLOAD URI ******************************/
-        private readonly Uri UPDATE_INSTALLER_URL = new Uri(@"http://downloads.example/stiah/soft/DradaLix/DradaLixInstaller.msi");
+        private readonly Uri UPDATE_INSTALLER_URL = new Uri(Properties.Settings.Default.UpdateInstallerUrl);
 
         private readonly string LOGIN = "&data=login";
 
@@ -268,7 +268,7 @@ namespace DradaLix
                     {
                         throw new ArgumentException("Nespravny typ dat");
                     }
-                    uploadData.VytlacenePOP = MainWindow.isZchokLogged ? DatabaseUtils.Instance.GetVytlacenePOP().ToList() : null;
+                    uploadData.VytlacenePOP = MainWindow.isFensaliaLogged ? DatabaseUtils.Instance.GetVytlacenePOP().ToList() : null;
                     dataJSON = JsonConvert.SerializeObject(uploadData,
                         Formatting.Indented, new JsonSerializerSettings
                         {

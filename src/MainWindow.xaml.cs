@@ -225,6 +225,13 @@ namespace DradaLix
             }
         }
 
+        private void NakupnyTrhBaranInitialized(object sender, EventArgs e)
+        {
+            // Joined here: in a template, a handler named on a control of this assembly is looked
+            // up at run time on the control itself, not on the window.
+            ((NakupnyTrhBaran)((Grid)sender).Children[0]).ShowAnimalEvent += NakupnyTrhZobrazKatCislo;
+        }
+
         private void NakupnyTrhZobrazKatCislo(object sender, RoutedEventArgs e)
         {
             string number = (e as NakupneTrhy.ShowAnimalEventArgs).AnimalId;
@@ -846,18 +853,14 @@ namespace DradaLix
 
         private void ShowCataloguePanel(BonitaciaCatalogueType catalogueType)
         {
-            // The four-year catalogue type opens no panel here.
-            if (catalogueType != BonitaciaCatalogueType.BONITACIE_STVROCNEHO_KATALOGU)
+            // A panel that is already open is switched to the new type rather than replaced.
+            if (CurrentContent is BonitaciaKatalogyVyberStadPanel)
             {
-                // A panel that is already open is switched to the new type rather than replaced.
-                if (CurrentContent is BonitaciaKatalogyVyberStadPanel)
-                {
-                    (CurrentContent as BonitaciaKatalogyVyberStadPanel).ChangeCatalogueType(catalogueType);
-                }
-                else
-                {
-                    CurrentContent = new BonitaciaKatalogyVyberStadPanel(catalogueType, IsFensaliaLogged);
-                }
+                (CurrentContent as BonitaciaKatalogyVyberStadPanel).ChangeCatalogueType(catalogueType);
+            }
+            else
+            {
+                CurrentContent = new BonitaciaKatalogyVyberStadPanel(catalogueType, IsFensaliaLogged);
             }
         }
 
@@ -906,6 +909,15 @@ namespace DradaLix
             var zvieraItem = (CurrentContent as RodokmenZoznamZvierat).SelectedZviera;
             zvieraItem.PreviousPage = CurrentContent;
             CurrentContent = zvieraItem;
+        }
+
+        private void RodokmenUserControlInitialized(object sender, EventArgs e)
+        {
+            // Joined here for the same reason as NakupnyTrhBaranInitialized.
+            var rodokmen = (RodokmenUserControl)((Grid)sender).Children[0];
+            rodokmen.NavigateBack += NavigateBack;
+            rodokmen.RodicSelected += RodicSelected;
+            rodokmen.PotomokSelected += PotomokSelected;
         }
 
         private void NavigateBack(object sender, RoutedEventArgs e)
@@ -976,7 +988,15 @@ namespace DradaLix
 
         private void GoBack(object sender, RoutedEventArgs e)
         {
+            // The herds in the list show the same view without its detail.
+            DetailBonitacieAllowBack = false;
             ShowPreviousContent();
+        }
+
+        private void DetailBonitacieInitialized(object sender, EventArgs e)
+        {
+            // Joined here for the same reason as NakupnyTrhBaranInitialized.
+            ((DetailBonitacie)((Grid)sender).Children[0]).NavigateBack += GoBack;
         }
 
         private void ZoznamBonitacii_MenovkaSelected(object sender, RoutedEventArgs e)

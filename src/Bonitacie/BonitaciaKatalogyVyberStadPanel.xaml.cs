@@ -429,7 +429,7 @@ namespace DradaLix.Bonitacie
             if (animals.Count == 0) return null;
             // Sorts the caller's list in place. This must precede func, because the callers'
             // lambdas copy the list with ToList and need it already ordered.
-            animals.Sort(new OvcaComparer(SortByCEHZ ? Sorting.CEHZ : Sorting.IDJZD));
+            animals.Sort(new OvcaComparer(SortByCEHZ ? Sorting.CEHZ : Sorting.LUC));
             string pohlavie = string.Empty;
             // Label rule: all parents gives "Ovce"; all young females born this year gives
             // "Jahnicky"; anything else, mixed lists included, gives "Jarky".
@@ -505,14 +505,14 @@ namespace DradaLix.Bonitacie
                 sortType = "Jarky";
             }
 
-            animals.Sort(new OvcaComparer(SortByCEHZ ? Sorting.CEHZ : Sorting.IDJZD));
+            animals.Sort(new OvcaComparer(SortByCEHZ ? Sorting.CEHZ : Sorting.LUC));
             yield return KatalogBonitacie.After(FileIOManager.GetFullName(FileFormat.PDF, FileType.BONITACIE,
                 $"{ menovka.KrajOkres }{ menovka.Podnik }{ menovka.Stado }, Po bonitacii-{ sortType }"), menovka, animals);
         }
 
         private IEnumerable<System.IO.FileInfo> GetAfterKatalogyOvce(List<Rodic> animals, MenovkaModel menovka)
         {
-            animals.Sort(new OvcaComparer(SortByCEHZ ? Sorting.CEHZ : Sorting.IDJZD));
+            animals.Sort(new OvcaComparer(SortByCEHZ ? Sorting.CEHZ : Sorting.LUC));
 
             yield return KatalogBonitacie.After(FileIOManager.GetFullName(FileFormat.PDF, FileType.BONITACIE,
                 $"{ menovka.KrajOkres }{ menovka.Podnik }{ menovka.Stado }, Po bonitacii-Ovce"), menovka, animals);

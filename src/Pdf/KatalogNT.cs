@@ -2,7 +2,6 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 using DradaLix.Animals;
 using DradaLix.db;
-using DradaLix.Helper;
 using DradaLix.Models;
 using System;
 using System.Linq;

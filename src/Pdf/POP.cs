@@ -1,10 +1,6 @@
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using DradaLix.Animals;
-using DradaLix.Controls;
-using DradaLix.DatabaseConnection;
-using DradaLix.DatabaseConnection.Models;
-using DradaLix.Dialogs;
 using DradaLix.Models;
 using System;
 using System.Collections.Generic;
@@ -50,7 +46,7 @@ namespace DradaLix.Pdf
                 PdfWriter writer = PdfWriter.GetInstance(document, stream);
                 // The page template is chosen the same way as the layout: only Baran gets the ram
                 // form, and every other T gets the goat form.
-                writer.PageEvent = new PdfEvents(trh, (typeof(T) == typeof(Baran)) ? Tlaciva.NakupnyListBaranov : Tlaciva.NakupnyListKoz);
+                writer.PageEvent = new PdfEvents(trh, (typeof(T) == typeof(Baran)) ? Tlaciva.OvcaPOP : Tlaciva.CapPOP);
                 try
                 {
                     document.Open();

@@ -25,7 +25,7 @@ namespace DradaLix.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.ConnectionString)]
-        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=(LocalDB)\\MSSQLLocalDB;AttachDbFilename=|DataDirectory|\\dradaLixDb.mdf;Initial Catalog=dradaLixDb;Integrated Security=True")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=(LocalDB)\\MSSQLLocalDB;AttachDbFilename=|DataDirectory|\\dradaLixDb.mdf;Integrated Security=True")]
         public string dbConnectionString {
             get {
                 return ((string)(this["dbConnectionString"]));
@@ -35,7 +35,7 @@ namespace DradaLix.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.ConnectionString)]
-        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=(LocalDB)\\MSSQLLocalDB;AttachDbFilename=|DataDirectory|\\plemennaKnihaDb.mdf;Initial Catalog=plemennaKnihaDb;Integrated Security=True")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Data Source=(LocalDB)\\MSSQLLocalDB;AttachDbFilename=|DataDirectory|\\plemennaKnihaDb.mdf;Integrated Security=True")]
         public string PlemennaKnihaDBConnectionString {
             get {
                 return ((string)(this["PlemennaKnihaDBConnectionString"]));
