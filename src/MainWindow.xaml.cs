@@ -53,6 +53,12 @@ namespace DradaLix
             OfferBackupOnClose = true;
             //Environment.SpecialFolder.ApplicationData -> C:\Users\User\AppData\Roaming
             AppDomain.CurrentDomain.SetData("DataDirectory", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\RALRATRO\DradaLix");
+            // The backups folder of the data directory and the document folders are made when missing.
+            Directory.CreateDirectory(AppDomain.CurrentDomain.GetData("DataDirectory") + @"\backups");
+            foreach (FieldInfo fileType in typeof(FileType).GetFields(BindingFlags.Public | BindingFlags.Static))
+            {
+                Directory.CreateDirectory((fileType.GetValue(null) as FileType).DirectoryPath);
+            }
             // Silent check at construction. Timeouts, connection errors and "no updates" show no
             // message, but an accepted update still backs up, shuts down and runs the installer.
             Update(false);

@@ -533,9 +533,9 @@ namespace DradaLix.Bonitacie
 							if ((
 								plemeno.Contains(3, "C")
 									&& (
-										(plemeno.SC_Plemena1.Equals("C") || plemeno.SC_Plemena1.Equals("LC") || plemeno.SC_Plemena1.Equals("VF"))
-										&& (plemeno.SC_Plemena2.Equals("C") || plemeno.SC_Plemena2.Equals("LC") || plemeno.SC_Plemena2.Equals("VF"))
-										&& (plemeno.SC_Plemena3.Equals("LC") || plemeno.SC_Plemena3.Equals("VF"))
+										(plemeno.SC_Plemena1?.KodPlemena == "C" || plemeno.SC_Plemena1?.KodPlemena == "LC" || plemeno.SC_Plemena1?.KodPlemena == "VF")
+										&& (plemeno.SC_Plemena2?.KodPlemena == "C" || plemeno.SC_Plemena2?.KodPlemena == "LC" || plemeno.SC_Plemena2?.KodPlemena == "VF")
+										&& (plemeno.SC_Plemena3?.KodPlemena == "LC" || plemeno.SC_Plemena3?.KodPlemena == "VF")
 									)) || (string.IsNullOrEmpty(plemeno.SC_Plemena3?.KodPlemena) && int.Parse(plemeno.PodielKrvi.Kod) > 1)
 							)
 							{
@@ -546,9 +546,9 @@ namespace DradaLix.Bonitacie
 							else if ((
 								plemeno.Contains(3, "ZV")
 									&& (
-										(plemeno.SC_Plemena1.Equals("ZV") || plemeno.SC_Plemena1.Equals("LC") || plemeno.SC_Plemena1.Equals("VF"))
-										&& (plemeno.SC_Plemena2.Equals("ZV") || plemeno.SC_Plemena2.Equals("LC") || plemeno.SC_Plemena2.Equals("VF"))
-										&& (plemeno.SC_Plemena3.Equals("LC") || plemeno.SC_Plemena3.Equals("VF"))
+										(plemeno.SC_Plemena1?.KodPlemena == "ZV" || plemeno.SC_Plemena1?.KodPlemena == "LC" || plemeno.SC_Plemena1?.KodPlemena == "VF")
+										&& (plemeno.SC_Plemena2?.KodPlemena == "ZV" || plemeno.SC_Plemena2?.KodPlemena == "LC" || plemeno.SC_Plemena2?.KodPlemena == "VF")
+										&& (plemeno.SC_Plemena3?.KodPlemena == "LC" || plemeno.SC_Plemena3?.KodPlemena == "VF")
 									)) || (string.IsNullOrEmpty(plemeno.SC_Plemena3?.KodPlemena) && int.Parse(plemeno.PodielKrvi.Kod) > 1)
 							)
 							{
@@ -559,9 +559,9 @@ namespace DradaLix.Bonitacie
 							else if ((
 								plemeno.Contains(3, "M")
 									&& (
-										(plemeno.SC_Plemena1.Equals("M") || plemeno.SC_Plemena1.Equals("LC") || plemeno.SC_Plemena1.Equals("VF"))
-										&& (plemeno.SC_Plemena2.Equals("M") || plemeno.SC_Plemena2.Equals("LC") || plemeno.SC_Plemena2.Equals("VF"))
-										&& (plemeno.SC_Plemena3.Equals("LC") || plemeno.SC_Plemena3.Equals("VF"))
+										(plemeno.SC_Plemena1?.KodPlemena == "M" || plemeno.SC_Plemena1?.KodPlemena == "LC" || plemeno.SC_Plemena1?.KodPlemena == "VF")
+										&& (plemeno.SC_Plemena2?.KodPlemena == "M" || plemeno.SC_Plemena2?.KodPlemena == "LC" || plemeno.SC_Plemena2?.KodPlemena == "VF")
+										&& (plemeno.SC_Plemena3?.KodPlemena == "LC" || plemeno.SC_Plemena3?.KodPlemena == "VF")
 									)) || (string.IsNullOrEmpty(plemeno.SC_Plemena3?.KodPlemena) && int.Parse(plemeno.PodielKrvi.Kod) > 1)
 							)
 							{
@@ -573,9 +573,9 @@ namespace DradaLix.Bonitacie
 							}
 							else if ((
 								plemeno.Contains(3, "M") && plemeno.Contains(3, "IF") && (
-									(plemeno.SC_Plemena1.Equals("M") || plemeno.SC_Plemena1.Equals("IF") || plemeno.SC_Plemena1.Equals("LC")) &&
-									(plemeno.SC_Plemena2.Equals("M") || plemeno.SC_Plemena2.Equals("IF") || plemeno.SC_Plemena2.Equals("LC")) &&
-									(plemeno.SC_Plemena3.Equals("LC") || plemeno.SC_Plemena3.Equals("IF"))
+									(plemeno.SC_Plemena1?.KodPlemena == "M" || plemeno.SC_Plemena1?.KodPlemena == "IF" || plemeno.SC_Plemena1?.KodPlemena == "LC") &&
+									(plemeno.SC_Plemena2?.KodPlemena == "M" || plemeno.SC_Plemena2?.KodPlemena == "IF" || plemeno.SC_Plemena2?.KodPlemena == "LC") &&
+									(plemeno.SC_Plemena3?.KodPlemena == "LC" || plemeno.SC_Plemena3?.KodPlemena == "IF")
 								) || (string.IsNullOrEmpty(plemeno.SC_Plemena3?.KodPlemena) && int.Parse(plemeno.PodielKrvi.Kod) > 1))
 							)
 							{

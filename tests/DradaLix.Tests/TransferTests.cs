@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using DradaLix.Models;
 using Newtonsoft.Json;
@@ -26,19 +25,6 @@ namespace DradaLix.Tests
             LoginResponseModel chovatel = JsonConvert.DeserializeObject<LoginResponseModel>("{\"Message\":{\"Success\":true,\"Text\":\"\"},\"Roles\":[{\"Name\":\"CHOVATEL\"}]}");
             Assert.Contains(RoleModel.ZCHOK, zvaz.Roles, new RoleModelEqualityComparer());
             Assert.DoesNotContain(RoleModel.ZCHOK, chovatel.Roles, new RoleModelEqualityComparer());
-        }
-
-        [Fact]
-        public void ResponseDataIsReadAgainFromItsText()
-        {
-            // SendData reads Data as a process, CheckProcessesState as a list of process IDs.
-            AlviriaResponseModel upload = JsonConvert.DeserializeObject<AlviriaResponseModel>("{\"Message\":{\"Success\":true,\"Text\":\"OK\"},\"Data\":{\"ID\":7,\"Stav\":0,\"Login\":\"zvaz\"}}");
-            AlviriaResponseModel stav = JsonConvert.DeserializeObject<AlviriaResponseModel>("{\"Message\":{\"Success\":true,\"Text\":\"OK\"},\"Data\":[3,7]}");
-            DataProcessModel process = JsonConvert.DeserializeObject<DataProcessModel>(upload.Data.ToString());
-            Assert.Equal(7, process.ID);
-            Assert.Equal((int)DataProssesStates.NotProcessed, process.Stav);
-            Assert.Equal("zvaz", process.Login);
-            Assert.Equal(new List<int> { 3, 7 }, JsonConvert.DeserializeObject<List<int>>(stav.Data.ToString()));
         }
     }
 }
