@@ -290,7 +290,7 @@ namespace DradaLix
                         {
                             if (dataType == ProcessDataType.NAKUPNY_TRH)
                             {
-                                DatabaseUtils.Instance.MarkAsSent(uploadData.VytlacenePOP.Select(x => x.ID), Enumerable.Empty<string>());
+                                DatabaseUtils.Instance.MarkAsSent(uploadData.VytlacenePOP?.Select(x => x.ID) ?? new List<long>(), Enumerable.Empty<string>());
                                 DatabaseUtils.Instance.AddNakupnyTrhSpracovanie(JsonConvert.DeserializeObject<DataProcessModel>(response.Data.ToString()));
                             }
                             else

@@ -1071,7 +1071,7 @@ namespace DradaLix
                         }
                         else
                         {
-                            MessageBox.Show(result.Exception.Message, "Aktualizácia databázy", MessageBoxButton.OK, MessageBoxImage.Hand);
+                            MessageBox.Show("Aktualizácia databázy sa nepodarila.", "Aktualizácia databázy", MessageBoxButton.OK, MessageBoxImage.Hand);
                         }
                         
                         WorkInProgressAnnouncer.Instance.SetWorkInProgress(false, "Pracujem...");

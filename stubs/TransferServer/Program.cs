@@ -81,7 +81,10 @@ app.MapPost("/upload.aspx", async (HttpRequest request) =>
     }
     string account = (string)user["Account"];
     string data = request.Query["data"];
-    JsonNode body = JsonNode.Parse(await new StreamReader(request.Body).ReadToEndAsync());
+    // An upload is the program's LINQ to SQL rows as Newtonsoft.Json writes them, with their associations,
+    // nested deeper than the parser's default limit of 64; it is stored as it came.
+    string json = await new StreamReader(request.Body).ReadToEndAsync();
+    JsonNode body = JsonNode.Parse(json, documentOptions: new JsonDocumentOptions { MaxDepth = int.MaxValue });
     lock (stateLock)
     {
         JsonArray processes = Processes();
@@ -93,10 +96,10 @@ app.MapPost("/upload.aspx", async (HttpRequest request) =>
             int id = processes.Select(p => (int)p["ID"]).DefaultIfEmpty(0).Max() + 1;
             JsonObject process = new JsonObject { ["ID"] = id, ["Stav"] = 0, ["Login"] = account };
             processes.Add(new JsonObject { ["ID"] = id, ["Stav"] = 0, ["Login"] = account, ["Typ"] = typ });
-            File.WriteAllText(Path.Combine(stateDir, $"upload{id}.json"), body.ToJsonString());
+            File.WriteAllText(Path.Combine(stateDir, $"upload{id}.json"), json);
             int Count(string key) => body[key] is JsonArray array ? array.Count : 0;
             string text = data == "ntDataUpload"
-                ? $"Dáta boli prijaté ako spracovanie č. {id} (vytlačené POP: {Count("VytlacenePOP")})."
+                ? $"Dáta boli prijaté ako spracovanie č. {id} (zvieratá: {(body["DataTrhu"]?["data"] as JsonArray)?.Count ?? 0}, vytlačené POP: {Count("VytlacenePOP")})."
                 : $"Dáta boli prijaté ako spracovanie č. {id} (dospelé: {Count("DospeleOvce")}, mladé: {Count("MladeOvce")}, vytlačené POP: {Count("VytlacenePOP")}).";
             response = new JsonObject { ["Message"] = Message(true, text), ["Data"] = process };
         }
