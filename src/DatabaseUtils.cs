@@ -294,7 +294,7 @@ namespace DradaLix
                 .Union(GetDataForBonitacie<SM_APOTOMOK>(menovka, false, isZchokLogged, ovceCisla).Where(x => !ovceCisla.Contains(x.JEDCIS)).Select(x => Ovca.From(x))).ToList();
 
             //oznacenie predvedenych zo starších bonitacii
-            ovce.ForEach(x => { if ((x.DatumHodnotenia.GetValueOrDefault().Year != currentYear && x.Rodic.DatumVyradenia == null) || x.DatumHodnotenia == null) x.Predvedena = true; });
+            ovce.ForEach(x => { if ((x.DatumHodnotenia.GetValueOrDefault().Year != currentYear && x.Rodic?.DatumVyradenia == null) || x.DatumHodnotenia == null) x.Predvedena = true; });
 
             return ovce;
         }
@@ -1206,7 +1206,8 @@ namespace DradaLix
             using (PlemennaKnihaDataContext plemennaKnihaDb = new PlemennaKnihaDataContext())
             {
                 var potomok = plemennaKnihaDb.SM_POTOMOKs.SingleOrDefault(x => x.JEDCIS == jedcic);
-                // A missing potomok throws NullReferenceException here.
+                // An animal with no offspring row in the herd book has no parents' sections there.
+                if (potomok == null) return (null, null);
                 var otec = plemennaKnihaDb.SM_BARANs.SingleOrDefault(x => x.JEDCIS == potomok.OTCIS)?.KODPK;
                 var matka = plemennaKnihaDb.SM_BAHNICAs.SingleOrDefault(x => x.JEDCIS == potomok.MACIS)?.KODPK;
 

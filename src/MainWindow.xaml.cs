@@ -44,6 +44,11 @@ namespace DradaLix
         /// LoginWindow opened later.
         /// </summary>
         public static bool isFensaliaLogged = false;
+        /// <summary>
+        /// The user of the startup login, kept like isFensaliaLogged. Printed forms are recorded
+        /// under this account.
+        /// </summary>
+        public static UserModel loggedUser = null;
 
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -984,6 +989,8 @@ namespace DradaLix
         {
             if (!(CurrentContent is ZoznamVykonanychBonitaciiPanel))
             {
+                // A detail left through the menu leaves the flag set; the list shows no detail buttons.
+                DetailBonitacieAllowBack = false;
                 ZoznamVykonanychBonitaciiPanel zozBonPanel = new ZoznamVykonanychBonitaciiPanel();
                 zozBonPanel.MenovkaSelected += ZoznamBonitacii_MenovkaSelected;
                 zozBonPanel.LoadingError += GoBack;
@@ -1397,6 +1404,7 @@ namespace DradaLix
 
             // Keeps the startup login's Fensalia flag. Later LoginWindow instances receive it.
             IsFensaliaLogged = loginWindow.IsFensaliaLogin;
+            loggedUser = loginWindow.User;
 
             // Asks for a database update whenever the program directory was written after the last
             // recorded database update, for example after a new version is installed.

@@ -634,6 +634,7 @@ namespace DradaLix.Bonitacie
 				// CistPer1, CistPer2, HasErrors and the Sortiment scoring all read plemeno, so it
 				// must be assigned before IsCista and before any change to this record is handled.
 				plemeno = newDataContext.Plemeno;
+				IsSlovenskaDojna = plemeno.IsSlovenskaDojna;
 
 				Zameranie = (UzitkoveZameranie)plemeno.SC_Plemena1.UzitkoveZameranie.Value;
 

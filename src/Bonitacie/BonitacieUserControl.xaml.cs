@@ -400,7 +400,10 @@ namespace DradaLix.Bonitacie
                                      ?? DatabaseUtils.SelectPKOvcaByJedCis<SM_APOTOMOK>(ovca.JedinecneCislo);
                             break;
                     }
-                    return pop ? TlacivoOvce.POP(fileName, pkOvca) : TlacivoOvce.OOI(fileName, pkOvca);
+                    var tlacivo = pop ? TlacivoOvce.POP(fileName, pkOvca) : TlacivoOvce.OOI(fileName, pkOvca);
+                    // Recorded for HttpUtils.SendData, which sends the forms not yet sent as VytlacenePOP.
+                    DatabaseUtils.Instance.InsertCreatedTlacivo(pop ? Tlaciva.OvcaPOP : Tlaciva.OvcaOOI, MainWindow.loggedUser, pkOvca, pop ? POP.TypPOP.Original : (POP.TypPOP?)null);
+                    return tlacivo;
                 });
                 ShowSelectedInExplorer.FileOrFolder(file.FullName);
             }

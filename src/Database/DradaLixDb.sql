@@ -1,13 +1,15 @@
 -- The program's own database (MainDatabaseDataContext). Logical file names dradaLixDb and
--- dradaLixDb_log are the names DatabaseUtils.Restore relocates, and the log file must end in
--- "db_log.ldf" (DatabaseUtils.LogPath).
+-- dradaLixDb_log are the names DatabaseUtils.Restore relocates, and the log file is the only one of
+-- the data folder that ends in "db_log.ldf" (DatabaseUtils.LogPath). Slovak collation, so that the
+-- VARCHAR columns keep Slovak letters.
 -- Run with sqlcmd, DataDirectory being the program's data folder (%APPDATA%\RALRATRO\DradaLix):
 --   sqlcmd -S "(LocalDB)\MSSQLLocalDB" -i DradaLixDb.sql -v DataDirectory="%APPDATA%\RALRATRO\DradaLix"
 -- Column order of NakupnyTrh, Genotyp, SC_SubLin and SC_Plemena is the layout of the herd-book
 -- export's .bcp data and format files (DatabaseUtils.RodokmenUpdateDb).
 CREATE DATABASE [dradaLixDb]
     ON (NAME = dradaLixDb, FILENAME = '$(DataDirectory)\dradaLixDb.mdf')
-    LOG ON (NAME = dradaLixDb_log, FILENAME = '$(DataDirectory)\dradaLixDb_log.ldf');
+    LOG ON (NAME = dradaLixDb_log, FILENAME = '$(DataDirectory)\dradaLixdb_log.ldf')
+    COLLATE Slovak_CI_AS;
 GO
 
 USE [dradaLixDb];

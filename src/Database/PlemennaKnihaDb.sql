@@ -3,10 +3,12 @@
 -- (MainWindow.ShouldUpgradeAlviriaDatabaseSchema) compare with and bump.
 -- Run with sqlcmd, DataDirectory being the program's data folder (%APPDATA%\RALRATRO\DradaLix):
 --   sqlcmd -S "(LocalDB)\MSSQLLocalDB" -i PlemennaKnihaDb.sql -v DataDirectory="%APPDATA%\RALRATRO\DradaLix"
--- Column order is the layout of the herd-book export's .bcp data and format files.
+-- Column order is the layout of the herd-book export's .bcp data and format files. Slovak collation,
+-- so that the VARCHAR columns keep Slovak letters.
 CREATE DATABASE [plemennaKnihaDb]
     ON (NAME = plemennaKnihaDb, FILENAME = '$(DataDirectory)\plemennaKnihaDb.mdf')
-    LOG ON (NAME = plemennaKnihaDb_log, FILENAME = '$(DataDirectory)\plemennaKnihaDb_log.ldf');
+    LOG ON (NAME = plemennaKnihaDb_log, FILENAME = '$(DataDirectory)\plemennaKnihaDb_log.ldf')
+    COLLATE Slovak_CI_AS;
 GO
 
 USE [plemennaKnihaDb];

@@ -217,11 +217,11 @@ namespace DradaLix.Pdf
                             Phrase _OddielOM = new Phrase("PK: oddiel ", _NormalFont);
                             _OddielOM.Add(new Chunk(!String.IsNullOrEmpty(_BaranAnimal.OMKODPK) ? _BaranAnimal.OMKODPK.Substring(0, 1) : "", _ImportantFont));
                             Phrase _TriedaOO2 = new Phrase("Výsl.trieda: ", _NormalFont);
-                            _TriedaOO2.Add(new Chunk(_BaranAnimal.OOTRIED, _ImportantFont));
+                            _TriedaOO2.Add(new Chunk(_BaranAnimal.OMTRIED, _ImportantFont));
                             Phrase _OddielMO2 = new Phrase("PK: oddiel ", _NormalFont);
-                            _OddielMO2.Add(new Chunk(!String.IsNullOrEmpty(_BaranAnimal.MOKODPK) ? _BaranAnimal.MOKODPK.Substring(0, 1) : "", _ImportantFont));
+                            _OddielMO2.Add(new Chunk(!String.IsNullOrEmpty(_BaranAnimal.MMKODPK) ? _BaranAnimal.MMKODPK.Substring(0, 1) : "", _ImportantFont));
                             Phrase _TriedaMO2 = new Phrase("Výsl. trieda: ", _NormalFont);
-                            _TriedaMO2.Add(new Chunk(_BaranAnimal.MOTRIED, _ImportantFont));
+                            _TriedaMO2.Add(new Chunk(_BaranAnimal.MMTRIED, _ImportantFont));
                             Phrase _TriedaZviera = new Phrase("Výsledná trieda: ", _NormalFont);
                             _TriedaZviera.Add(new Chunk(_BaranAnimal.TRIED, _ImportantFont));
 
@@ -259,7 +259,7 @@ namespace DradaLix.Pdf
                             _TablePedigree.AddCell(new PdfPCell() { Border = Rectangle.RIGHT_BORDER });
                             _TablePedigree.AddCell(new PdfPCell(new Phrase("Ch: " + _BaranAnimal.OMIDENST, _NormalFont)) { Colspan = 2, Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER, HorizontalAlignment = Element.ALIGN_LEFT });
 
-                            _TablePedigree.AddCell(new PdfPCell(new Phrase("Číslo chovu: " + _BaranAnimal.OTIDENST, _NormalFont)) { Colspan = 4, Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER, HorizontalAlignment = Element.ALIGN_LEFT });
+                            _TablePedigree.AddCell(new PdfPCell(new Phrase("Číslo chovu: " + _BaranAnimal.MAIDENST, _NormalFont)) { Colspan = 4, Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER, HorizontalAlignment = Element.ALIGN_LEFT });
                             _TablePedigree.AddCell(new PdfPCell(new Paragraph("Matka", _ImportantFont)) { Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER, HorizontalAlignment = Element.ALIGN_CENTER });
                             _TablePedigree.AddCell(new PdfPCell(new Phrase("Uš.č.ľavé", _NormalFont)) { Border = Rectangle.TOP_BORDER, HorizontalAlignment = Element.ALIGN_CENTER });
                             _TablePedigree.AddCell(new PdfPCell(new Phrase("Uš.č.pravé", _NormalFont)) { Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER, HorizontalAlignment = Element.ALIGN_CENTER });

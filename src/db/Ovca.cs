@@ -1172,14 +1172,13 @@ namespace DradaLix.db
         public Lazy<IPKOvca> Matka => new Lazy<IPKOvca>(() => DatabaseUtils.SelectPKOvcaByJedCis<SM_BAHNICA>(MatkaCislo));
 
         /// <summary>
-        /// If the father lookup returns null, reading Value here throws NullReferenceException. The
-        /// other grandparent lookups behave the same way through their parent.
+        /// If the parent is not in the herd book, the grandparent lookups find nothing and give null.
         /// </summary>
-        public Lazy<IPKOvca> OtecOtca => new Lazy<IPKOvca>(() => DatabaseUtils.SelectPKOvcaByJedCis<SM_BARAN>(Otec.Value.OTCIS));
-        public Lazy<IPKOvca> MatkaOtca => new Lazy<IPKOvca>(() => DatabaseUtils.SelectPKOvcaByJedCis<SM_BAHNICA>(Otec.Value.MACIS));
+        public Lazy<IPKOvca> OtecOtca => new Lazy<IPKOvca>(() => DatabaseUtils.SelectPKOvcaByJedCis<SM_BARAN>(Otec.Value?.OTCIS));
+        public Lazy<IPKOvca> MatkaOtca => new Lazy<IPKOvca>(() => DatabaseUtils.SelectPKOvcaByJedCis<SM_BAHNICA>(Otec.Value?.MACIS));
 
-        public Lazy<IPKOvca> OtecMatky => new Lazy<IPKOvca>(() => DatabaseUtils.SelectPKOvcaByJedCis<SM_BARAN>(Matka.Value.OTCIS));
-        public Lazy<IPKOvca> MatkaMatky => new Lazy<IPKOvca>(() => DatabaseUtils.SelectPKOvcaByJedCis<SM_BAHNICA>(Matka.Value.MACIS));
+        public Lazy<IPKOvca> OtecMatky => new Lazy<IPKOvca>(() => DatabaseUtils.SelectPKOvcaByJedCis<SM_BARAN>(Matka.Value?.OTCIS));
+        public Lazy<IPKOvca> MatkaMatky => new Lazy<IPKOvca>(() => DatabaseUtils.SelectPKOvcaByJedCis<SM_BAHNICA>(Matka.Value?.MACIS));
 
         /// <summary>
         /// Identity is the pair of JedinecneCislo and CEHZ. A row with the same number but a

@@ -453,6 +453,13 @@ namespace DradaLix.db
 							.First();
 			}
 		}
+		
+		/// <summary>
+		/// The breed codes as the herd book writes them in PLEM, two characters a slot, without
+		/// the blood-share code. Example: M and LC give "M LC".
+		/// </summary>
+		public override string ToString() =>
+			string.Concat(new[] { KodPlemena_1, KodPlemena_2, KodPlemena_3, KodPlemena_4 }.Where(x => x != null).Select(x => x.PadRight(2))).TrimEnd();
 	}
 }
 #pragma warning restore 1591
