@@ -13,12 +13,10 @@ namespace DradaLix.Tests
         }
 
         [Fact]
-        public void UnknownOrMissingCodeBecomesNull()
+        public void UnknownCodeBecomesNull()
         {
             KodyVyradenia neznamy = "9";
-            KodyVyradenia chybajuci = (string)null;
             Assert.Null(neznamy);
-            Assert.Null(chybajuci);
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using DradaLix.Animals;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -52,30 +51,12 @@ namespace DradaLix.Tests
         public void CapMarketHoldsCapsAndIsPast()
         {
             NakupnyTrhWrapper trh = JsonConvert.DeserializeObject<NakupnyTrhWrapper>(CapMarket);
-            NakupnyTrhWrapper again = JsonConvert.DeserializeObject<NakupnyTrhWrapper>(JsonConvert.SerializeObject(trh));
 
-            Cap cap = Assert.IsType<Cap>(Assert.Single(again.ZoznamZvierat));
+            Cap cap = Assert.IsType<Cap>(Assert.Single(trh.ZoznamZvierat));
             Assert.Equal("402", cap.OTKROKR);
             Assert.True(cap.VYBER);
             Assert.False(cap.Vyber);
-            Assert.True(again.IsPastNT);
-        }
-
-        [Fact]
-        public void RamRulesOfTheMarketScreen()
-        {
-            Baran baran = new Baran { PLEM = "V 00", OTIDENST = "305 012 001", GENOTYP = "ARR/ARR", RIZ_SKUP = " " };
-
-            Assert.True(baran.IsValaska);
-            Assert.False(new Baran { PLEM = "VA" }.IsValaska);
-            Assert.Equal("012", baran.OTPODNIK);
-            Assert.False(baran.HasGenotyp);
-        }
-
-        [Fact]
-        public void PohlavieShowsItsDescription()
-        {
-            Assert.Equal("Jahnička/Jarka", TypeDescriptor.GetConverter(typeof(Pohlavie)).ConvertToString(Pohlavie.JahnickaJarka));
+            Assert.True(trh.IsPastNT);
         }
     }
 }

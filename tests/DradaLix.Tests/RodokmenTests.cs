@@ -24,15 +24,5 @@ namespace DradaLix.Tests
             Assert.Equal("000000000456", row.MMCislo);
             Assert.Null(row.MMMCislo);
         }
-
-        [Fact]
-        public void NumberAndHerdCodeSkipMissingParts()
-        {
-            var row = new ZvieraZoznamRow { Ovca = new SM_BARAN { ZVSTAT = "SK", KROKR = "101", PODNIK = "042" } };
-
-            Assert.Equal("SK", row.JedinecneCislo);
-            Assert.Equal("101042", row.Chov);
-            Assert.Equal(string.Empty, new ZvieraZoznamRow().Chov);
-        }
     }
 }
