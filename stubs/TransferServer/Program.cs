@@ -194,12 +194,13 @@ byte[] HerdBookExport()
         JsonArray stada = ReadData("stada.json").AsArray();
         List<JsonNode> linie = ReadData("linie.json").AsArray().ToList();
         List<JsonNode> genotypy = ReadData("genotypy.json").AsArray().ToList();
+        List<JsonNode> plemena = ReadData("plemena.json").AsArray().ToList();
         Add("nakupneTrhy", "nakupnyTrh", "NakupnyTrh", Trhy(true).Concat(Trhy(false)).Select(t => new Dictionary<string, object> { ["Datum"] = DateTime.Parse((string)t["DatumTrhu"], CultureInfo.InvariantCulture), ["MiestoKonania"] = (string)t["MiestoTrhu"] }));
         // The temporary table the update merges from has NM_MenStadOv's first 28 columns.
         Add("menovka", "menovka", "NM_MenStadOv", stada.Select(Row), 28);
         Add("genotyp", "genotyp", "Genotyp", genotypy.Select(Row));
         Add("linie", "linie", "SC_SubLin", linie.Select(Row));
-        Add("plemena", "plemena", "SC_Plemena", ReadData("plemena.json").AsArray().Select(Row));
+        Add("plemena", "plemena", "SC_Plemena", plemena.Select(Row));
 
         // Each herd's flock, made up the same way on every request from the herd's size and breed:
         // rams, ewes, this year's lambs (SM_POTOMOK) and the two previous years' young (SM_APOTOMOK).
@@ -211,6 +212,23 @@ byte[] HerdBookExport()
             Random random = new Random(index);
             string plem = (string)stado["PLEM"] + "00";
             List<string> linieStada = linie.Where(l => (string)l["PLEM"] == plem).Select(l => (string)l["CISLIN"]).ToList();
+            // The breed's point lists as BonitaciaJarky offers them for its focus (UzitkoveZameranie), the pure Valaska's
+            // its own; whole blood are the blood-share codes of SC_PodKrvi.IsCista. The parts without a list share what
+            // the lists leave of the 100 points (BonitaciaJarky.HasTooManyPoints): the origin (BPOVOD) up to 20, as the
+            // Valaska's total counts only origin, wool and exterior (NakupnyTrhBaran.PriebezneBody), the rest in equal
+            // shares (diel) for BVU, BOSVAL and BMLUZMA.
+            string kodPlemena = plem.Substring(0, 2).Trim();
+            bool cista = new[] { "00", "01", "05", "10" }.Contains(plem.Substring(8, 2)), valaska = kodPlemena == "V";
+            int zameranie = (int)plemena.First(p => (string)p["KodPlemena"] == kodPlemena)["UzitkoveZameranie"];
+            int[] Kroky(int krok) => Enumerable.Range(0, 6).Select(i => i * krok).ToArray();
+            (int[] sortiment, int[] charakter, int[] exterier) = zameranie switch
+            {
+                1 or 3 when valaska && cista => (new[] { 5, 15, 20 }, new[] { 5, 10, 15 }, Kroky(6)),
+                1 or 3 => (new[] { 0, 3, 5 }, new[] { 0, 3, 5 }, Kroky(zameranie == 3 ? 6 : 4)),
+                2 or 4 => (new[] { 0, 2, 3 }, new[] { 0, 1, 2 }, Kroky(4)),
+                _ => (new[] { 0, 10, 15 }, new[] { 0, 10, 15 }, Kroky(10))
+            };
+            int diel = (100 - 20 - sortiment.Max() - charakter.Max() - (valaska ? 15 : 0) - exterier.Max()) / 3;
             DateTime hodnotenie = new DateTime(year - 1, 4, 10).AddDays(3 * index);
             int seq = 0;
             Dictionary<string, object> Zviera(int vek, string otec, string matka)
@@ -231,21 +249,40 @@ byte[] HerdBookExport()
             }
             void Dospely(Dictionary<string, object> zviera)
             {
-                int[] body = Enumerable.Range(0, 10).Select(_ => 1 + random.Next(3)).ToArray();
                 bool vyradeny = random.Next(20) == 0;
-                zviera["DATNT"] = hodnotenie; zviera["KODPK"] = random.Next(5) == 0 ? "B" : "A"; zviera["TRIED"] = new[] { "E1", "E2", "I", "I", "II" }[random.Next(5)];
+                zviera["DATNT"] = hodnotenie; zviera["KODPK"] = Oddiel(zviera);
                 zviera["KODPLOD"] = $"{1 + random.Next(3)}"; zviera["PHHMODS"] = Math.Round(90 + random.NextDouble() * 20, 2); zviera["PHMLIEKO"] = Math.Round(90 + random.NextDouble() * 20, 2);
                 zviera["PHVELVRH"] = Math.Round(90 + random.NextDouble() * 20, 2); zviera["HVPORML"] = $"{1 + random.Next(999)}"; zviera["HVPORHO"] = $"{1 + random.Next(999)}"; zviera["HVPORVV"] = $"{1 + random.Next(999)}";
                 zviera["DOVOD"] = vyradeny ? $"{1 + random.Next(5)}" : null; zviera["DATVYR"] = vyradeny ? hodnotenie.AddDays(random.Next(200)) : null;
                 zviera["MLD"] = Math.Round(80 + random.NextDouble() * 140, 1); zviera["TUK"] = Math.Round(5.5 + random.NextDouble() * 3, 2); zviera["MLLT_INDEX"] = Math.Round(90 + random.NextDouble() * 25, 1);
                 zviera["HVMLLT"] = $"{1 + random.Next(999)}"; zviera["PZIVHMOTNT"] = Math.Round(45 + random.NextDouble() * 40, 1); zviera["SORTIM"] = new[] { "AB", "B", "BC", "C" }[random.Next(4)];
-                zviera["BVLS"] = body[0]; zviera["BDEFEKT"] = random.Next(8) == 0 ? 1 : 0; zviera["BVLNA"] = body[1]; zviera["BOSVAL"] = body[2]; zviera["BVLCH"] = body[3];
-                zviera["BPOVOD"] = 5 + body[4] + body[5]; zviera["BEXTER"] = 5 + body[6] + body[7]; zviera["BVU"] = body[8]; zviera["BMLUZMA"] = 5 + body[9] + body[0]; zviera["BVLPP"] = body[1];
-                zviera["BCELKOM"] = (int)zviera["BPOVOD"] + (int)zviera["BEXTER"] + (int)zviera["BMLUZMA"];
+                // The listed parts above the lowest step, a Valaska's undercoat points from the undercoat's share of the
+                // fleece (Body.BPP), then wool, total and class as Body.BVLNA, Body.BCELKOM and Body.GetTrieda give them.
+                int Bod(int[] zoznam) => zoznam[1 + random.Next(zoznam.Length - 1)];
+                double podsadaPesik = 100 * (3 + random.NextDouble() * 6) / (10 + random.NextDouble() * 6);
+                int bvls = Bod(sortiment), bvlch = Bod(charakter), bexter = Bod(exterier), bdefekt = random.Next(8) == 0 ? 1 : 0;
+                int? bvlpp = valaska ? (podsadaPesik <= 50 ? 15 : podsadaPesik <= 60 ? 10 : 5) : null;
+                int bpovod = random.Next(5, 21), bvu = random.Next(diel / 3, diel + 1), bosval = random.Next(diel / 3, diel + 1), bmluzma = random.Next(diel / 3, diel + 1);
+                int bvlna = bvls + bvlch + (bvlpp ?? 0) - bdefekt, bcelkom = bpovod + bvu + bvlna + bexter + bosval + bmluzma;
+                zviera["BVLS"] = bvls; zviera["BDEFEKT"] = bdefekt; zviera["BVLNA"] = bvlna; zviera["BOSVAL"] = bosval; zviera["BVLCH"] = bvlch;
+                zviera["BPOVOD"] = bpovod; zviera["BEXTER"] = bexter; zviera["BVU"] = bvu; zviera["BMLUZMA"] = bmluzma; zviera["BVLPP"] = bvlpp; zviera["BCELKOM"] = bcelkom;
+                zviera["TRIED"] = bcelkom >= 85 ? "ER" : bcelkom >= 70 ? "EA" : bcelkom >= 55 ? "EB" : bcelkom >= 40 ? "I" : bcelkom >= 25 ? "II" : null;
             }
             int bahnice = (int)stado["Bahnice"];
             List<Dictionary<string, object>> barany = Enumerable.Range(0, Math.Max(2, bahnice / 30)).Select(_ => Zviera(2 + random.Next(5), null, null)).ToList();
             List<Dictionary<string, object>> matky = Enumerable.Range(0, bahnice).Select(_ => Zviera(2 + random.Next(7), null, null)).ToList();
+            // The herd-book section as BonitaciaJarky.GetKODPK gives it: A for whole blood other than Slovak dairy (SD), B
+            // otherwise; 1 when the parents and the four grandparents are in the herd book (here: this herd's adults) with
+            // a herd code without "99" at characters 2-3, 2 when the parents are, 3 otherwise.
+            Dictionary<string, Dictionary<string, object>> dospele = barany.Concat(matky).ToDictionary(z => (string)z["JEDCIS"]);
+            string Oddiel(Dictionary<string, object> zviera)
+            {
+                Dictionary<string, object> Predok(object cislo) => cislo is string c ? dospele.GetValueOrDefault(c) : null;
+                bool Platny(Dictionary<string, object> predok) => predok != null && ((string)predok["KROKR"]).Substring(1, 2) != "99";
+                Dictionary<string, object> otec = Predok(zviera["OTCIS"]), matka = Predok(zviera["MACIS"]);
+                Dictionary<string, object>[] predkovia = { otec, matka, Predok(otec?["OTCIS"]), Predok(otec?["MACIS"]), Predok(matka?["OTCIS"]), Predok(matka?["MACIS"]) };
+                return (cista && kodPlemena != "SD" ? "A" : "B") + (predkovia.All(Platny) ? "1" : predkovia.Take(2).All(Platny) ? "2" : "3");
+            }
             barany.ForEach(Dospely);
             matky.ForEach(b => { Dospely(b); b["MNL3L"] = Math.Round(60 + random.NextDouble() * 200, 1); b["PORLAK"] = 1 + random.Next(6); });
             tables["SM_BARAN"].AddRange(barany);
@@ -258,6 +295,10 @@ byte[] HerdBookExport()
                     Dictionary<string, object> otec = barany[random.Next(barany.Count)];
                     Dictionary<string, object> mlade = Zviera(vek, (string)otec["JEDCIS"], (string)matka["JEDCIS"]);
                     mlade["OTJCCEHZ"] = otec["JCCEHZ"]; mlade["MAJCCEHZ"] = matka["JCCEHZ"]; mlade["POHL"] = random.Next(2) == 0 ? "3" : "4";
+                    // Young animals of the herds the association assesses (STKU 1 or 2, BonitacieUserControl) are in the herd
+                    // book, which DatabaseUtils.GetDataForBonitacie asks of them with its login; those of other herds are not
+                    // (AddNewAnimalToPKPanel adds them).
+                    mlade["KODPK"] = (string)stado["STKU"] is "1" or "2" ? Oddiel(mlade) : null;
                     tables[vek == 0 ? "SM_POTOMOK" : "SM_APOTOMOK"].Add(mlade);
                 }
             }
