@@ -65,6 +65,10 @@ namespace DradaLix.NakupneTrhy
         private readonly int[] exterierQuessantska = { 0, 10, 20, 30, 40, 50 };
         private readonly int[] exterierJacob = { 0, 10, 20, 30, 40 };
         private string trieda;
+        /// <summary>
+        /// True while a newly shown ram's values are loaded, so the setters write nothing back.
+        /// </summary>
+        private bool nacitavanie;
 
         public event PropertyChangedEventHandler PropertyChanged;
         public event RoutedEventHandler ShowAnimalEvent;
@@ -114,9 +118,9 @@ namespace DradaLix.NakupneTrhy
             {
                 String text = (String)e.DataObject.GetData(typeof(String));
 
-                // A paste is allowed when the text contains at least one digit anywhere. Non-text
-                // data is always refused.
-                if (!Regex.IsMatch(text, "[0-9]+")) e.CancelCommand();
+                // A paste is allowed only when the text is all digits. Non-text data is always
+                // refused.
+                if (!Regex.IsMatch(text, "^[0-9]+$")) e.CancelCommand();
             }
             else e.CancelCommand();
         }
@@ -127,10 +131,10 @@ namespace DradaLix.NakupneTrhy
             set
             {
                 bvls = value;
-                // Changes go back to the ram only while it is marked presented. Trieda is set
-                // before WriteChanges so that TRIED receives the new class. Reading
-                // PriebeznaTrieda also refreshes BCELKOM through PriebezneBody.
-                if (((Animals.Baran)DataContext).Predvedeny)
+                // Changes go back to the ram only while it is marked presented and is not being
+                // loaded for display. Trieda is set before WriteChanges so that TRIED receives the
+                // new class. Reading PriebeznaTrieda also refreshes BCELKOM through PriebezneBody.
+                if (((Animals.Baran)DataContext).Predvedeny && !nacitavanie)
                 {
                     Trieda = PriebeznaTrieda;
                     ((Animals.Baran)DataContext).BVLS = value.ToString();
@@ -151,7 +155,7 @@ namespace DradaLix.NakupneTrhy
             set 
             {
                 bvlch = value;
-                if (((Animals.Baran)DataContext).Predvedeny)
+                if (((Animals.Baran)DataContext).Predvedeny && !nacitavanie)
                 {
                     Trieda = PriebeznaTrieda;
                     ((Animals.Baran)DataContext).BVLCH = value.ToString();
@@ -186,10 +190,11 @@ namespace DradaLix.NakupneTrhy
             set
             {
                 bdefekt = value;
-                if (((Animals.Baran)DataContext).Predvedeny)
+                if (((Animals.Baran)DataContext).Predvedeny && !nacitavanie)
                 {
                     Trieda = PriebeznaTrieda;
                     ((Animals.Baran)DataContext).BDEFEKT = value.ToString();
+                    ((Animals.Baran)DataContext).BVLNA = BodyVlna.ToString();
                     ((Animals.Baran)DataContext).CasZmeny = UpdateCasZmeny();
                     WriteChanges();
                 }
@@ -206,7 +211,7 @@ namespace DradaLix.NakupneTrhy
             set
             {
                 bexter = value;
-                if (((Animals.Baran)DataContext).Predvedeny)
+                if (((Animals.Baran)DataContext).Predvedeny && !nacitavanie)
                 {
                     Trieda = PriebeznaTrieda;
                     ((Animals.Baran)DataContext).BEXTER = value.ToString();
@@ -393,7 +398,7 @@ namespace DradaLix.NakupneTrhy
             set
             {
                 podsada = value;
-                if (((Animals.Baran)DataContext).Predvedeny)
+                if (((Animals.Baran)DataContext).Predvedeny && !nacitavanie)
                 {
                     Trieda = PriebeznaTrieda;
                     ((Animals.Baran)DataContext).DLVLPO = podsada;
@@ -416,7 +421,7 @@ namespace DradaLix.NakupneTrhy
             set 
             {
                 pesik = value;
-                if (((Animals.Baran)DataContext).Predvedeny)
+                if (((Animals.Baran)DataContext).Predvedeny && !nacitavanie)
                 {
                     Trieda = PriebeznaTrieda;
                     ((Animals.Baran)DataContext).DLVLPE = pesik;
@@ -569,7 +574,7 @@ namespace DradaLix.NakupneTrhy
 
                                     break;
                                 case "AF":
-                                    if (sortiment.Equals("CD") || sortiment.Equals("C")) BVLS = 3;
+                                    if (sortiment.Equals("CD") || sortiment.Equals("D")) BVLS = 3;
                                     else if (sortiment.Equals("C") || sortiment.Equals("DE")) BVLS = 2;
                                     else BVLS = 0;
 
@@ -597,7 +602,7 @@ namespace DradaLix.NakupneTrhy
                         }
                         else if ((plemena.Contains(3, "C") && ((plemena[0].Equals("C") || plemena[0].Equals("LC") || plemena[0].Equals("VF"))
                             && ((plemena[1].Equals("C") || plemena[1].Equals("LC") || plemena[1].Equals("VF"))
-                            && (plemena[2].Equals("LC") || plemena[2].Equals("VF")))) || (string.IsNullOrEmpty(plemena[2]) && int.Parse(podielKrvi.Kod) > 1)))
+                            && (plemena[2].Equals("LC") || plemena[2].Equals("VF"))) || (string.IsNullOrEmpty(plemena[2]) && int.Parse(podielKrvi.Kod) > 1))))
                         {
                             if (sortiment.Equals("BC") || sortiment.Equals("C") || sortiment.Equals("CD")) BVLS = 5;
                             else if (sortiment.Equals("B") || sortiment.Equals("D")) BVLS = 3;
@@ -605,7 +610,7 @@ namespace DradaLix.NakupneTrhy
                         }
                         else if ((plemena.Contains(3, "ZV") && ((plemena[0].Equals("ZV") || plemena[0].Equals("LC") || plemena[0].Equals("VF"))
                             && ((plemena[1].Equals("ZV") || plemena[1].Equals("LC") || plemena[1].Equals("VF"))
-                            && (plemena[2].Equals("LC") || plemena[2].Equals("VF")))) || ((string.IsNullOrEmpty(plemena[2]) && int.Parse(podielKrvi.Kod) > 1))))
+                            && (plemena[2].Equals("LC") || plemena[2].Equals("VF"))) || ((string.IsNullOrEmpty(plemena[2]) && int.Parse(podielKrvi.Kod) > 1)))))
                         {
                             if (sortiment.Equals("BC") || sortiment.Equals("C") || sortiment.Equals("CD") || sortiment.Equals("D")) BVLS = 5;
                             else if (sortiment.Equals("B") || sortiment.Equals("DE")) BVLS = 3;
@@ -613,15 +618,15 @@ namespace DradaLix.NakupneTrhy
                         }
                         else if ((plemena.Contains(3, "M") && ((plemena[0].Equals("M") || plemena[0].Equals("LC") || plemena[0].Equals("VF"))
                             && ((plemena[1].Equals("M") || plemena[1].Equals("LC") || plemena[1].Equals("VF")) 
-                            && (plemena[2].Equals("LC") || plemena[2].Equals("VF")))) || (string.IsNullOrEmpty(plemena[2]) && int.Parse(podielKrvi.Kod) > 1)))
+                            && (plemena[2].Equals("LC") || plemena[2].Equals("VF"))) || (string.IsNullOrEmpty(plemena[2]) && int.Parse(podielKrvi.Kod) > 1))))
                         {
                             if (sortiment.Equals("AB") || sortiment.Equals("A") || sortiment.Equals("B") || sortiment.Equals("BC") || sortiment.Equals("C")) BVLS = 5;
                             else if (sortiment.Equals("2A") || sortiment.Equals("CD")) BVLS = 3;
                             else BVLS = 0;
                         }
                         else if ((plemena.Contains(3, "IF") && plemena.Contains(3, "M") && ((plemena[0].Equals("M") || plemena[0].Equals("IF") || plemena[0].Equals("LC")) 
-                            && ((plemena[1].Equals("M") || plemena[1].Equals("IF") || plemena[1].Equals("LC")) && (plemena[2].Equals("LC") || plemena[2].Equals("IF")))) 
-                            || (string.IsNullOrEmpty(plemena[2]) && int.Parse(podielKrvi.Kod) > 1)))
+                            && ((plemena[1].Equals("M") || plemena[1].Equals("IF") || plemena[1].Equals("LC")) && (plemena[2].Equals("LC") || plemena[2].Equals("IF"))) 
+                            || (string.IsNullOrEmpty(plemena[2]) && int.Parse(podielKrvi.Kod) > 1))))
                         {
                             if (sortiment.Equals("AB") || sortiment.Equals("A") || sortiment.Equals("B")) BVLS = 5;
                             else if (sortiment.Equals("2A") || sortiment.Equals("AA") ||sortiment.Equals("BC")) BVLS = 3;
@@ -752,7 +757,7 @@ namespace DradaLix.NakupneTrhy
                 vyskaKohutika = value;
                 // Withers height is written back without WriteChanges, so it does not touch the
                 // class or pedigree code.
-                if ((DataContext is Animals.Baran) && (DataContext as Animals.Baran).Predvedeny)
+                if ((DataContext is Animals.Baran) && (DataContext as Animals.Baran).Predvedeny && !nacitavanie)
                 {
                     (DataContext as Animals.Baran).VyskaKohutika = VyskaKohutika;
                     (DataContext as Animals.Baran).CasZmeny = UpdateCasZmeny();
@@ -879,6 +884,8 @@ namespace DradaLix.NakupneTrhy
             if (newDataContext != null)
             {
                 AnimalId = !IsPast ? newDataContext.KATCIS.ToString() : newDataContext.CEHZ.Last(4);
+                // Values the new ram lacks are emptied, so none are left from the previous ram.
+                HOHODN = MLHODN = MLHVIEZ = null;
                 if (!string.IsNullOrWhiteSpace(newDataContext.PHHMODST)) HOHODN = $"{newDataContext.PHHMODST.Trim()} kg";
                 if (!string.IsNullOrWhiteSpace(newDataContext.PHMLIEKOT))
                 {
@@ -953,8 +960,9 @@ namespace DradaLix.NakupneTrhy
                 }
 
                 // TryParse writes straight into the backing field. The property setter then runs
-                // again to raise notifications and, for a presented ram, write back and stamp
-                // CasZmeny. A blank or non-numeric stored value becomes 0.
+                // again to raise notifications; while nacitavanie is set it writes nothing back
+                // and stamps no CasZmeny. A blank or non-numeric stored value becomes 0.
+                nacitavanie = true;
                 BVLS = int.TryParse(newDataContext.BVLS, out bvls) ? bvls : 0;
                 BVLCH = int.TryParse(newDataContext.BVLCH, out bvlch) ? bvlch : 0;
                 BDEFEKT = int.TryParse(newDataContext.BDEFEKT, out bdefekt) ? bdefekt : 0;
@@ -977,8 +985,11 @@ namespace DradaLix.NakupneTrhy
                 OnPropertyChanged(nameof(KODPK));
                 // Sortiment is assigned last because its setter can overwrite BVLS from the
                 // sortiment text. For a ram whose breed matches a rule, this replaces the BVLS
-                // just loaded from the database.
+                // just loaded from the database in the panel. A presented ram then shows the class
+                // of its loaded points.
                 Sortiment = newDataContext.SORTIM;
+                nacitavanie = false;
+                if (newDataContext.Predvedeny) Trieda = PriebeznaTrieda;
             }
         }
         private void PredvedenyChecked(object sender, RoutedEventArgs e)
