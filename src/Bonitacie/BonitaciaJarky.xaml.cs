@@ -76,7 +76,7 @@ namespace DradaLix.Bonitacie
 			if (e.DataObject.GetDataPresent(typeof(string)))
 			{
 				string text = (string)e.DataObject.GetData(typeof(string));
-				if (!new Regex("[0-9]+").IsMatch(text))
+				if (!new Regex("^[0-9]+$").IsMatch(text))
 				{
 					e.CancelCommand();
 				}
@@ -503,7 +503,7 @@ namespace DradaLix.Bonitacie
 									else ovca.Body.BVLS = 0; break;
 
 								case "AF":
-									if (ovca.Sortiment.Equals("CD") || ovca.Sortiment.Equals("C")) { ovca.Body.BVLS = 3; }
+									if (ovca.Sortiment.Equals("CD") || ovca.Sortiment.Equals("D")) { ovca.Body.BVLS = 3; }
 									else if (ovca.Sortiment.Equals("C") || ovca.Sortiment.Equals("DE")) { ovca.Body.BVLS = 2; }
 									else ovca.Body.BVLS = 0; break;
 
@@ -527,16 +527,17 @@ namespace DradaLix.Bonitacie
 						else
 						{
 							// For crossbreds, four groups are tried in order and the first match
-							// wins. Each group shares the trailing alternative (no third breed and
-							// Kod above 1), so whenever that holds, this first scale applies. When
-							// no group matches, BVLS keeps its value.
+							// wins. A group needs its breed among the first three and then either
+							// its three-breed mix or no third breed with Kod above 1. When no group
+							// matches, BVLS keeps its value.
 							if ((
 								plemeno.Contains(3, "C")
 									&& (
 										(plemeno.SC_Plemena1?.KodPlemena == "C" || plemeno.SC_Plemena1?.KodPlemena == "LC" || plemeno.SC_Plemena1?.KodPlemena == "VF")
 										&& (plemeno.SC_Plemena2?.KodPlemena == "C" || plemeno.SC_Plemena2?.KodPlemena == "LC" || plemeno.SC_Plemena2?.KodPlemena == "VF")
 										&& (plemeno.SC_Plemena3?.KodPlemena == "LC" || plemeno.SC_Plemena3?.KodPlemena == "VF")
-									)) || (string.IsNullOrEmpty(plemeno.SC_Plemena3?.KodPlemena) && int.Parse(plemeno.PodielKrvi.Kod) > 1)
+										|| (string.IsNullOrEmpty(plemeno.SC_Plemena3?.KodPlemena) && int.Parse(plemeno.PodielKrvi.Kod) > 1)
+									))
 							)
 							{
 								if (ovca.Sortiment.Equals("BC") || ovca.Sortiment.Equals("C") || ovca.Sortiment.Equals("CD")) { ovca.Body.BVLS = 5; }
@@ -549,7 +550,8 @@ namespace DradaLix.Bonitacie
 										(plemeno.SC_Plemena1?.KodPlemena == "ZV" || plemeno.SC_Plemena1?.KodPlemena == "LC" || plemeno.SC_Plemena1?.KodPlemena == "VF")
 										&& (plemeno.SC_Plemena2?.KodPlemena == "ZV" || plemeno.SC_Plemena2?.KodPlemena == "LC" || plemeno.SC_Plemena2?.KodPlemena == "VF")
 										&& (plemeno.SC_Plemena3?.KodPlemena == "LC" || plemeno.SC_Plemena3?.KodPlemena == "VF")
-									)) || (string.IsNullOrEmpty(plemeno.SC_Plemena3?.KodPlemena) && int.Parse(plemeno.PodielKrvi.Kod) > 1)
+										|| (string.IsNullOrEmpty(plemeno.SC_Plemena3?.KodPlemena) && int.Parse(plemeno.PodielKrvi.Kod) > 1)
+									))
 							)
 							{
 								if (ovca.Sortiment.Equals("BC") || ovca.Sortiment.Equals("C") || ovca.Sortiment.Equals("CD") || ovca.Sortiment.Equals("D")) { ovca.Body.BVLS = 5; }
@@ -562,7 +564,8 @@ namespace DradaLix.Bonitacie
 										(plemeno.SC_Plemena1?.KodPlemena == "M" || plemeno.SC_Plemena1?.KodPlemena == "LC" || plemeno.SC_Plemena1?.KodPlemena == "VF")
 										&& (plemeno.SC_Plemena2?.KodPlemena == "M" || plemeno.SC_Plemena2?.KodPlemena == "LC" || plemeno.SC_Plemena2?.KodPlemena == "VF")
 										&& (plemeno.SC_Plemena3?.KodPlemena == "LC" || plemeno.SC_Plemena3?.KodPlemena == "VF")
-									)) || (string.IsNullOrEmpty(plemeno.SC_Plemena3?.KodPlemena) && int.Parse(plemeno.PodielKrvi.Kod) > 1)
+										|| (string.IsNullOrEmpty(plemeno.SC_Plemena3?.KodPlemena) && int.Parse(plemeno.PodielKrvi.Kod) > 1)
+									))
 							)
 							{
 								if (ovca.Sortiment.Equals("AB") || ovca.Sortiment.Equals("A") || ovca.Sortiment.Equals("B") ||
@@ -576,7 +579,8 @@ namespace DradaLix.Bonitacie
 									(plemeno.SC_Plemena1?.KodPlemena == "M" || plemeno.SC_Plemena1?.KodPlemena == "IF" || plemeno.SC_Plemena1?.KodPlemena == "LC") &&
 									(plemeno.SC_Plemena2?.KodPlemena == "M" || plemeno.SC_Plemena2?.KodPlemena == "IF" || plemeno.SC_Plemena2?.KodPlemena == "LC") &&
 									(plemeno.SC_Plemena3?.KodPlemena == "LC" || plemeno.SC_Plemena3?.KodPlemena == "IF")
-								) || (string.IsNullOrEmpty(plemeno.SC_Plemena3?.KodPlemena) && int.Parse(plemeno.PodielKrvi.Kod) > 1))
+									|| (string.IsNullOrEmpty(plemeno.SC_Plemena3?.KodPlemena) && int.Parse(plemeno.PodielKrvi.Kod) > 1)
+								))
 							)
 							{
 								if (ovca.Sortiment.Equals("AB") || ovca.Sortiment.Equals("A") || ovca.Sortiment.Equals("B")) { ovca.Body.BVLS = 5; }
@@ -614,6 +618,13 @@ namespace DradaLix.Bonitacie
 					(e.OldValue != null && !HasErrors(e.OldValue as Ovca)) || (e.NewValue == null && !HasErrors(e.OldValue as Ovca))))
 			{
 				SaveChanges(e.OldValue as Ovca);
+			}
+
+			// The previous record is let go, so its later changes no longer reach this panel.
+			if (e.OldValue != null)
+			{
+				(e.OldValue as Ovca).PropertyChanged -= OvcaPropertyChanged;
+				(e.OldValue as Ovca).Body.PropertyChanged -= BodyChanged;
 			}
 
 			if (e.NewValue != null)
@@ -826,8 +837,12 @@ namespace DradaLix.Bonitacie
 			if (!HasErrors(this.DataContext as Ovca))
 			{
 				SaveChanges(this.DataContext as Ovca);
+				MessageBox.Show("Zmeny úspešne uložené", "Bonitácie", MessageBoxButton.OK, MessageBoxImage.Asterisk);
 			}
-			MessageBox.Show("Zmeny úspešne uložené", "Bonitácie", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+			else
+			{
+				MessageBox.Show("Zmeny neboli uložené, chýba sortiment alebo dĺžka podsady či pesíka", "Bonitácie", MessageBoxButton.OK, MessageBoxImage.Hand);
+			}
 		}
 
 		/// <summary>
