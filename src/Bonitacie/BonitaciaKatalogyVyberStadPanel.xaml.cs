@@ -155,9 +155,10 @@ namespace DradaLix.Bonitacie
 
         public void ChangeCatalogueType(BonitaciaCatalogueType newCatalogueType)
         {
-            // Only a switch to or from RESULTS reloads the herd list. Other switches keep the
-            // current list and its ticked rows.
-            if (newCatalogueType == BonitaciaCatalogueType.RESULTS || CatalogueType == BonitaciaCatalogueType.RESULTS)
+            // A switch to another type reloads the herd list, because only BEFORE lists herds not
+            // evaluated this year, and RESULTS always reloads. Choosing BEFORE or AFTER again
+            // keeps the current list and its ticked rows.
+            if (newCatalogueType != CatalogueType || newCatalogueType == BonitaciaCatalogueType.RESULTS)
             {
                 ReloadMenovky(newCatalogueType);
             }
@@ -376,8 +377,8 @@ namespace DradaLix.Bonitacie
 
             try
             {
-                // Any failure in the queries or PDF creation surfaces here and is only logged. The
-                // busy indicator is cleared on both paths.
+                // Any failure in the queries or PDF creation surfaces here, is logged and shown.
+                // The busy indicator is cleared on both paths.
                 ShowCreatedFiles(await t);
                 WorkInProgressAnnouncer.Instance.SetWorkInProgress(false, "Pracujem...");
             }
@@ -385,6 +386,7 @@ namespace DradaLix.Bonitacie
             {
                 Log.Exception(exc);
                 WorkInProgressAnnouncer.Instance.SetWorkInProgress(false, "Pracujem...");
+                MessageBox.Show("Pri vytváraní katalógov nastala chyba", "Katalóg bonitácie", MessageBoxButton.OK, MessageBoxImage.Hand);
             }
         }
 
@@ -462,11 +464,13 @@ namespace DradaLix.Bonitacie
             {
                 foreach (var menovka in menovky)
                 {
-                    // Each herd's full catalogue takes only its own animals from the merged list.
-                    // A herd with none gets null, which ShowCreatedFiles drops.
-                    yield return BeforeKatalog(animals, pohlavie => KatalogBonitacie.Before(FileIOManager.GetFullName(FileFormat.PDF, FileType.BONITACIE,
-                        $"{ menovka.KrajOkres + menovka.Podnik + menovka.Stado }, Pred bonitaciou-{ pohlavie }, Uplny"), animals.Where(x => x.KROKR == menovka.KrajOkres && x.PODNIK == menovka.Podnik
-                        && x.STADO == menovka.Stado).ToList(), menovka, true));
+                    // Each herd's full catalogue takes only its own animals from the merged list,
+                    // and its label comes from them. A herd with none gets null, which
+                    // ShowCreatedFiles drops.
+                    var animalsStada = animals.Where(x => x.KROKR == menovka.KrajOkres && x.PODNIK == menovka.Podnik
+                        && x.STADO == menovka.Stado).ToList();
+                    yield return BeforeKatalog(animalsStada, pohlavie => KatalogBonitacie.Before(FileIOManager.GetFullName(FileFormat.PDF, FileType.BONITACIE,
+                        $"{ menovka.KrajOkres + menovka.Podnik + menovka.Stado }, Pred bonitaciou-{ pohlavie }, Uplny"), animalsStada.ToList(), menovka, true));
                 }
             }
         }
