@@ -155,19 +155,26 @@ namespace DradaLix.PlemennaKniha
                 && x.KODPK == null && x.POHL == Pohlavie.JahnickaJarka)).ContinueWith(y =>
             {
                 // This continuation has no scheduler and runs off the UI thread, which is why
-                // Duplicates is synchronized.
+                // Duplicates is synchronized and changed only under its lock.
                 if (!y.IsFaulted && !y.IsCanceled)
                 {
                     if (y.IsCompleted)
                     {
-                        this.Duplicates.Clear();
+                        lock (this.duplicatesLock)
+                        {
+                            this.Duplicates.Clear();
+                        }
 
                         // Several matches go into the list for the user to pick. A single match is
                         // first checked against the book by state plus padded number before a
                         // record is made.
                         if (y.Result.Count() > 1)
                         {
-                            y.Result.ToList().ForEach(this.Duplicates.Add);
+                            lock (this.duplicatesLock)
+                            {
+                                y.Result.ToList().ForEach(this.Duplicates.Add);
+                            }
+
                             MessageBox.Show("Našlo sa viacero zvierat s rovnakým číslo CEHZ. Vyberte ktoré zviera chcete pridať do PK.", "Zaradenie do PK", MessageBoxButton.OK, MessageBoxImage.Question);
                         }
                         else if (y.Result.Count() > 0)
@@ -186,10 +193,14 @@ namespace DradaLix.PlemennaKniha
                         {
                             MessageBox.Show("Zviera so zadaným číslom sa nenašlo.", "Zaradenie do PK", MessageBoxButton.OK, MessageBoxImage.Hand);
                         }
-
-                        WorkInProgressAnnouncer.Instance.SetWorkInProgress(false, "Pracujem...");
                     }
                 }
+                else
+                {
+                    MessageBox.Show("Pri hľadaní zvieraťa nastala chyba", "Zaradenie do PK", MessageBoxButton.OK, MessageBoxImage.Error);
+                }
+
+                WorkInProgressAnnouncer.Instance.SetWorkInProgress(false, "Pracujem...");
             });
         }
 

@@ -10,7 +10,7 @@ namespace DradaLix.PlemennaKniha
         /// Two letters of state code, then up to twelve digits, as FindAnimalClicked splits and
         /// pads them.
         /// </summary>
-        private static readonly Regex cehzMatcher = new Regex(@"[a-zA-Z]{2}\d{1,12}");
+        private static readonly Regex cehzMatcher = new Regex(@"^[a-zA-Z]{2}\d{1,12}$");
 
         public override ValidationResult Validate(object value, CultureInfo cultureInfo)
         {

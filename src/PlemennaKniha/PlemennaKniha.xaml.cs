@@ -49,12 +49,21 @@ namespace DradaLix.PlemennaKniha
             WorkInProgressAnnouncer.Instance.SetWorkInProgress(true, "Načítavam farmy...");
             // Only farms whose ROKZARPK is set and not "0000" are offered, ordered by KrajOkres,
             // Podnik, then Stado.
-            Task.Run(() => DatabaseUtils.Instance.GetMenovky(x => x.ROKZARPK != null && x.ROKZARPK != "0000").OrderBy(x => x.KrajOkres).ThenBy(x => x.Podnik).ThenBy(x => x.Stado))
+            Task.Run(() => DatabaseUtils.Instance.GetMenovky(x => x.ROKZARPK != null && x.ROKZARPK != "0000").OrderBy(x => x.KrajOkres).ThenBy(x => x.Podnik).ThenBy(x => x.Stado).ToList())
                 .ContinueWith(x =>
                 {
-                    this.Menovky = new ObservableCollection<MenovkaModel>(x.Result);
+                    // Runs on the UI thread.
+                    if (!x.IsCanceled && !x.IsFaulted && x.IsCompleted)
+                    {
+                        this.Menovky = new ObservableCollection<MenovkaModel>(x.Result);
+                    }
+                    else
+                    {
+                        MessageBox.Show("Pri načítaní fariem nastala chyba", "Plemenná kniha", MessageBoxButton.OK, MessageBoxImage.Error);
+                    }
+
                     WorkInProgressAnnouncer.Instance.SetWorkInProgress(false, "Pracujem...");
-                });
+                }, TaskScheduler.FromCurrentSynchronizationContext());
         }
 
         /// <summary>
@@ -182,9 +191,17 @@ namespace DradaLix.PlemennaKniha
                 .ContinueWith(x =>
                 {
                     // Runs on the UI thread. Each farm gets a new view, so the filter must be
-                    // attached again every time.
-                    this.Animals = CollectionViewSource.GetDefaultView(x.Result);
-                    this.Animals.Filter = Animals_Filter;
+                    // attached again every time. A failed load keeps the previous list.
+                    if (!x.IsCanceled && !x.IsFaulted && x.IsCompleted)
+                    {
+                        this.Animals = CollectionViewSource.GetDefaultView(x.Result);
+                        this.Animals.Filter = Animals_Filter;
+                    }
+                    else
+                    {
+                        MessageBox.Show("Pri načítaní zvierat nastala chyba", "Plemenná kniha", MessageBoxButton.OK, MessageBoxImage.Error);
+                    }
+
                     WorkInProgressAnnouncer.Instance.SetWorkInProgress(false, "Pracujem...");
                 }, TaskScheduler.FromCurrentSynchronizationContext());
             }
@@ -319,8 +336,8 @@ namespace DradaLix.PlemennaKniha
                 return Pdf.PlemennaKniha.GetFile(format, fullname, this.SelectedMenovka, this.Animals.Cast<IPKOvca>().ToList());
             }).ContinueWith(x =>
             {
-                // The busy state is cleared whatever the outcome. The dialog appears only on
-                // success.
+                // The busy state is cleared whatever the outcome. The dialog appears on success,
+                // an error message otherwise.
                 WorkInProgressAnnouncer.Instance.SetWorkInProgress(false, "Pracujem...");
                 if (!x.IsCanceled && !x.IsFaulted && x.IsCompleted)
                 {
@@ -336,6 +353,10 @@ namespace DradaLix.PlemennaKniha
                         ShowSelectedInExplorer.FileOrFolder(x.Result.FullName, false);
                     }
                 }
+                else
+                {
+                    MessageBox.Show("Pri vytváraní súboru nastala chyba.", "Súbor PK", MessageBoxButton.OK, MessageBoxImage.Error);
+                }
             }, TaskScheduler.FromCurrentSynchronizationContext());
         }
 
@@ -345,12 +366,21 @@ namespace DradaLix.PlemennaKniha
             if (this.AnimalsDataGrid.SelectedItems.Count > 0 && MessageBox.Show("Naozaj chcete označené zvieratá znovu zaradiť do plemennej knihy?", "Zaradenie do plemennej knihy", MessageBoxButton.YesNo, MessageBoxImage.Question, MessageBoxResult.No) == MessageBoxResult.Yes)
             {
                 WorkInProgressAnnouncer.Instance.SetWorkInProgress(true, "Zaraďujem zvieratá do plemennej knihy...");
-                // Every selected row must implement IPKRodic for this cast.
-                var selectedItems = this.AnimalsDataGrid.SelectedItems.Cast<IPKRodic>();
+                // The selection is copied here on the UI thread. The cast runs in the task, and
+                // every selected row must implement IPKRodic for it.
+                var selectedItems = this.AnimalsDataGrid.SelectedItems.Cast<object>().ToList().Cast<IPKRodic>();
 
                 Task.Run(() => DatabaseUtils.Instance.AddToPK(selectedItems)).ContinueWith(x =>
                 {
-                    MessageBox.Show("Zvieratá úspešne znovu zaradené do plemennej knihy", "Zaradenie do plemennej knihy", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                    if (!x.IsCanceled && !x.IsFaulted && x.IsCompleted)
+                    {
+                        MessageBox.Show("Zvieratá úspešne znovu zaradené do plemennej knihy", "Zaradenie do plemennej knihy", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                    }
+                    else
+                    {
+                        MessageBox.Show("Pri zaraďovaní zvierat do plemennej knihy nastala chyba", "Zaradenie do plemennej knihy", MessageBoxButton.OK, MessageBoxImage.Error);
+                    }
+
                     // Refresh re-runs the filter over the loaded rows. It does not reload them
                     // from the database.
                     this.Animals.Refresh();
