@@ -225,8 +225,12 @@ namespace DradaLix.PlemennaKniha
 
         private void DuplicateSelected_Click(object sender, RoutedEventArgs e)
         {
-            this.Animal = Ovca.From(this.DuplicatesListView.SelectedItem as IPKOvca);
-            this.Animal.ZaradenieDoPK = true;
+            // Without a selected row the click does nothing.
+            if (this.DuplicatesListView.SelectedItem is IPKOvca duplicate)
+            {
+                this.Animal = Ovca.From(duplicate);
+                this.Animal.ZaradenieDoPK = true;
+            }
         }
 
         private void CehzTextBox_TextBoxValidationError(object sender, ValidationErrorEventArgs e)
