@@ -195,8 +195,7 @@ namespace DradaLix.Pdf
 				int group;
 
 				// Plem1 is trimmed before the lookup, so padded codes such as "M " still match
-				// "M". After compares Plemeno against "M " with a trailing space instead, so the
-				// two paths can place the same breed in different groups.
+				// "M". After groups the breeds the same way.
 				if (new[] { "M", "AM", "FM", "BG", "RM", "NC", "VR", "OD", "CH", "T", "R", "V" }.Contains(menovka.Plem1.TrimEnd()))
 				{
 					group = 3;
@@ -563,7 +562,7 @@ namespace DradaLix.Pdf
 						Border = 0
 					});
 
-					table.AddCell(new PdfPCell(new Phrase($"{animal.MLD} cm", baseFont))
+					table.AddCell(new PdfPCell(new Phrase($"{animal.TUK} cm", baseFont))
 					{
 						HorizontalAlignment = Element.ALIGN_RIGHT,
 						Border = 0
@@ -693,11 +692,14 @@ namespace DradaLix.Pdf
 		catch (Exception exc)
 		{
 			MessageBox.Show(exc.Message + exc.Source + exc.StackTrace);
+			throw;
 		}
 		}
 
 		public static FileInfo After(string filePath, MenovkaModel menovka, List<Ovca> jarky)
 		{
+			FileInfo returnValue = null;
+
 			try
 			{
 				using (FileStream file = new FileStream(filePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
@@ -754,7 +756,7 @@ namespace DradaLix.Pdf
 
 						int group;
 
-						if (new[] {"M ", "AM", "FM", "BG", "RM", "NC", "VR", "OD", "CH", "T", "R", "V"}.Contains(menovka.Plemeno))
+						if (new[] {"M", "AM", "FM", "BG", "RM", "NC", "VR", "OD", "CH", "T", "R", "V"}.Contains(menovka.Plem1.TrimEnd()))
 						{
 							group = 3;
 						}
@@ -1260,6 +1262,8 @@ namespace DradaLix.Pdf
 					pdfWriter.Flush();
 					document.Close();
 				}
+
+				returnValue = new FileInfo(filePath);
 			}
 			catch (IOException e)
 			{
@@ -1267,9 +1271,7 @@ namespace DradaLix.Pdf
 				MessageBox.Show($"Súbor {filePath} je otvorený v inom programe. Zatvorte súbor a akciu opakujte.", "Katalóg bonitácie", MessageBoxButton.OK, MessageBoxImage.Error);
 			}
 
-			// This overload returns a FileInfo even after an IOException, unlike the others, which
-			// return null.
-			return new FileInfo(filePath);
+			return returnValue;
 		}
 
 		private static void SetupOvceShort(Document document, List<IPKOvca> animals)
@@ -1646,10 +1648,10 @@ namespace DradaLix.Pdf
 					break;
 				case Pohlavie.Baran:
 					animalsBeforeBonitation = animals.Where(x => !x.Predvedena);
-					// Unlike the ewe branch, a ram with no Rodic counts as live here, but the
-					// output count below still dereferences Rodic.
+					// Unlike the ewe branch, a ram with no Rodic counts as live here, and as output
+					// when presented.
 					liveAnimals = animals.Where(x => x.Rodic?.DovodVyradenia != "S").Count();
-					outputAnimals = animals.Where(x => x.Predvedena && x.Rodic.DovodVyradenia != "S").Count();
+					outputAnimals = animals.Where(x => x.Predvedena && x.Rodic?.DovodVyradenia != "S").Count();
 					break;
 				// For young animals the classified set is the presented ones that were not culled;
 				// the "live" column counts every presented animal and the output column counts

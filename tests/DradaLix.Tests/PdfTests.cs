@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
@@ -32,6 +33,19 @@ namespace DradaLix.Tests
             Assert.Contains("Potvrdenie o pôvode barana", page);
             Assert.Contains("Zaradený do plemenitby na NT: Trenčín", page);
             Assert.Contains("Dňa: 10.05.2024", page);
+        }
+
+        [Fact]
+        public void ResultsSummaryCountsAPresentedRamWithoutParentRecord()
+        {
+            // The summary's per-sex row; Results itself cannot run here (it shows message boxes).
+            var table = new PdfPTable(11);
+            object[] args = { Pohlavie.Baran, "Barany", new[] { new Ovca { Pohlavie = 2, Predvedena = true } }, table };
+            typeof(KatalogBonitacie).GetMethod("SetupResultsForPohlavie", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
+
+            PdfPCell[] cells = table.Rows[0].GetCells();
+            Assert.Equal("1", cells[2].Phrase.Content);
+            Assert.Equal("1", cells[9].Phrase.Content);
         }
 
         [Fact]
