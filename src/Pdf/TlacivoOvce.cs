@@ -1046,7 +1046,7 @@ namespace DradaLix.Pdf
             PodpisyTable.AddCell(new PdfPCell(new Phrase("Chovateľ:", mainFont))
             {
                 VerticalAlignment = Element.ALIGN_MIDDLE,
-                HorizontalAlignment = Element.ALIGN_MIDDLE,
+                HorizontalAlignment = Element.ALIGN_CENTER,
                 Border = PdfPCell.RIGHT_BORDER
             });
 
@@ -1054,7 +1054,7 @@ namespace DradaLix.Pdf
             {
                 Colspan = 2,
                 VerticalAlignment = Element.ALIGN_MIDDLE,
-                HorizontalAlignment = Element.ALIGN_MIDDLE,
+                HorizontalAlignment = Element.ALIGN_CENTER,
                 Border = PdfPCell.NO_BORDER
             });
 
@@ -1062,7 +1062,7 @@ namespace DradaLix.Pdf
             // for OOI.
             PodpisyTable.AddCell(new PdfPCell(new Phrase(ovcaMenovka.SkratenyNazovPodniku, boldFont))
             {
-                VerticalAlignment = Element.ALIGN_CENTER,
+                VerticalAlignment = Element.ALIGN_MIDDLE,
                 HorizontalAlignment = Element.ALIGN_LEFT,
                 Border = PdfPCell.RIGHT_BORDER,
                 PaddingLeft = 10
@@ -1071,14 +1071,14 @@ namespace DradaLix.Pdf
             // Druha tabulka - RIADOK 2
             PodpisyTable.AddCell(new PdfPCell(new Phrase("Podpis:", mainFont))
             {
-                VerticalAlignment = Element.ALIGN_CENTER,
+                VerticalAlignment = Element.ALIGN_MIDDLE,
                 HorizontalAlignment = Element.ALIGN_LEFT,
                 Border = PdfPCell.NO_BORDER
             });
 
             PodpisyTable.AddCell(new PdfPCell(new Phrase("Pečiatka:", mainFont))
             {
-                VerticalAlignment = Element.ALIGN_CENTER,
+                VerticalAlignment = Element.ALIGN_MIDDLE,
                 HorizontalAlignment = Element.ALIGN_LEFT,
                 Border = PdfPCell.NO_BORDER
             });
@@ -1086,7 +1086,7 @@ namespace DradaLix.Pdf
             // Druha tabulka - RIADOK 3
             PodpisyTable.AddCell(new PdfPCell(new Phrase("Číslo chovu:", mainFont))
             {
-                VerticalAlignment = Element.ALIGN_CENTER,
+                VerticalAlignment = Element.ALIGN_MIDDLE,
                 HorizontalAlignment = Element.ALIGN_LEFT,
                 Border = PdfPCell.RIGHT_BORDER
             });
@@ -1100,7 +1100,7 @@ namespace DradaLix.Pdf
             // Druha tabulka - RIADOK 4
             PodpisyTable.AddCell(new PdfPCell(new Phrase(string.Format("{0} {1} {2}", ovcaMenovka.KrajOkres, ovcaMenovka.Podnik, ovcaMenovka.Stado), boldFont))
             {
-                VerticalAlignment = Element.ALIGN_CENTER,
+                VerticalAlignment = Element.ALIGN_MIDDLE,
                 HorizontalAlignment = Element.ALIGN_LEFT,
                 Border = PdfPCell.RIGHT_BORDER,
                 PaddingLeft = 10
@@ -1117,7 +1117,7 @@ namespace DradaLix.Pdf
             // Druha tabulka - RIADOK 5
             PodpisyTable.AddCell(new PdfPCell(new Phrase("Kupujúci:", mainFont))
             {
-                VerticalAlignment = Element.ALIGN_CENTER,
+                VerticalAlignment = Element.ALIGN_MIDDLE,
                 HorizontalAlignment = Element.ALIGN_LEFT,
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER
             });
@@ -1156,7 +1156,7 @@ namespace DradaLix.Pdf
 
             PodpisyTable.AddCell(new PdfPCell(new Phrase("Číslo chovu:", mainFont))
             {
-                VerticalAlignment = Element.ALIGN_CENTER,
+                VerticalAlignment = Element.ALIGN_MIDDLE,
                 HorizontalAlignment = Element.ALIGN_LEFT,
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER
             });
@@ -1197,7 +1197,7 @@ namespace DradaLix.Pdf
             PodpisyTable.AddCell(new PdfPCell(new Phrase("Osvedčenie o identite nenahrádza potvrdenie o pôvode.", boldFont))
             {
                 Colspan = 3,
-                VerticalAlignment = Element.ALIGN_CENTER,
+                VerticalAlignment = Element.ALIGN_MIDDLE,
                 HorizontalAlignment = Element.ALIGN_LEFT,
                 Border = PdfPCell.TOP_BORDER
             });
