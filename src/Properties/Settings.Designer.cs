@@ -44,7 +44,7 @@ namespace DradaLix.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://registry.example/transfer/download.aspx?id=")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://registry.example/transfer/download.aspx?id=")]
         public string DownloadServerAddress {
             get {
                 return ((string)(this["DownloadServerAddress"]));
@@ -53,7 +53,7 @@ namespace DradaLix.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://registry.example/transfer/upload.aspx?id=")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://registry.example/transfer/upload.aspx?id=")]
         public string UploadServerAddress {
             get {
                 return ((string)(this["UploadServerAddress"]));
