@@ -23,9 +23,8 @@ namespace DradaLix
         public DateTime LastUpdateTime { get; }
         public AboutWindow()
         {
-            // The last update time is taken from the working directory's write time, which depends
-            // on where the process was started.
-            var dir = new DirectoryInfo(Environment.CurrentDirectory);
+            // The last update time is taken from the program folder's write time.
+            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
             LastUpdateTime = dir.LastWriteTime;
             // DataContext is set after InitializeComponent because Root exists only once the XAML
             // is loaded.
@@ -36,16 +35,19 @@ namespace DradaLix
         private static string currentVersion;
         private string GetProductCode()
         {
-            var quarry = new ManagementObjectSearcher("SELECT * FROM Win32_Product where Name='DradaLix'");
-            string version = null;
-            // Only the first matching product is read; if none match, the version stays null.
-            foreach (ManagementObject mObject in quarry.Get())
+            using (var quarry = new ManagementObjectSearcher("SELECT * FROM Win32_Product where Name='DradaLix'"))
+            using (ManagementObjectCollection products = quarry.Get())
             {
-                version = mObject["Version"].ToString();
-                break;
+                string version = null;
+                // Only the first matching product is read; if none match, the version stays null.
+                foreach (ManagementObject mObject in products)
+                {
+                    version = mObject["Version"].ToString();
+                    break;
+                }
+                currentVersion = version;
+                return version;
             }
-            currentVersion = version;
-            return version;
         }
 
     }

@@ -77,8 +77,8 @@ namespace DradaLix
 				}
 				else
 				{
-					DescriptionAttribute attrib = attribArray[0] as DescriptionAttribute;
-					description = attrib.Description;
+					DescriptionAttribute attrib = attribArray.OfType<DescriptionAttribute>().FirstOrDefault();
+					description = attrib?.Description ?? enumObj.ToString();
 				}
 			}
 			return description;
@@ -161,7 +161,7 @@ namespace DradaLix
 		public static void OpenContainingFolder(this FileInfo fileInfo)
 		{
 			if (!fileInfo.Exists) throw new FileNotFoundException("Subor neexistuje");
-			System.Diagnostics.Process.Start("explorer.exe", $"/select, \"{Directory.GetParent(fileInfo.FullName).FullName}\"");
+			System.Diagnostics.Process.Start("explorer.exe", $"/select, \"{fileInfo.FullName}\"");
 		}
 
 		public static void ExtendedShowTextAligned(this iTextSharp.text.pdf.PdfContentByte contentByte, int alignment, string text, float x, float y, float rotation)

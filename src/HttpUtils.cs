@@ -18,6 +18,7 @@ namespace DradaLix
     {
         private static HttpUtils instance = null;
         private string errorMessage = null;
+        private Timer installerTimer = null;
         public event DownloadProgressChangedEventHandler DL_InstallerProgressChanged;
         public event AsyncCompletedEventHandler DL_InstallerCompleted;
 
@@ -284,6 +285,7 @@ namespace DradaLix
                         //CULTURE: win-1250
                         Encoding encoding = Encoding.GetEncoding(1250);
                         byte[] utfBytes = await resMessage.Content.ReadAsByteArrayAsync();
+                        resMessage.Dispose();
                         string jsonResponse = encoding.GetString(utfBytes);
                         response = JsonConvert.DeserializeObject<AlviriaResponseModel>(jsonResponse);
                         if (response.Message.Success)
@@ -322,7 +324,7 @@ namespace DradaLix
                 wc.DownloadFileCompleted += DownloadInstallerCompleted;
                 wc.DownloadProgressChanged += DownloadInstallerProgressChanged;
 
-                var timer = new Timer(CancelDownload, wc, 30000, Timeout.Infinite);
+                installerTimer = new Timer(CancelDownload, wc, 30000, Timeout.Infinite);
 
                 wc.DownloadFileAsync(UPDATE_INSTALLER_URL, tempFile, tempFile);
             }
@@ -339,6 +341,7 @@ namespace DradaLix
 
         private void DownloadInstallerCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            installerTimer?.Dispose();
             DL_InstallerCompleted.Invoke(this, e);
         }
 

@@ -5,8 +5,8 @@ using System.Text;
 namespace DradaLix
 {
     /// <summary>
-    /// Writes each logged exception to its own file under an "errors" folder in the current working
-    /// directory.
+    /// Writes each logged exception to a file per second under an "errors" folder in the current
+    /// working directory.
     /// </summary>
     public static class Log
     {
@@ -36,8 +36,8 @@ namespace DradaLix
             AppendInnerException(e?.InnerException, 1, ref sb);
 
             // The file name has one-second resolution, so two exceptions in the same second
-            // overwrite each other's log.
-            File.WriteAllText($"{baseDir}{DateTime.Now.ToString("yyyy.MM.dd HH_mm_ss")}.log", sb.ToString());
+            // are appended to the same log.
+            File.AppendAllText($"{baseDir}{DateTime.Now.ToString("yyyy.MM.dd HH_mm_ss")}.log", sb.ToString());
         }
 
         private static void AppendStackTrace(string stackTrace, string indentation, ref StringBuilder sb)

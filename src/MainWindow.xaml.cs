@@ -509,7 +509,6 @@ namespace DradaLix
             if (res.HasValue && res.Value)
             {
                 WorkInProgressAnnouncer.Instance.SetWorkInProgress(true, "Nahrávam dáta...");
-                SetupWorkCopy(fileName);
                 try
                 {
                     await LoadDataTrhu(fileName);
@@ -584,27 +583,40 @@ namespace DradaLix
                 // of the busy state all happen from that thread.
                 new System.Threading.Thread(() =>
                 {
-                    string json = File.ReadAllText(fileName);
-                    NakupnyTrhWrapper trhHelper = JsonConvert.DeserializeObject<NakupnyTrhWrapper>(json);
-                    // Only imported records that have a change time are merged, matched by CEHZ.
-                    // An imported record replaces the local one unless the local change time is
-                    // equal or later. SingleOrDefault throws when several local animals share one
-                    // CEHZ.
-                    foreach (var zviera in trhHelper.ZoznamZvierat.Where(x => x.CasZmeny.HasValue))
+                    try
                     {
-                        ZvieraNakupnehoTrhu bonovec = DataTrhu.ZoznamZvierat.SingleOrDefault(x => (x as Baran).CEHZ == (zviera as Baran).CEHZ);
-                        if(bonovec.CasZmeny.HasValue)
+                        string json = File.ReadAllText(fileName);
+                        NakupnyTrhWrapper trhHelper = JsonConvert.DeserializeObject<NakupnyTrhWrapper>(json);
+                        // Only imported records that have a change time are merged, matched by CEHZ.
+                        // An imported record replaces the local one unless the local change time is
+                        // equal or later. SingleOrDefault throws when several local animals share one
+                        // CEHZ.
+                        foreach (var zviera in trhHelper.ZoznamZvierat.Where(x => x.CasZmeny.HasValue))
                         {
-                            if (!(bonovec.CasZmeny.Value < zviera.CasZmeny.Value))
+                            ZvieraNakupnehoTrhu bonovec = DataTrhu.ZoznamZvierat.SingleOrDefault(x => (x as Baran).CEHZ == (zviera as Baran).CEHZ);
+                            if (bonovec == null)
                             {
                                 continue;
                             }
+                            if(bonovec.CasZmeny.HasValue)
+                            {
+                                if (!(bonovec.CasZmeny.Value < zviera.CasZmeny.Value))
+                                {
+                                    continue;
+                                }
+                            }
+                            // Replaced in place by index, so the list keeps its order.
+                            DataTrhu.ZoznamZvierat[DataTrhu.ZoznamZvierat.IndexOf(bonovec)] = zviera;
                         }
-                        // Replaced in place by index, so the list keeps its order.
-                        DataTrhu.ZoznamZvierat[DataTrhu.ZoznamZvierat.IndexOf(bonovec)] = zviera;
-                    }
 
-                    SaveChanges();
+                        SaveChanges();
+                    }
+                    catch (Exception ex)
+                    {
+                        Log.Exception(ex);
+
+                        MessageBox.Show("Dáta nie sú v správnom formáte. Zvolili ste správny súbor?", "Prihranie dát", MessageBoxButton.OK, MessageBoxImage.Hand);
+                    }
 
                     WorkInProgressAnnouncer.Instance.SetWorkInProgress(false, "Pracujem...");
                 }).Start();
@@ -1400,6 +1412,7 @@ namespace DradaLix
                 // OfferBackupOnClose is still set here, so closing still goes through the backup
                 // question in WindowClosing.
                 Application.Current.Shutdown();
+                return;
             }
 
             // Keeps the startup login's Fensalia flag. Later LoginWindow instances receive it.
@@ -1408,7 +1421,7 @@ namespace DradaLix
 
             // Asks for a database update whenever the program directory was written after the last
             // recorded database update, for example after a new version is installed.
-            if (Settings.Default.LastDBUpdateTime < new System.IO.DirectoryInfo(Environment.CurrentDirectory).LastWriteTime)
+            if (Settings.Default.LastDBUpdateTime < new System.IO.DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).LastWriteTime)
             {
                 MessageBox.Show("Aktualizujte si prosím databázu.", "Aktualizácia", MessageBoxButton.OK, MessageBoxImage.Exclamation);
             }

@@ -21,7 +21,7 @@ namespace DradaLix
 
         /// <summary>
         /// Dispatches on the runtime type of x only; y is cast with "as", so a y of another type
-        /// arrives as null. Any other type, Rodic included, compares as equal (0).
+        /// arrives as null. Any other type compares as equal (0).
         /// </summary>
         public int Compare(object x, object y)
         {
@@ -32,6 +32,8 @@ namespace DradaLix
                 result = Compare(x as Ovca, y as Ovca);
             else if (x is IBonitacnyRodic)
                 result = Compare(x as IBonitacnyRodic, y as IBonitacnyRodic);
+            else if (x is Rodic)
+                result = Compare(x as Rodic, y as Rodic);
             return result;
         }
 

@@ -69,7 +69,7 @@ namespace DradaLix {
             // Pastes that carry no text are refused outright.
             if (e.DataObject.GetDataPresent(typeof(String)))
             {
-                if (!Regex.IsMatch((String)e.DataObject.GetData(typeof(String)), @"[0-9]+"))
+                if (!Regex.IsMatch((String)e.DataObject.GetData(typeof(String)), @"^[0-9]+$"))
                     e.CancelCommand();
             }
             else

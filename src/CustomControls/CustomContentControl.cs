@@ -13,6 +13,7 @@ namespace DradaLix.CustomControls
         /// </summary>
         protected override void OnContentChanged(object oldContent, object newContent)
         {
+            base.OnContentChanged(oldContent, newContent);
             ContentChanged?.Invoke(this, new DependencyPropertyChangedEventArgs(ContentControl.ContentProperty, oldContent, newContent));
         }
     }
