@@ -509,6 +509,7 @@ namespace DradaLix
             if (res.HasValue && res.Value)
             {
                 WorkInProgressAnnouncer.Instance.SetWorkInProgress(true, "Nahrávam dáta...");
+                SetupWorkCopy(fileName);
                 try
                 {
                     await LoadDataTrhu(fileName);

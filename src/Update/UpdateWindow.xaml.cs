@@ -33,7 +33,7 @@ namespace DradaLix.Update
             {
                 using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                 {
-                    return response.LastModified > new DirectoryInfo(Environment.CurrentDirectory).LastWriteTime;
+                    return response.LastModified > new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).LastWriteTime;
                 }
             }
             catch (WebException ex) when (ex.Status == WebExceptionStatus.Timeout)
