@@ -124,11 +124,11 @@ namespace DradaLix.db
 			
 			private System.Nullable<int> _RokNar;
 
-		public bool IsValaska => this.PLEM.StartsWith("V ");
+		public bool IsValaska => this.PLEM?.StartsWith("V ") == true;
 
-		public bool HasHodnotenie => TRIED?.Trim() != null && TRIED != "X";
+		public bool HasHodnotenie => !string.IsNullOrWhiteSpace(TRIED) && TRIED != "X";
 
-		public string Plemena => PLEM?.Substring(0, 8).TrimEnd();
+		public string Plemena => PLEM?.PadRight(8).Substring(0, 8).TrimEnd();
 
 		public string UserFriendlyPohlavie
 		{

@@ -1237,10 +1237,10 @@ namespace DradaLix.db
 			}
 		}
 
-		public bool IsValaska => PLEM.StartsWith("V ");
-		public bool HasHodnotenie => TRIED?.Trim() != null && TRIED != "X";
+		public bool IsValaska => PLEM?.StartsWith("V ") == true;
+		public bool HasHodnotenie => !string.IsNullOrWhiteSpace(TRIED) && TRIED != "X";
 	   
-		public string Plemena => PLEM?.Substring(0, 8).TrimEnd();
+		public string Plemena => PLEM?.PadRight(8).Substring(0, 8).TrimEnd();
         
 		public string UserFriendlyPohlavie => POHL.GetDescription();
         

@@ -1211,24 +1211,22 @@ namespace DradaLix.db
         }
 
         /// <summary>
-        /// PLEM must be non-null here. The result is true only when PLEM begins with "V" followed
-        /// by a space, so a lone "V" gives false.
+        /// The result is true only when PLEM begins with "V" followed by a space, so a lone "V" or
+        /// a null PLEM gives false.
         /// </summary>
-        public bool IsValaska => this.PLEM.StartsWith("V ");
+        public bool IsValaska => this.PLEM?.StartsWith("V ") == true;
 
         /// <summary>
-        /// True whenever TRIED is non-null and not exactly "X"; null means no evaluation. The Trim
-        /// affects only the null test. Blank text, or "X" with padding, still counts as an
-        /// evaluation.
+        /// True whenever TRIED holds text other than exactly "X"; null or blank means no
+        /// evaluation. "X" with padding still counts as an evaluation.
         /// </summary>
-        public bool HasHodnotenie => this.TRIED?.Trim() != null && this.TRIED != "X";
+        public bool HasHodnotenie => !string.IsNullOrWhiteSpace(this.TRIED) && this.TRIED != "X";
 
         /// <summary>
         /// Takes the first 8 characters and drops trailing spaces; for example "ABC     12" gives
-        /// "ABC". A null PLEM gives null. A PLEM shorter than 8 characters makes Substring throw
-        /// ArgumentOutOfRangeException.
+        /// "ABC". A null PLEM gives null, and a PLEM shorter than 8 characters is taken whole.
         /// </summary>
-        public string Plemena => this.PLEM?.Substring(0, 8).TrimEnd();
+        public string Plemena => this.PLEM?.PadRight(8).Substring(0, 8).TrimEnd();
 
 
         /// <summary>

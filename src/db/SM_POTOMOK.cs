@@ -126,22 +126,22 @@ namespace DradaLix.db
 			private System.Nullable<int> _RokNar;
 
 		/// <summary>
-		/// Expects PLEM to be non-null. True only when PLEM starts with V followed by a space, so
-		/// "V1" does not match.
+		/// True only when PLEM starts with V followed by a space, so "V1" or a null PLEM does not
+		/// match.
 		/// </summary>
-		public bool IsValaska => this.PLEM.StartsWith("V ");
+		public bool IsValaska => this.PLEM?.StartsWith("V ") == true;
 
 		/// <summary>
-		/// True when TRIED is non-null and not exactly "X". An empty value, or a padded one such as
-		/// "X ", counts as assessed.
+		/// True when TRIED is neither blank nor exactly "X". A padded value such as "X " counts as
+		/// assessed.
 		/// </summary>
-		public bool HasHodnotenie => TRIED?.Trim() != null && TRIED != "X";
+		public bool HasHodnotenie => !string.IsNullOrWhiteSpace(TRIED) && TRIED != "X";
 
 		/// <summary>
 		/// Breed is the first 8 of PLEM's up to 10 characters, right-trimmed: "AB      12" gives
-		/// "AB". Expects at least 8 characters. A null PLEM gives null.
+		/// "AB". A shorter PLEM is taken whole. A null PLEM gives null.
 		/// </summary>
-		public string Plemena => PLEM?.Substring(0, 8).TrimEnd();
+		public string Plemena => PLEM?.PadRight(8).Substring(0, 8).TrimEnd();
 
 		/// <summary>
 		/// Display label for the POHL code.

@@ -35,6 +35,20 @@ namespace DradaLix.Tests
         }
 
         [Fact]
+        public void HerdBookBreedShorterThanEightCharactersIsTakenWhole()
+        {
+            Assert.Equal("SF", new SM_BARAN { PLEM = "SF" }.Plemena);
+            Assert.Equal("SF  ZA", new SM_BAHNICA { PLEM = "SF  ZA" }.Plemena);
+        }
+
+        [Fact]
+        public void HerdBookAnimalWithoutBreedIsNoValaska()
+        {
+            Assert.False(new SM_BARAN().IsValaska);
+            Assert.False(new SM_BAHNICA().IsValaska);
+        }
+
+        [Fact]
         public void ClearCacheDropsWhatTheContextTracks()
         {
             using (var db = new MainDatabaseDataContext(@"Data Source=(LocalDB)\MSSQLLocalDB;Initial Catalog=dradaLixDb;Integrated Security=True"))
