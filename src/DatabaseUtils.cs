@@ -105,8 +105,8 @@ namespace DradaLix
         /// Moves the assessment date of a herd from oldDatumHodnotenia to newDatumHodnotenia.
         /// Adults get the new date in Rodic.DatumVyradenia; young animals get it in
         /// DatumHodnotenia. Herd-book animals of the old year that are missing locally are imported
-        /// as presented. Changes are submitted in the finally block, so the save runs on success
-        /// and on failure.
+        /// as presented. Changes are submitted in the finally block; on failure they are undone
+        /// first and the error is passed on to the caller.
         /// </summary>
         public void UpdateDatumHodnotenia(MenovkaModel menovka, DateTime oldDatumHodnotenia, DateTime newDatumHodnotenia, BonitacieDataType typBonitacie)
         {
@@ -233,9 +233,9 @@ namespace DradaLix
             catch (Exception ex)
             {
                 Log.Exception(ex);
-                // On failure, pending updates are reloaded from the database and pending deletes
-                // are queued again as inserts. This is meant to keep the SubmitChanges in finally
-                // from saving a half-finished change.
+                // On failure, pending updates are reloaded from the database, pending deletes
+                // are queued again as inserts and pending inserts are dropped. This keeps the
+                // SubmitChanges in finally from saving a half-finished change.
                 ChangeSet changes = Db.GetChangeSet();
                 foreach (var update in changes.Updates)
                 {
@@ -248,6 +248,12 @@ namespace DradaLix
                 {
                     db.GetTable(delete.GetType()).InsertOnSubmit(delete);
                 }
+
+                foreach (var insert in changes.Inserts)
+                {
+                    db.GetTable(insert.GetType()).DeleteOnSubmit(insert);
+                }
+                throw;
             }
             finally
             {
@@ -661,12 +667,6 @@ namespace DradaLix
 
                     using (var plemennaKnihaDb = new PlemennaKnihaDataContext())
                     {
-                        //delete data from plemenna kniha
-                        plemennaKnihaDb.ExecuteCommand("TRUNCATE TABLE SM_APOTOMOK");
-                        plemennaKnihaDb.ExecuteCommand("TRUNCATE TABLE SM_POTOMOK");
-                        plemennaKnihaDb.ExecuteCommand("TRUNCATE TABLE SM_BAHNICA");
-                        plemennaKnihaDb.ExecuteCommand("TRUNCATE TABLE SM_BARAN");
-
                         //insert new
                         if (plemennaKnihaDb.Connection.State != ConnectionState.Open)
                         {
@@ -677,43 +677,61 @@ namespace DradaLix
                         cmd.CommandType = CommandType.Text;
 
                         // BULK_LOGGED keeps the bulk loads minimally logged. The model is set back
-                        // to FULL only when all four loads succeed; an early return leaves it
-                        // BULK_LOGGED.
+                        // to FULL in finally, also after a failed load or an early return.
                         cmd.CommandText = string.Format("ALTER DATABASE [{0}] SET RECOVERY BULK_LOGGED", plemennaKnihaDb.Connection.Database);
                         cmd.ExecuteNonQuery();
 
-                        cmd.CommandText = string.Format(bulkCommand, plemennaKnihaDb.Connection.Database, "SM_APOTOMOK", updatePath + @"\apotomok.bcp", updatePath + @"\apotomokFormatFile.fmt");
-                        // ExecuteNonQuery returns -1 when no row count is reported, so this check
-                        // treats that result as a failure.
-                        if (cmd.ExecuteNonQuery() < 0)
+                        // The truncates and the four loads run in one transaction, so a failed or
+                        // refused load leaves the herd-book tables as they were.
+                        try
                         {
-                            ShowErrorMessage();
-                            return false;
-                        }
+                            using (cmd.Transaction = plemennaKnihaDb.Transaction = plemennaKnihaDb.Connection.BeginTransaction())
+                            {
+                                //delete data from plemenna kniha
+                                plemennaKnihaDb.ExecuteCommand("TRUNCATE TABLE SM_APOTOMOK");
+                                plemennaKnihaDb.ExecuteCommand("TRUNCATE TABLE SM_POTOMOK");
+                                plemennaKnihaDb.ExecuteCommand("TRUNCATE TABLE SM_BAHNICA");
+                                plemennaKnihaDb.ExecuteCommand("TRUNCATE TABLE SM_BARAN");
 
-                        cmd.CommandText = string.Format(bulkCommand, plemennaKnihaDb.Connection.Database, "SM_POTOMOK", updatePath + @"\potomok.bcp", updatePath + @"\potomokFormatFile.fmt");
-                        if (cmd.ExecuteNonQuery() < 0)
+                                cmd.CommandText = string.Format(bulkCommand, plemennaKnihaDb.Connection.Database, "SM_APOTOMOK", updatePath + @"\apotomok.bcp", updatePath + @"\apotomokFormatFile.fmt");
+                                // ExecuteNonQuery returns -1 when no row count is reported, so this
+                                // check treats that result as a failure.
+                                if (cmd.ExecuteNonQuery() < 0)
+                                {
+                                    ShowErrorMessage();
+                                    return false;
+                                }
+
+                                cmd.CommandText = string.Format(bulkCommand, plemennaKnihaDb.Connection.Database, "SM_POTOMOK", updatePath + @"\potomok.bcp", updatePath + @"\potomokFormatFile.fmt");
+                                if (cmd.ExecuteNonQuery() < 0)
+                                {
+                                    ShowErrorMessage();
+                                    return false;
+                                }
+
+                                cmd.CommandText = string.Format(bulkCommand, plemennaKnihaDb.Connection.Database, "SM_BAHNICA", updatePath + @"\bahnica.bcp", updatePath + @"\bahnicaFormatFile.fmt");
+                                if (cmd.ExecuteNonQuery() < 0)
+                                {
+                                    ShowErrorMessage();
+                                    return false;
+                                }
+
+                                cmd.CommandText = string.Format(bulkCommand, plemennaKnihaDb.Connection.Database, "SM_BARAN", updatePath + @"\baran.bcp", updatePath + @"\baranFormatFile.fmt");
+                                if (cmd.ExecuteNonQuery() < 0)
+                                {
+                                    ShowErrorMessage();
+                                    return false;
+                                }
+
+                                cmd.Transaction.Commit();
+                            }
+                        }
+                        finally
                         {
-                            ShowErrorMessage();
-                            return false;
+                            cmd.Transaction = null;
+                            cmd.CommandText = string.Format("ALTER DATABASE [{0}] SET RECOVERY FULL", plemennaKnihaDb.Connection.Database);
+                            cmd.ExecuteNonQuery();
                         }
-
-                        cmd.CommandText = string.Format(bulkCommand, plemennaKnihaDb.Connection.Database, "SM_BAHNICA", updatePath + @"\bahnica.bcp", updatePath + @"\bahnicaFormatFile.fmt");
-                        if (cmd.ExecuteNonQuery() < 0)
-                        {
-                            ShowErrorMessage();
-                            return false;
-                        }
-
-                        cmd.CommandText = string.Format(bulkCommand, plemennaKnihaDb.Connection.Database, "SM_BARAN", updatePath + @"\baran.bcp", updatePath + @"\baranFormatFile.fmt");
-                        if (cmd.ExecuteNonQuery() < 0)
-                        {
-                            ShowErrorMessage();
-                            return false;
-                        }
-
-                        cmd.CommandText = string.Format("ALTER DATABASE [{0}] SET RECOVERY FULL", plemennaKnihaDb.Connection.Database);
-                        cmd.ExecuteNonQuery();
                     }
 
                     if (Db.Connection.State != ConnectionState.Open)
@@ -765,6 +783,7 @@ namespace DradaLix
 
                         Db.Transaction.Commit();
                     }
+                    Db.Transaction = null;
 
                     // The update time is stored only after the transaction commits.
                     Properties.Settings.Default.LastDBUpdateTime = DateTime.Now;
@@ -775,10 +794,10 @@ namespace DradaLix
             catch (Exception ex)
             {
                 Log.Exception(ex);
-                // The transaction stays set on the context after a rollback. This method never
-                // clears it.
-                Db.Transaction?.Rollback();
+                // Leaving the using block has already rolled the transaction back; it is only
+                // cleared from the context, so later submits do not run in it.
                 Db.Transaction?.Dispose();
+                Db.Transaction = null;
                 MessageBox.Show(ex.Message, "Aktualizácia databázy", MessageBoxButton.OK, MessageBoxImage.Error);
             }
             return false;
@@ -938,12 +957,23 @@ namespace DradaLix
             //Change to master database before restoring
             Db.Connection.ChangeDatabase("master");
 
-            //restore on a connection of SMO's own client, also moved to master
-            var restoreConnection = new Microsoft.Data.SqlClient.SqlConnection(Db.Connection.ConnectionString);
-            restoreConnection.Open();
-            restoreConnection.ChangeDatabase("master");
-            restore.SqlRestore(new Server(new Microsoft.SqlServer.Management.Common.ServerConnection(restoreConnection)));
-            Db.Connection.ChangeDatabase(restore.Database);
+            try
+            {
+                //restore on a connection of SMO's own client, also moved to master
+                var restoreConnection = new Microsoft.Data.SqlClient.SqlConnection(Db.Connection.ConnectionString);
+                restoreConnection.Open();
+                restoreConnection.ChangeDatabase("master");
+                restore.SqlRestore(new Server(new Microsoft.SqlServer.Management.Common.ServerConnection(restoreConnection)));
+            }
+            catch (Exception ex)
+            {
+                Log.Exception(ex);
+                return false;
+            }
+            finally
+            {
+                Db.Connection.ChangeDatabase(restore.Database);
+            }
 
             return true;
         }
@@ -1138,9 +1168,7 @@ namespace DradaLix
         {
             using (PlemennaKnihaDataContext plemennaKnihaDb = new PlemennaKnihaDataContext())
             {
-                // Where never returns null, so ?? never reaches SM_APOTOMOKs. Only SM_POTOMOK is
-                // searched.
-                var x = (IEnumerable<IPKOvca>)plemennaKnihaDb.SM_POTOMOKs.Where(func) ?? plemennaKnihaDb.SM_APOTOMOKs.Where(func);
+                var x = plemennaKnihaDb.SM_POTOMOKs.Where(func).Concat<IPKOvca>(plemennaKnihaDb.SM_APOTOMOKs.Where(func));
                 return x.ToList();
             }
         }
@@ -1253,7 +1281,8 @@ namespace DradaLix
 
         /// <summary>
         /// Runs the script in a transaction, then stores the new version in a separate submit. If
-        /// the script fails, the exception propagates with the transaction still set.
+        /// the script fails, it is rolled back, the transaction is cleared and the exception
+        /// propagates.
         /// </summary>
         public void ExecuteMigrationScript(string scriptContent, int versionBump)
         {
@@ -1263,9 +1292,17 @@ namespace DradaLix
             }
             Db.Transaction = Db.Connection.BeginTransaction();
 
-            Db.ExecuteCommand(scriptContent);
-            Db.Transaction.Commit();
-            Db.Transaction = null;
+            try
+            {
+                Db.ExecuteCommand(scriptContent);
+                Db.Transaction.Commit();
+            }
+            finally
+            {
+                // Dispose rolls back a transaction that was not committed.
+                Db.Transaction.Dispose();
+                Db.Transaction = null;
+            }
 
             Db.Versions.Single().SchemaVersion = versionBump;
             Db.SubmitChanges();
