@@ -23,7 +23,7 @@ namespace DradaLix
 
         public static bool? ShowOutputDialog(string windowTitle, FileFormat fileFilter, FileType fileType, ref string fileName)
         {
-            var ofd = new SaveFileDialog
+            var sfd = new SaveFileDialog
             {
                 Filter = fileFilter.Filter,
                 Title = windowTitle,
@@ -31,10 +31,10 @@ namespace DradaLix
                 FileName = fileName,
                 AddExtension = true
             };
-            var result = ofd.ShowDialog();
+            var result = sfd.ShowDialog();
             // On cancel the dialog still returns its FileName, so callers must check the result
             // before using it.
-            fileName = ofd.FileName;
+            fileName = sfd.FileName;
             return result;
         }
 
