@@ -17,7 +17,7 @@ namespace DradaLix
             {
                 // The WMI lookup runs only while no version is cached; a null result is cached
                 // too, so the query repeats on each read until a product is found.
-                return currentVersion ?? GetProductCode();
+                return currentVersion ?? GetProductVersion();
             }
         }
         public DateTime LastUpdateTime { get; }
@@ -33,10 +33,10 @@ namespace DradaLix
         }
 
         private static string currentVersion;
-        private string GetProductCode()
+        private string GetProductVersion()
         {
-            using (var quarry = new ManagementObjectSearcher("SELECT * FROM Win32_Product where Name='DradaLix'"))
-            using (ManagementObjectCollection products = quarry.Get())
+            using (var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_Product where Name='DradaLix'"))
+            using (ManagementObjectCollection products = searcher.Get())
             {
                 string version = null;
                 // Only the first matching product is read; if none match, the version stays null.
