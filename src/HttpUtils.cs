@@ -284,9 +284,9 @@ namespace DradaLix
 
                         //CULTURE: win-1250
                         Encoding encoding = Encoding.GetEncoding(1250);
-                        byte[] utfBytes = await resMessage.Content.ReadAsByteArrayAsync();
+                        byte[] responseBytes = await resMessage.Content.ReadAsByteArrayAsync();
                         resMessage.Dispose();
-                        string jsonResponse = encoding.GetString(utfBytes);
+                        string jsonResponse = encoding.GetString(responseBytes);
                         response = JsonConvert.DeserializeObject<AlviriaResponseModel>(jsonResponse);
                         if (response.Message.Success)
                         {
