@@ -125,7 +125,7 @@ namespace DradaLix
                 {
                     DateFormatHandling = DateFormatHandling.IsoDateFormat,
                     DateParseHandling = DateParseHandling.DateTime
-                }); ;
+                });
             }
             catch (HttpRequestException ex)
             {
@@ -185,7 +185,7 @@ namespace DradaLix
                 ErrorMessage = ex.Message;
                 MessageBox.Show(DB_UPDATE_TIMED_OUT, DB_UPDATE_TITLE, MessageBoxButton.OK, MessageBoxImage.Error);
             }
-            return await Task.FromResult<HttpResponseMessage>(null);
+            return null;
         }
 
         public async Task<AlviriaResponseModel> ProcessData(UserModel user)
