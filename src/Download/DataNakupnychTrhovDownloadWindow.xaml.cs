@@ -80,7 +80,7 @@ namespace DradaLix.Download
                 DataNakupnehoTrhuType selectedDataType = comboBox.SelectedItem as DataNakupnehoTrhuType;
                 // Reference comparison works because the combo box items are the static instances
                 // themselves, placed through x:Static in the XAML.
-                if ((object)selectedDataType == (object)DataNakupnehoTrhuType.NAKUPNY_TRH_BARANY)
+                if (selectedDataType == DataNakupnehoTrhuType.NAKUPNY_TRH_BARANY)
                 {
                     WorkInProgress = true;
                     WorkInProgressAnnouncer.Instance.SetWorkInProgress(true, "Sťahujem nákupné trhy...");
@@ -88,7 +88,7 @@ namespace DradaLix.Download
                     WorkInProgress = false;
                     WorkInProgressAnnouncer.Instance.SetWorkInProgress(false, "Pracujem...");
                 }
-                else if ((object)selectedDataType == (object)DataNakupnehoTrhuType.NAKUPNY_TRH_CAPY)
+                else if (selectedDataType == DataNakupnehoTrhuType.NAKUPNY_TRH_CAPY)
                 {
                     WorkInProgress = true;
                     WorkInProgressAnnouncer.Instance.SetWorkInProgress(true, "Sťahujem nákupné trhy...");
