@@ -57,7 +57,7 @@ namespace DradaLix
 					DependencyObject child = VisualTreeHelper.GetChild(depObj, i);
 					if (child != null && child is T && child.GetValue(FrameworkElement.NameProperty).ToString() == childName)
 					{
-						return (T)child;
+						return child;
 					}
 				}
 			}
