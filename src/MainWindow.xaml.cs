@@ -250,20 +250,20 @@ namespace DradaLix
             // end of JCCEHZ, so "1234" matches every number ending in 1234. Shorter inputs on a
             // current market are compared with KATCIS, and a non-numeric input throws from
             // int.Parse.
-            var zvieratoClone = DataTrhu.ZoznamZvierat.Where(x => DataTrhu.IsPastNT || number.Length >= 4 ? x.JCCEHZ.EndsWith(number.ToString()) : x.KATCIS == int.Parse(number));
+            var najdeneZvierata = DataTrhu.ZoznamZvierat.Where(x => DataTrhu.IsPastNT || number.Length >= 4 ? x.JCCEHZ.EndsWith(number.ToString()) : x.KATCIS == int.Parse(number));
 
             // Several matches are reported to the user rather than one being picked.
-            if (zvieratoClone.Count() == 0)
+            if (najdeneZvierata.Count() == 0)
             {
                 MessageBox.Show("Nenašiel sa " + DataTrhu.TypDat + " s daným " + (DataTrhu.IsPastNT ? "CEHZ" : "katalógovým") + " číslom", "Nákupný trh", MessageBoxButton.OK, MessageBoxImage.Hand);
             }
-            else if (zvieratoClone.Count() > 1)
+            else if (najdeneZvierata.Count() > 1)
             {
                 MessageBox.Show("Existuje viacero zvierat s rovnakým " + (DataTrhu.IsPastNT ? "CEHZ" : "katalógovým") + " číslom. Skúste zadať doplňujúce znaky CEHZ alebo celé číslo CEHZ", "Nákupný trh", MessageBoxButton.OK, MessageBoxImage.Hand);
             }
             else
             {
-                CurrentContent = zvieratoClone.Single();
+                CurrentContent = najdeneZvierata.Single();
             }
         }
         #endregion
