@@ -1273,12 +1273,12 @@ namespace DradaLix
             if (open != null && open.Value)
             {
                 // The restore runs off the UI thread.
-                bool backup = await Task.Run(() =>
+                bool restored = await Task.Run(() =>
                 {
                     return DatabaseUtils.Instance.Restore(openDialog.FileName);
                 });
 
-                if (backup)
+                if (restored)
                 {
                     MessageBox.Show("Databáza úspešne obnovená", "Obnovenie databázy", MessageBoxButton.OK, MessageBoxImage.Asterisk);
                 }
