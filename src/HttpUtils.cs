@@ -125,7 +125,7 @@ namespace DradaLix
                 {
                     DateFormatHandling = DateFormatHandling.IsoDateFormat,
                     DateParseHandling = DateParseHandling.DateTime
-                }); ;
+                });
             }
             catch (HttpRequestException ex)
             {
@@ -185,7 +185,7 @@ namespace DradaLix
                 ErrorMessage = ex.Message;
                 MessageBox.Show(DB_UPDATE_TIMED_OUT, DB_UPDATE_TITLE, MessageBoxButton.OK, MessageBoxImage.Error);
             }
-            return await Task.FromResult<HttpResponseMessage>(null);
+            return null;
         }
 
         public async Task<AlviriaResponseModel> ProcessData(UserModel user)
@@ -284,9 +284,9 @@ namespace DradaLix
 
                         //CULTURE: win-1250
                         Encoding encoding = Encoding.GetEncoding(1250);
-                        byte[] utfBytes = await resMessage.Content.ReadAsByteArrayAsync();
+                        byte[] responseBytes = await resMessage.Content.ReadAsByteArrayAsync();
                         resMessage.Dispose();
-                        string jsonResponse = encoding.GetString(utfBytes);
+                        string jsonResponse = encoding.GetString(responseBytes);
                         response = JsonConvert.DeserializeObject<AlviriaResponseModel>(jsonResponse);
                         if (response.Message.Success)
                         {
