@@ -357,16 +357,16 @@ namespace DradaLix.Rodokmen
 
                         // A ewe's descendants are matched on the mother column MACIS; rows whose
                         // own JEDCIS is the all-zero placeholder are skipped.
-                        var potomkovia = (from zviera in database.SM_BARANs where zviera.MACIS == Ovca.JEDCIS && zviera.JEDCIS != "00000000" select zviera);
-                        var zvierata = (from zviera in database.SM_BAHNICAs where zviera.MACIS == Ovca.JEDCIS && zviera.JEDCIS != "00000000" select zviera);
-                        var enumer2 = (from zviera in database.SM_POTOMOKs where zviera.MACIS == Ovca.JEDCIS && zviera.JEDCIS != "00000000" select zviera);
-                        var asdkl = (from zviera in database.SM_POTOMOKs where zviera.MACIS == Ovca.JEDCIS && zviera.JEDCIS != "00000000" select zviera);
+                        var baranyPoMatke = (from zviera in database.SM_BARANs where zviera.MACIS == Ovca.JEDCIS && zviera.JEDCIS != "00000000" select zviera);
+                        var bahnicePoMatke = (from zviera in database.SM_BAHNICAs where zviera.MACIS == Ovca.JEDCIS && zviera.JEDCIS != "00000000" select zviera);
+                        var mladePoMatke = (from zviera in database.SM_POTOMOKs where zviera.MACIS == Ovca.JEDCIS && zviera.JEDCIS != "00000000" select zviera);
+                        var mladePoMatke2 = (from zviera in database.SM_POTOMOKs where zviera.MACIS == Ovca.JEDCIS && zviera.JEDCIS != "00000000" select zviera);
                         // Union removes duplicates, so a descendant found in several tables
                         // appears once only when the instances compare equal; the rows come from
                         // one data context, so the same database row yields the same entity
                         // object. The second SM_POTOMOKs query repeats the first and adds nothing
                         // after Union.
-                        this.Potomkovia = potomkovia.AsEnumerable<IPKOvca>().Union(zvierata).Union(enumer2).Union(asdkl).Select(x => new ZvieraZoznamRow { Ovca = x }).ToList();
+                        this.Potomkovia = baranyPoMatke.AsEnumerable<IPKOvca>().Union(bahnicePoMatke).Union(mladePoMatke).Union(mladePoMatke2).Select(x => new ZvieraZoznamRow { Ovca = x }).ToList();
                         // GroupJoin keeps every descendant even when no sub-line matches, leaving
                         // NazLin null. SingleOrDefault throws if two SC_SubLins rows share one
                         // CISLIN. The sub-lines come from DatabaseUtils.Instance.Db, not from the
@@ -380,11 +380,11 @@ namespace DradaLix.Rodokmen
 
                         // A ram's descendants are matched on the father column OTCIS instead of
                         // MACIS; otherwise this branch mirrors the ewe branch.
-                        var potomkov = (from zviera in database.SM_BARANs where zviera.OTCIS == Ovca.JEDCIS && zviera.JEDCIS != "00000000" select zviera);
-                        var zvieratok = (from zviera in database.SM_BAHNICAs where zviera.OTCIS == Ovca.JEDCIS && zviera.JEDCIS != "00000000" select zviera);
-                        var enumer = (from zviera in database.SM_POTOMOKs where zviera.OTCIS == Ovca.JEDCIS && zviera.JEDCIS != "00000000" select zviera);
-                        var asdkloo = (from zviera in database.SM_POTOMOKs where zviera.OTCIS == Ovca.JEDCIS && zviera.JEDCIS != "00000000" select zviera);
-                        this.Potomkovia = potomkov.AsEnumerable<IPKOvca>().Union(zvieratok).Union(enumer).Union(asdkloo).Select(x => new ZvieraZoznamRow { Ovca = x }).ToList();
+                        var baranyPoOtcovi = (from zviera in database.SM_BARANs where zviera.OTCIS == Ovca.JEDCIS && zviera.JEDCIS != "00000000" select zviera);
+                        var bahnicePoOtcovi = (from zviera in database.SM_BAHNICAs where zviera.OTCIS == Ovca.JEDCIS && zviera.JEDCIS != "00000000" select zviera);
+                        var mladePoOtcovi = (from zviera in database.SM_POTOMOKs where zviera.OTCIS == Ovca.JEDCIS && zviera.JEDCIS != "00000000" select zviera);
+                        var mladePoOtcovi2 = (from zviera in database.SM_POTOMOKs where zviera.OTCIS == Ovca.JEDCIS && zviera.JEDCIS != "00000000" select zviera);
+                        this.Potomkovia = baranyPoOtcovi.AsEnumerable<IPKOvca>().Union(bahnicePoOtcovi).Union(mladePoOtcovi).Union(mladePoOtcovi2).Select(x => new ZvieraZoznamRow { Ovca = x }).ToList();
                         this.Potomkovia = this.Potomkovia.GroupJoin(DatabaseUtils.Instance.Db.SC_SubLins, x => x.Ovca.CISLIN, y => y.CISLIN, (x, y) => { x.NazLin = y.SingleOrDefault()?.NAZLIN; return x; }).ToList();
 
                         break;
