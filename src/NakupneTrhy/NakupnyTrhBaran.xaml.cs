@@ -241,12 +241,12 @@ namespace DradaLix.NakupneTrhy
         public int PriebezneBody { 
             get
             {
-                Animals.Baran assignedVariant = (Animals.Baran)DataContext;
+                Animals.Baran baran = (Animals.Baran)DataContext;
                 // This getter has a side effect. Every read, including each binding refresh,
                 // rewrites BCELKOM on the ram. int.Parse throws if BPOVOD, or for non-Valaska
                 // breeds BVU, BOSVAL or BMLUZMA, is blank or not numeric.
-                assignedVariant.BCELKOM = (int.Parse(assignedVariant.BPOVOD) + BodyVlna + BEXTER + (IsValaska ? 0 : int.Parse(assignedVariant.BVU) + int.Parse(assignedVariant.BOSVAL) + int.Parse(assignedVariant.BMLUZMA))).ToString();
-                return int.Parse(assignedVariant.BCELKOM);
+                baran.BCELKOM = (int.Parse(baran.BPOVOD) + BodyVlna + BEXTER + (IsValaska ? 0 : int.Parse(baran.BVU) + int.Parse(baran.BOSVAL) + int.Parse(baran.BMLUZMA))).ToString();
+                return int.Parse(baran.BCELKOM);
             }
         }
         public string PriebeznaTrieda
@@ -448,7 +448,7 @@ namespace DradaLix.NakupneTrhy
             get { return sortiment; }
             set
             {
-                Animals.Baran assignedVariant = (Animals.Baran)DataContext;
+                Animals.Baran baran = (Animals.Baran)DataContext;
                 try
                 {
                     // Slashes are removed, so "B/C" is matched as "BC".
@@ -639,7 +639,7 @@ namespace DradaLix.NakupneTrhy
                     sortiment = null;
                 }
                 // SORTIM is written whether or not the ram is presented.
-                assignedVariant.SORTIM = sortiment;
+                baran.SORTIM = sortiment;
                 OnPropertyChanged(nameof(PriebezneBody));
                 OnPropertyChanged(nameof(PriebeznaTrieda));
                 OnPropertyChanged(nameof(Sortiment));
@@ -795,12 +795,12 @@ namespace DradaLix.NakupneTrhy
             }
             else if (e.Key == Key.S && Keyboard.Modifiers == ModifierKeys.Control)
             {
-                var historyWindow = (MainWindow)Window.GetWindow(this);
+                var mainWindow = (MainWindow)Window.GetWindow(this);
                 // SaveChanges is a non-public instance method found by name through reflection. If
                 // it is renamed or removed, GetMethod returns null and Invoke throws
                 // NullReferenceException. The cast also assumes the hosting window is a
                 // MainWindow.
-                historyWindow.GetType().GetMethod("SaveChanges", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(historyWindow, null);
+                mainWindow.GetType().GetMethod("SaveChanges", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(mainWindow, null);
             }
         }
 
