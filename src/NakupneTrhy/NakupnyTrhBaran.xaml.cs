@@ -917,10 +917,10 @@ namespace DradaLix.NakupneTrhy
                 IsQuessantska = plemena[0].Equals("Q");
                 IsJacob = plemena[0].Equals("J");
                 IsRomanovska = plemena[0].Equals("R");
-                // Each UzitkoveZameranie value picks its own point lists. Value 5 sets lists only
+                // Each UzitkoveZameranie value picks its own point lists. ZAUJMOVE sets lists only
                 // for Q and J breeds, and any other value leaves the lists from the previously
                 // shown ram.
-                if (plemeno.UzitkoveZameranie == 1 || plemeno.UzitkoveZameranie == 3)
+                if (plemeno.UzitkoveZameranie == (int)UzitkoveZameranie.KOMBINOVANE || plemeno.UzitkoveZameranie == (int)UzitkoveZameranie.PLODNE)
                 {
                     if (IsValaska && IsCista)
                     {
@@ -933,17 +933,17 @@ namespace DradaLix.NakupneTrhy
                         if (IsRomanovska) bodySortimentVlny.ItemsSource = sortimentRomanovska;
                         else bodySortimentVlny.ItemsSource = charSortKombinovanePlodne;
                         bodyCharakterVlny.ItemsSource = charSortKombinovanePlodne;
-                        if (plemeno.UzitkoveZameranie == 3) bodyExterier.ItemsSource = exterierValaskaPlodne;
+                        if (plemeno.UzitkoveZameranie == (int)UzitkoveZameranie.PLODNE) bodyExterier.ItemsSource = exterierValaskaPlodne;
                         else bodyExterier.ItemsSource = exterierVelkeMalePopulacie;
                     }
                 }
-                else if (plemeno.UzitkoveZameranie == 2 || plemeno.UzitkoveZameranie == 4)
+                else if (plemeno.UzitkoveZameranie == (int)UzitkoveZameranie.MASOVE || plemeno.UzitkoveZameranie == (int)UzitkoveZameranie.DOJNE)
                 {
                     bodySortimentVlny.ItemsSource = sortimentMasoveDojne;
                     bodyCharakterVlny.ItemsSource = charakterMasoveDojne;
                     bodyExterier.ItemsSource = exterierVelkeMalePopulacie;
                 }
-                else if (plemeno.UzitkoveZameranie == 5)
+                else if (plemeno.UzitkoveZameranie == (int)UzitkoveZameranie.ZAUJMOVE)
                 {
                     if (IsQuessantska)
                     {
