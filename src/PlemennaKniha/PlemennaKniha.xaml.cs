@@ -211,7 +211,7 @@ namespace DradaLix.PlemennaKniha
         {
             // Any selection that is not a PlemennaKnihaOddiel, including none, disables the
             // section filter.
-            var ogGroupCheck = this.SelectedOddielPK is PlemennaKnihaOddiel ? (item as IPKOvca).KODPK == this.SelectedOddielPK.ToString() : true;
+            var oddielCheck = this.SelectedOddielPK is PlemennaKnihaOddiel ? (item as IPKOvca).KODPK == this.SelectedOddielPK.ToString() : true;
             // A missing DATNAR gives year 1, so animals without a birth date fail any year filter.
             var yearCheck = this.SelectedMinimalBirthYear is int ? (item as IPKOvca).DATNAR.GetValueOrDefault().Year >= (int)this.SelectedMinimalBirthYear : true;
             // An animal whose POHL is none of the four sexes is never shown.
@@ -260,7 +260,7 @@ namespace DradaLix.PlemennaKniha
                 lifecycle = rodic != null ? rodic.DOVOD != null || rodic.DATVYR.HasValue : false;
             }
 
-            return ogGroupCheck && yearCheck && lifecycle && sexCheck;
+            return oddielCheck && yearCheck && lifecycle && sexCheck;
         }
 
         private void SexChanged(object sender, RoutedEventArgs e)
