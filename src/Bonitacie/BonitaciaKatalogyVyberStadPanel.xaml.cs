@@ -496,22 +496,22 @@ namespace DradaLix.Bonitacie
 
         private IEnumerable<System.IO.FileInfo> GetAfterKatalogyJarky(List<Ovca> animals, MenovkaModel menovka)
         {
-            string sortType = string.Empty;
+            string pohlavie = string.Empty;
             int currentYear = DateTime.Today.Year;
             // "Jahnicky" only if every animal was born this year. One missing birth date turns the
             // label into "Jarky".
             if (animals.All(x => (x.DatumNarodenia == null) ? false : x.DatumNarodenia.Value.Year == currentYear))
             {
-                sortType = "Jahnicky";
+                pohlavie = "Jahnicky";
             }
             else
             {
-                sortType = "Jarky";
+                pohlavie = "Jarky";
             }
 
             animals.Sort(new OvcaComparer(SortByCEHZ ? Sorting.CEHZ : Sorting.LUC));
             yield return KatalogBonitacie.After(FileIOManager.GetFullName(FileFormat.PDF, FileType.BONITACIE,
-                $"{ menovka.KrajOkres }{ menovka.Podnik }{ menovka.Stado }, Po bonitacii-{ sortType }"), menovka, animals);
+                $"{ menovka.KrajOkres }{ menovka.Podnik }{ menovka.Stado }, Po bonitacii-{ pohlavie }"), menovka, animals);
         }
 
         private IEnumerable<System.IO.FileInfo> GetAfterKatalogyOvce(List<Rodic> animals, MenovkaModel menovka)
