@@ -302,7 +302,7 @@ namespace DradaLix.Bonitacie
                                 // Lambs born this year whose evaluation date is empty or in this
                                 // year. A missing birth date becomes year 1 and is excluded.
                                 var animalsDb = DatabaseUtils.Instance.Db.Ovcas
-                                    .Where(x => x.Pohlavie == 3 && x.KrajOkres == menovka.KrajOkres
+                                    .Where(x => x.Pohlavie == (int)Pohlavie.JahnickaJarka && x.KrajOkres == menovka.KrajOkres
                                     && x.Stado == menovka.Stado && (x.DatumHodnotenia == null || x.DatumHodnotenia.Value.Year == today.Year)
                                     && x.DatumNarodenia.GetValueOrDefault().Year == today.Year)
                                     .ToList();
@@ -330,7 +330,7 @@ namespace DradaLix.Bonitacie
                                 // Yearlings were born in one of the two previous years: in 2024
                                 // that means 2022 or 2023.
                                 var animalsDb = DatabaseUtils.Instance.Db.Ovcas
-                                    .Where(x => x.Pohlavie == 3 && x.KrajOkres == menovka.KrajOkres
+                                    .Where(x => x.Pohlavie == (int)Pohlavie.JahnickaJarka && x.KrajOkres == menovka.KrajOkres
                                     && x.Stado == menovka.Stado && (x.DatumHodnotenia == null || x.DatumHodnotenia.Value.Year == today.Year)
                                     && (x.DatumNarodenia.GetValueOrDefault().Year < today.Year && x.DatumNarodenia.GetValueOrDefault().Year >= today.Year - 2))
                                     .ToList();
