@@ -302,7 +302,7 @@ namespace DradaLix.Bonitacie
                                 // Lambs born this year whose evaluation date is empty or in this
                                 // year. A missing birth date becomes year 1 and is excluded.
                                 var animalsDb = DatabaseUtils.Instance.Db.Ovcas
-                                    .Where(x => x.Pohlavie == 3 && x.KrajOkres == menovka.KrajOkres
+                                    .Where(x => x.Pohlavie == (int)Pohlavie.JahnickaJarka && x.KrajOkres == menovka.KrajOkres
                                     && x.Stado == menovka.Stado && (x.DatumHodnotenia == null || x.DatumHodnotenia.Value.Year == today.Year)
                                     && x.DatumNarodenia.GetValueOrDefault().Year == today.Year)
                                     .ToList();
@@ -330,7 +330,7 @@ namespace DradaLix.Bonitacie
                                 // Yearlings were born in one of the two previous years: in 2024
                                 // that means 2022 or 2023.
                                 var animalsDb = DatabaseUtils.Instance.Db.Ovcas
-                                    .Where(x => x.Pohlavie == 3 && x.KrajOkres == menovka.KrajOkres
+                                    .Where(x => x.Pohlavie == (int)Pohlavie.JahnickaJarka && x.KrajOkres == menovka.KrajOkres
                                     && x.Stado == menovka.Stado && (x.DatumHodnotenia == null || x.DatumHodnotenia.Value.Year == today.Year)
                                     && (x.DatumNarodenia.GetValueOrDefault().Year < today.Year && x.DatumNarodenia.GetValueOrDefault().Year >= today.Year - 2))
                                     .ToList();
@@ -496,22 +496,22 @@ namespace DradaLix.Bonitacie
 
         private IEnumerable<System.IO.FileInfo> GetAfterKatalogyJarky(List<Ovca> animals, MenovkaModel menovka)
         {
-            string sortType = string.Empty;
+            string pohlavie = string.Empty;
             int currentYear = DateTime.Today.Year;
             // "Jahnicky" only if every animal was born this year. One missing birth date turns the
             // label into "Jarky".
             if (animals.All(x => (x.DatumNarodenia == null) ? false : x.DatumNarodenia.Value.Year == currentYear))
             {
-                sortType = "Jahnicky";
+                pohlavie = "Jahnicky";
             }
             else
             {
-                sortType = "Jarky";
+                pohlavie = "Jarky";
             }
 
             animals.Sort(new OvcaComparer(SortByCEHZ ? Sorting.CEHZ : Sorting.LUC));
             yield return KatalogBonitacie.After(FileIOManager.GetFullName(FileFormat.PDF, FileType.BONITACIE,
-                $"{ menovka.KrajOkres }{ menovka.Podnik }{ menovka.Stado }, Po bonitacii-{ sortType }"), menovka, animals);
+                $"{ menovka.KrajOkres }{ menovka.Podnik }{ menovka.Stado }, Po bonitacii-{ pohlavie }"), menovka, animals);
         }
 
         private IEnumerable<System.IO.FileInfo> GetAfterKatalogyOvce(List<Rodic> animals, MenovkaModel menovka)

@@ -241,12 +241,12 @@ namespace DradaLix.NakupneTrhy
         public int PriebezneBody { 
             get
             {
-                Animals.Baran assignedVariant = (Animals.Baran)DataContext;
+                Animals.Baran baran = (Animals.Baran)DataContext;
                 // This getter has a side effect. Every read, including each binding refresh,
                 // rewrites BCELKOM on the ram. int.Parse throws if BPOVOD, or for non-Valaska
                 // breeds BVU, BOSVAL or BMLUZMA, is blank or not numeric.
-                assignedVariant.BCELKOM = (int.Parse(assignedVariant.BPOVOD) + BodyVlna + BEXTER + (IsValaska ? 0 : int.Parse(assignedVariant.BVU) + int.Parse(assignedVariant.BOSVAL) + int.Parse(assignedVariant.BMLUZMA))).ToString();
-                return int.Parse(assignedVariant.BCELKOM);
+                baran.BCELKOM = (int.Parse(baran.BPOVOD) + BodyVlna + BEXTER + (IsValaska ? 0 : int.Parse(baran.BVU) + int.Parse(baran.BOSVAL) + int.Parse(baran.BMLUZMA))).ToString();
+                return int.Parse(baran.BCELKOM);
             }
         }
         public string PriebeznaTrieda
@@ -448,7 +448,7 @@ namespace DradaLix.NakupneTrhy
             get { return sortiment; }
             set
             {
-                Animals.Baran assignedVariant = (Animals.Baran)DataContext;
+                Animals.Baran baran = (Animals.Baran)DataContext;
                 try
                 {
                     // Slashes are removed, so "B/C" is matched as "BC".
@@ -639,7 +639,7 @@ namespace DradaLix.NakupneTrhy
                     sortiment = null;
                 }
                 // SORTIM is written whether or not the ram is presented.
-                assignedVariant.SORTIM = sortiment;
+                baran.SORTIM = sortiment;
                 OnPropertyChanged(nameof(PriebezneBody));
                 OnPropertyChanged(nameof(PriebeznaTrieda));
                 OnPropertyChanged(nameof(Sortiment));
@@ -795,12 +795,12 @@ namespace DradaLix.NakupneTrhy
             }
             else if (e.Key == Key.S && Keyboard.Modifiers == ModifierKeys.Control)
             {
-                var historyWindow = (MainWindow)Window.GetWindow(this);
+                var mainWindow = (MainWindow)Window.GetWindow(this);
                 // SaveChanges is a non-public instance method found by name through reflection. If
                 // it is renamed or removed, GetMethod returns null and Invoke throws
                 // NullReferenceException. The cast also assumes the hosting window is a
                 // MainWindow.
-                historyWindow.GetType().GetMethod("SaveChanges", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(historyWindow, null);
+                mainWindow.GetType().GetMethod("SaveChanges", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(mainWindow, null);
             }
         }
 
@@ -917,10 +917,10 @@ namespace DradaLix.NakupneTrhy
                 IsQuessantska = plemena[0].Equals("Q");
                 IsJacob = plemena[0].Equals("J");
                 IsRomanovska = plemena[0].Equals("R");
-                // Each UzitkoveZameranie value picks its own point lists. Value 5 sets lists only
+                // Each UzitkoveZameranie value picks its own point lists. ZAUJMOVE sets lists only
                 // for Q and J breeds, and any other value leaves the lists from the previously
                 // shown ram.
-                if (plemeno.UzitkoveZameranie == 1 || plemeno.UzitkoveZameranie == 3)
+                if (plemeno.UzitkoveZameranie == (int)UzitkoveZameranie.KOMBINOVANE || plemeno.UzitkoveZameranie == (int)UzitkoveZameranie.PLODNE)
                 {
                     if (IsValaska && IsCista)
                     {
@@ -933,17 +933,17 @@ namespace DradaLix.NakupneTrhy
                         if (IsRomanovska) bodySortimentVlny.ItemsSource = sortimentRomanovska;
                         else bodySortimentVlny.ItemsSource = charSortKombinovanePlodne;
                         bodyCharakterVlny.ItemsSource = charSortKombinovanePlodne;
-                        if (plemeno.UzitkoveZameranie == 3) bodyExterier.ItemsSource = exterierValaskaPlodne;
+                        if (plemeno.UzitkoveZameranie == (int)UzitkoveZameranie.PLODNE) bodyExterier.ItemsSource = exterierValaskaPlodne;
                         else bodyExterier.ItemsSource = exterierVelkeMalePopulacie;
                     }
                 }
-                else if (plemeno.UzitkoveZameranie == 2 || plemeno.UzitkoveZameranie == 4)
+                else if (plemeno.UzitkoveZameranie == (int)UzitkoveZameranie.MASOVE || plemeno.UzitkoveZameranie == (int)UzitkoveZameranie.DOJNE)
                 {
                     bodySortimentVlny.ItemsSource = sortimentMasoveDojne;
                     bodyCharakterVlny.ItemsSource = charakterMasoveDojne;
                     bodyExterier.ItemsSource = exterierVelkeMalePopulacie;
                 }
-                else if (plemeno.UzitkoveZameranie == 5)
+                else if (plemeno.UzitkoveZameranie == (int)UzitkoveZameranie.ZAUJMOVE)
                 {
                     if (IsQuessantska)
                     {
