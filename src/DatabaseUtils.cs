@@ -114,25 +114,25 @@ namespace DradaLix
             {
                 // One timestamp is shared, so every animal touched in this call carries the same
                 // CasZmeny.
-                var castUp = DateTime.Now;
+                var casZmeny = DateTime.Now;
                 switch (typBonitacie)
                 {
                     case BonitacieDataType.Barany:
                     case BonitacieDataType.Bahnice:
                         // Adults are the Ovca rows that have a Rodic record; only animals already
                         // marked as presented in this herd are moved.
-                        foreach (var oldOvca in Db.Rodics.Where(x => x.Ovca.Predvedena
+                        foreach (var oldRodic in Db.Rodics.Where(x => x.Ovca.Predvedena
                                                                   && x.Ovca.KrajOkres == menovka.KrajOkres
                                                                   && x.Ovca.Stado == menovka.Stado))
                         {
-                            oldOvca.Ovca.CasZmeny = castUp;
-                            oldOvca.DatumVyradenia = newDatumHodnotenia;
+                            oldRodic.Ovca.CasZmeny = casZmeny;
+                            oldRodic.DatumVyradenia = newDatumHodnotenia;
 
                             // An animal already sent loses its upload-process links, so the animal
                             // no longer belongs to a finished upload.
-                            if (oldOvca.Ovca.Odoslane && oldOvca.Ovca.SpracovanieOvces.Count > 0)
+                            if (oldRodic.Ovca.Odoslane && oldRodic.Ovca.SpracovanieOvces.Count > 0)
                             {
-                                Db.SpracovanieOvces.DeleteAllOnSubmit(oldOvca.Ovca.SpracovanieOvces);
+                                Db.SpracovanieOvces.DeleteAllOnSubmit(oldRodic.Ovca.SpracovanieOvces);
                             }
                         }
 
@@ -167,7 +167,7 @@ namespace DradaLix
 
                             // New adults get the new date as DatumVyradenia on Rodic, in the same
                             // place as the existing adults updated above.
-                            insertedOvce.ForEach(x => { x.CasZmeny = castUp; x.Predvedena = true; x.Rodic.DatumVyradenia = newDatumHodnotenia; });
+                            insertedOvce.ForEach(x => { x.CasZmeny = casZmeny; x.Predvedena = true; x.Rodic.DatumVyradenia = newDatumHodnotenia; });
                             Db.Ovcas.InsertAllOnSubmit(insertedOvce);
                         }
                         break;
@@ -175,17 +175,17 @@ namespace DradaLix
                     case BonitacieDataType.Jarky:
                         // Young animals are the presented Ovca rows of the herd that have no Rodic
                         // record.
-                        foreach (var oldOvce in Db.Ovcas.Where(x => x.Predvedena
+                        foreach (var oldOvca in Db.Ovcas.Where(x => x.Predvedena
                                                                   && x.KrajOkres == menovka.KrajOkres
                                                                   && x.Stado == menovka.Stado
                                                                   && x.Rodic == null))
                         {
-                            oldOvce.CasZmeny = castUp;
-                            oldOvce.DatumHodnotenia = newDatumHodnotenia;
+                            oldOvca.CasZmeny = casZmeny;
+                            oldOvca.DatumHodnotenia = newDatumHodnotenia;
 
-                            if (oldOvce.Odoslane && oldOvce.SpracovanieOvces.Count > 0)
+                            if (oldOvca.Odoslane && oldOvca.SpracovanieOvces.Count > 0)
                             {
-                                Db.SpracovanieOvces.DeleteAllOnSubmit(oldOvce.SpracovanieOvces);
+                                Db.SpracovanieOvces.DeleteAllOnSubmit(oldOvca.SpracovanieOvces);
                             }
                         }
 
@@ -224,7 +224,7 @@ namespace DradaLix
 
                             // New young animals get the new date as DatumHodnotenia, in the same
                             // place as the existing young animals updated above.
-                            insertedOvce.ForEach(x => { x.CasZmeny = castUp; x.Predvedena = true; x.DatumHodnotenia = newDatumHodnotenia; });
+                            insertedOvce.ForEach(x => { x.CasZmeny = casZmeny; x.Predvedena = true; x.DatumHodnotenia = newDatumHodnotenia; });
                             Db.Ovcas.InsertAllOnSubmit(insertedOvce);
                         }
                         break;
@@ -1229,11 +1229,11 @@ namespace DradaLix
             SubmitChanges();
         }
 
-        public (string otec, string matka) GetParentsPK(string jedcic)
+        public (string otec, string matka) GetParentsPK(string jedcis)
         {
             using (PlemennaKnihaDataContext plemennaKnihaDb = new PlemennaKnihaDataContext())
             {
-                var potomok = plemennaKnihaDb.SM_POTOMOKs.SingleOrDefault(x => x.JEDCIS == jedcic);
+                var potomok = plemennaKnihaDb.SM_POTOMOKs.SingleOrDefault(x => x.JEDCIS == jedcis);
                 // An animal with no offspring row in the herd book has no parents' sections there.
                 if (potomok == null) return (null, null);
                 var otec = plemennaKnihaDb.SM_BARANs.SingleOrDefault(x => x.JEDCIS == potomok.OTCIS)?.KODPK;
