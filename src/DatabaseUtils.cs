@@ -886,7 +886,7 @@ namespace DradaLix
             return db.NM_MenStadOvs.Where(whereFunc)
                                    .AsEnumerable()
                                    .GroupBy(groupFunc, equalityComparer)
-                                   .Select(x => (MenovkaModel)x.Key);
+                                   .Select(x => x.Key);
         }
 
         public MenovkaModel GetMenovka(string krokr, string podnik, string stado)
@@ -1168,8 +1168,7 @@ namespace DradaLix
         {
             using (PlemennaKnihaDataContext plemennaKnihaDb = new PlemennaKnihaDataContext())
             {
-                var x = plemennaKnihaDb.SM_POTOMOKs.Where(func).Concat<IPKOvca>(plemennaKnihaDb.SM_APOTOMOKs.Where(func));
-                return x.ToList();
+                return plemennaKnihaDb.SM_POTOMOKs.Where(func).Concat<IPKOvca>(plemennaKnihaDb.SM_APOTOMOKs.Where(func)).ToList();
             }
         }
 
