@@ -1040,19 +1040,19 @@ namespace DradaLix.db
                 // The fallback breed below reads chunks 0 to 4, so PLEM must give at least five
                 // two-character pieces. The initializer only runs when GetFromAlviriaPlemeno finds no
                 // match, so short codes fail only in that case.
-                var genotyp = pkOvca.PLEM.Chunk(2, true).ToArray();
-                genotyp.ForEach(x => x?.Trim());
+                var castiPlem = pkOvca.PLEM.Chunk(2, true).ToArray();
+                castiPlem.ForEach(x => x?.Trim());
                 var gen = DatabaseUtils.Instance.GetGenotyp(pkOvca.GENOTYP);
 
                 // When no known breed matches PLEM, a new breed is built. The first four chunks
                 // become breed codes and the fifth selects the blood share.
                 var plemenoAlviria = DatabaseUtils.Instance.GetFromAlviriaPlemeno(pkOvca.PLEM) ?? new Ovca_Plemeno()
                 {
-                    KodPlemena_1 = genotyp[0],
-                    KodPlemena_2 = genotyp[1],
-                    KodPlemena_3 = genotyp[2],
-                    KodPlemena_4 = genotyp[3],
-                    PodielKrvi = DatabaseUtils.Instance.GetPodielKrvi(genotyp[4])
+                    KodPlemena_1 = castiPlem[0],
+                    KodPlemena_2 = castiPlem[1],
+                    KodPlemena_3 = castiPlem[2],
+                    KodPlemena_4 = castiPlem[3],
+                    PodielKrvi = DatabaseUtils.Instance.GetPodielKrvi(castiPlem[4])
                 };
 
                 ovca = new Ovca
