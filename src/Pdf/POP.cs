@@ -83,8 +83,8 @@ namespace DradaLix.Pdf
                             // spaces removed, so PLEM must then be at least 8 characters long.
                             _Plemeno.Add(new Chunk(_BaranAnimal.PLEM.Last(2) != "00" ? _BaranAnimal.PLEM.Substring(0, 8).TrimEnd() : _BaranAnimal.NAZOVD, _ImportantFont));
                             //Línia
-                            Phrase _Mlina = new Phrase("Línia     : ", _NormalFont);
-                            _Mlina.Add(new Chunk(_BaranAnimal.LINIA, _ImportantFont));
+                            Phrase _Linia = new Phrase("Línia     : ", _NormalFont);
+                            _Linia.Add(new Chunk(_BaranAnimal.LINIA, _ImportantFont));
                             //PrP
                             Phrase _PrP = new Phrase("PrP Genotyp: ", _NormalFont);
                             _PrP.Add(new Chunk(_BaranAnimal.GENOTYP + " " + _BaranAnimal.RIZ_SKUP, _ImportantFont));
@@ -96,7 +96,7 @@ namespace DradaLix.Pdf
 
                             _TableAnimalInfo.AddCell(new PdfPCell(_Plemeno) { Colspan = 4, Border = Rectangle.NO_BORDER, HorizontalAlignment = Element.ALIGN_LEFT, FixedHeight = 23f, UseVariableBorders = true });
                             _TableAnimalInfo.AddCell(new PdfPCell(new Phrase("Genet. podiel: " + _BaranAnimal.GENPOD, _NormalFont)) { Colspan = 4, Border = Rectangle.NO_BORDER, HorizontalAlignment = Element.ALIGN_LEFT, FixedHeight = 23f });
-                            _TableAnimalInfo.AddCell(new PdfPCell(_Mlina) { Colspan = 4, Border = Rectangle.NO_BORDER, HorizontalAlignment = Element.ALIGN_LEFT, FixedHeight = 23f });
+                            _TableAnimalInfo.AddCell(new PdfPCell(_Linia) { Colspan = 4, Border = Rectangle.NO_BORDER, HorizontalAlignment = Element.ALIGN_LEFT, FixedHeight = 23f });
                             _TableAnimalInfo.AddCell(new PdfPCell(_PrP) { Colspan = 4, Border = Rectangle.NO_BORDER, HorizontalAlignment = Element.ALIGN_LEFT, FixedHeight = 23f });
 
                             _TableAnimalInfo.AddCell(new PdfPCell(new Phrase("Katal. ", _NormalFont)) { Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER, HorizontalAlignment = Element.ALIGN_LEFT, VerticalAlignment = Element.ALIGN_MIDDLE });
@@ -216,12 +216,12 @@ namespace DradaLix.Pdf
                             _OddielMA.Add(new Chunk(!String.IsNullOrEmpty(_BaranAnimal.MAKODPK) ? _BaranAnimal.MAKODPK.Substring(0, 1) : "", _ImportantFont));
                             Phrase _OddielOM = new Phrase("PK: oddiel ", _NormalFont);
                             _OddielOM.Add(new Chunk(!String.IsNullOrEmpty(_BaranAnimal.OMKODPK) ? _BaranAnimal.OMKODPK.Substring(0, 1) : "", _ImportantFont));
-                            Phrase _TriedaOO2 = new Phrase("Výsl.trieda: ", _NormalFont);
-                            _TriedaOO2.Add(new Chunk(_BaranAnimal.OMTRIED, _ImportantFont));
-                            Phrase _OddielMO2 = new Phrase("PK: oddiel ", _NormalFont);
-                            _OddielMO2.Add(new Chunk(!String.IsNullOrEmpty(_BaranAnimal.MMKODPK) ? _BaranAnimal.MMKODPK.Substring(0, 1) : "", _ImportantFont));
-                            Phrase _TriedaMO2 = new Phrase("Výsl. trieda: ", _NormalFont);
-                            _TriedaMO2.Add(new Chunk(_BaranAnimal.MMTRIED, _ImportantFont));
+                            Phrase _TriedaOM = new Phrase("Výsl.trieda: ", _NormalFont);
+                            _TriedaOM.Add(new Chunk(_BaranAnimal.OMTRIED, _ImportantFont));
+                            Phrase _OddielMM = new Phrase("PK: oddiel ", _NormalFont);
+                            _OddielMM.Add(new Chunk(!String.IsNullOrEmpty(_BaranAnimal.MMKODPK) ? _BaranAnimal.MMKODPK.Substring(0, 1) : "", _ImportantFont));
+                            Phrase _TriedaMM = new Phrase("Výsl. trieda: ", _NormalFont);
+                            _TriedaMM.Add(new Chunk(_BaranAnimal.MMTRIED, _ImportantFont));
                             Phrase _TriedaZviera = new Phrase("Výsledná trieda: ", _NormalFont);
                             _TriedaZviera.Add(new Chunk(_BaranAnimal.TRIED, _ImportantFont));
 
@@ -244,7 +244,7 @@ namespace DradaLix.Pdf
                             // least 4 characters long. For example, a value of 12345678 prints as
                             // 5678.
                             _TablePedigree.AddCell(new PdfPCell(new Phrase(_BaranAnimal.OMPUC.Substring(_BaranAnimal.OMPUC.Length - 4), _NormalFont)) { Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER, BorderColor = Color.GRAY, BorderColorRight = Color.BLACK, HorizontalAlignment = Element.ALIGN_CENTER, UseVariableBorders = true });
-                            _TablePedigree.AddCell(new PdfPCell(new Phrase(_TriedaOO2)) { Border = Rectangle.NO_BORDER, HorizontalAlignment = Element.ALIGN_LEFT });
+                            _TablePedigree.AddCell(new PdfPCell(new Phrase(_TriedaOM)) { Border = Rectangle.NO_BORDER, HorizontalAlignment = Element.ALIGN_LEFT });
 
                             _TablePedigree.AddCell(new PdfPCell() { Border = Rectangle.RIGHT_BORDER });
                             _TablePedigree.AddCell(new PdfPCell(new Phrase("CEHZ: " + _BaranAnimal.MAZVSTAT + " " + _BaranAnimal.MAJCCEHZ, _NormalFont)) { Colspan = 2, Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER, HorizontalAlignment = Element.ALIGN_LEFT });
@@ -263,13 +263,13 @@ namespace DradaLix.Pdf
                             _TablePedigree.AddCell(new PdfPCell(new Paragraph("Matka", _ImportantFont)) { Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER, HorizontalAlignment = Element.ALIGN_CENTER });
                             _TablePedigree.AddCell(new PdfPCell(new Phrase("Uš.č.ľavé", _NormalFont)) { Border = Rectangle.TOP_BORDER, HorizontalAlignment = Element.ALIGN_CENTER });
                             _TablePedigree.AddCell(new PdfPCell(new Phrase("Uš.č.pravé", _NormalFont)) { Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER, HorizontalAlignment = Element.ALIGN_CENTER });
-                            _TablePedigree.AddCell(new PdfPCell(_OddielMO2) { Border = Rectangle.TOP_BORDER, HorizontalAlignment = Element.ALIGN_LEFT });
+                            _TablePedigree.AddCell(new PdfPCell(_OddielMM) { Border = Rectangle.TOP_BORDER, HorizontalAlignment = Element.ALIGN_LEFT });
 
                             _TablePedigree.AddCell(new PdfPCell(new Phrase("MÚ: " + _BaranAnimal.MAMAXML + " " + _BaranAnimal.HVPORML, _NormalFont)) { Colspan = 4, Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER });
                             _TablePedigree.AddCell(new PdfPCell(new Phrase("matky", _ImportantFont)) { Border = Rectangle.RIGHT_BORDER, HorizontalAlignment = Element.ALIGN_CENTER });
                             _TablePedigree.AddCell(new PdfPCell(new Phrase(_BaranAnimal.MMLUC, _NormalFont)) { Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER, HorizontalAlignment = Element.ALIGN_CENTER, BorderColor = Color.GRAY });
                             _TablePedigree.AddCell(new PdfPCell(new Phrase(_BaranAnimal.MMPUC, _NormalFont)) { Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER, HorizontalAlignment = Element.ALIGN_CENTER, BorderColorTop = Color.GRAY, UseVariableBorders = true });
-                            _TablePedigree.AddCell(new PdfPCell(new Phrase(_TriedaMO2)) { Border = Rectangle.NO_BORDER, HorizontalAlignment = Element.ALIGN_LEFT });
+                            _TablePedigree.AddCell(new PdfPCell(new Phrase(_TriedaMM)) { Border = Rectangle.NO_BORDER, HorizontalAlignment = Element.ALIGN_LEFT });
 
                             _TablePedigree.AddCell(new PdfPCell(new Phrase("Početnosť vrhu: " + _BaranAnimal.MASURVRH, _NormalFont)) { Colspan = 4, Border = Rectangle.TOP_BORDER | Rectangle.RIGHT_BORDER, HorizontalAlignment = Element.ALIGN_LEFT });
                             _TablePedigree.AddCell(new PdfPCell() { Border = Rectangle.RIGHT_BORDER });
