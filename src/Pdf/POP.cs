@@ -36,7 +36,7 @@ namespace DradaLix.Pdf
         public static FileInfo GetPOP<T>(string filePath, NakupnyTrh trh, IEnumerable<T> animals) where T : ZvieraNakupnehoTrhu
         {
             // This stays null unless the whole document has been written and closed.
-            var result = (FileInfo)null;
+            FileInfo result = null;
 
             Document document = new Document(PageSize.A4);
             // FileMode.Create overwrites any existing file at this path. FileShare.Read lets other
