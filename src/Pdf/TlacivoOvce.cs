@@ -119,8 +119,6 @@ namespace DradaLix.Pdf
             // the page margins.
             table.TotalWidth = document.Right - document.Left;
 
-            PdfPTable tabPlemnoLiniaPrp = table;
-
             // Makes sure a breed row exists locally before it is read, so GetFromAlviriaPlemeno below
             // has something to return for this PLEM.
             if (!DatabaseUtils.Instance.ContainsAlviriaPlemeno(ovca.PLEM))
@@ -142,7 +140,7 @@ namespace DradaLix.Pdf
             Phrase phOddiel = new Phrase("Oddiel ", mainFont) { new Chunk(ovca.KODPK.Substring(0, 1), boldFont) };
 
             // Four header cells at colspan 4 (POP) or 3 (OOI) make two full rows: 4+4=8 and 3+3=6.
-            tabPlemnoLiniaPrp.AddCell(new PdfPCell(phPlemeno)
+            table.AddCell(new PdfPCell(phPlemeno)
             {
                 Colspan = typTlaciva == Tlaciva.OvcaPOP ? 4 : 3,
                 Border = PdfPCell.NO_BORDER,
@@ -151,7 +149,7 @@ namespace DradaLix.Pdf
                 UseVariableBorders = true
             });
 
-            tabPlemnoLiniaPrp.AddCell(new PdfPCell(new Phrase(string.Format("Genet. podiel: {0}", plLin.PodielKrvi.ToString()), mainFont))
+            table.AddCell(new PdfPCell(new Phrase(string.Format("Genet. podiel: {0}", plLin.PodielKrvi.ToString()), mainFont))
             {
                 Colspan = typTlaciva == Tlaciva.OvcaPOP ? 4 : 3,
                 Border = PdfPCell.NO_BORDER,
@@ -159,7 +157,7 @@ namespace DradaLix.Pdf
                 FixedHeight = 23f
             });
 
-            tabPlemnoLiniaPrp.AddCell(new PdfPCell(new Phrase("Línia     : ", mainFont) { new Chunk(linGenet.NAZLIN, boldFont) })
+            table.AddCell(new PdfPCell(new Phrase("Línia     : ", mainFont) { new Chunk(linGenet.NAZLIN, boldFont) })
             {
                 Colspan = typTlaciva == Tlaciva.OvcaPOP ? 4 : 3,
                 Border = PdfPCell.NO_BORDER,
@@ -167,7 +165,7 @@ namespace DradaLix.Pdf
                 FixedHeight = 23f
             });
 
-            tabPlemnoLiniaPrp.AddCell(new PdfPCell(new Phrase("PrP Genotyp: ", mainFont) { new Chunk(string.Format("{0} ({1}.)", ovca.GENOTYP, ovca.RIZ_SKUP), boldFont) })
+            table.AddCell(new PdfPCell(new Phrase("PrP Genotyp: ", mainFont) { new Chunk(string.Format("{0} ({1}.)", ovca.GENOTYP, ovca.RIZ_SKUP), boldFont) })
             {
                 Colspan = typTlaciva == Tlaciva.OvcaPOP ? 4 : 3,
                 Border = PdfPCell.NO_BORDER,
@@ -179,9 +177,7 @@ namespace DradaLix.Pdf
             // 8-column layout has and OOI lacks.
             if (typTlaciva == Tlaciva.OvcaPOP)
             {
-                PdfPTable tabKatalog = table;
-
-                tabKatalog.AddCell(new PdfPCell(new Phrase("Katal. ", mainFont))
+                table.AddCell(new PdfPCell(new Phrase("Katal. ", mainFont))
                 {
                     Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                     HorizontalAlignment = PdfPCell.ALIGN_LEFT,
@@ -190,30 +186,28 @@ namespace DradaLix.Pdf
             }
             #endregion
             #region Druha tabulka nazov stloscov
-            PdfPTable tabLavePravePozn = table;
-
             // Colspan 2 spans the left and right ear-tag columns, which are split into "ľavé" and
             // "pravé" in the next row.
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase("Ušné číslo", mainFont))
+            table.AddCell(new PdfPCell(new Phrase("Ušné číslo", mainFont))
             {
                 Colspan = 2,
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER,
             });
 
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase("Číslo CEHZ", mainFont))
+            table.AddCell(new PdfPCell(new Phrase("Číslo CEHZ", mainFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER,
                 VerticalAlignment = PdfPCell.ALIGN_MIDDLE
             });
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase("Dátum", mainFont))
+            table.AddCell(new PdfPCell(new Phrase("Dátum", mainFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER,
                 VerticalAlignment = PdfPCell.ALIGN_MIDDLE
             });
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase("Poč.", mainFont))
+            table.AddCell(new PdfPCell(new Phrase("Poč.", mainFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_LEFT,
@@ -223,7 +217,7 @@ namespace DradaLix.Pdf
             // the next POP row adds only 7 cells: číslo, ľavé, pravé, blank, narodenia, vrhu and
             // paternity, plus this one carried down, for 8.
             if (typTlaciva == Tlaciva.OvcaPOP)
-                tabLavePravePozn.AddCell(new PdfPCell(new Phrase("Zápis v PK", mainFont))
+                table.AddCell(new PdfPCell(new Phrase("Zápis v PK", mainFont))
                 {
                     Rowspan = 2,
                     Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
@@ -231,7 +225,7 @@ namespace DradaLix.Pdf
                     VerticalAlignment = PdfPCell.ALIGN_MIDDLE
                 });
 
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase("Test", mainFont))
+            table.AddCell(new PdfPCell(new Phrase("Test", mainFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_LEFT,
@@ -240,18 +234,18 @@ namespace DradaLix.Pdf
             // Second line of the POP-only "Katal." header. Without it the POP row would be one
             // column short.
             if (typTlaciva == Tlaciva.OvcaPOP)
-                tabLavePravePozn.AddCell(new PdfPCell(new Phrase("číslo", mainFont))
+                table.AddCell(new PdfPCell(new Phrase("číslo", mainFont))
                 {
                     Border = PdfPCell.RIGHT_BORDER,
                     HorizontalAlignment = PdfPCell.ALIGN_LEFT,
                 });
 
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase("ľavé", mainFont))
+            table.AddCell(new PdfPCell(new Phrase("ľavé", mainFont))
             {
                 Border = PdfPCell.NO_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER
             });
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase("pravé", mainFont))
+            table.AddCell(new PdfPCell(new Phrase("pravé", mainFont))
             {
                 Border = PdfPCell.RIGHT_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER
@@ -259,22 +253,22 @@ namespace DradaLix.Pdf
 
             // Blank cell under "Číslo CEHZ". It keeps the column count and draws only the right
             // border.
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase(" "))
+            table.AddCell(new PdfPCell(new Phrase(" "))
             {
                 Border = PdfPCell.RIGHT_BORDER
             });
 
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase("narodenia", mainFont))
+            table.AddCell(new PdfPCell(new Phrase("narodenia", mainFont))
             {
                 Border = PdfPCell.LEFT_BORDER | PdfPCell.RIGHT_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER,
             });
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase("vrhu", mainFont))
+            table.AddCell(new PdfPCell(new Phrase("vrhu", mainFont))
             {
                 Border = PdfPCell.RIGHT_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_LEFT,
             });
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase("paternity", mainFont))
+            table.AddCell(new PdfPCell(new Phrase("paternity", mainFont))
             {
                 Border = PdfPCell.LEFT_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_LEFT
@@ -283,7 +277,7 @@ namespace DradaLix.Pdf
             #region Tretia dočiatočná položka
             // ovca
             if (typTlaciva == Tlaciva.OvcaPOP)
-                tabLavePravePozn.AddCell(new PdfPCell(new Phrase(ovca.KATCIS.HasValue ? ovca.KATCIS.Value.ToString() : null, mainFont))
+                table.AddCell(new PdfPCell(new Phrase(ovca.KATCIS.HasValue ? ovca.KATCIS.Value.ToString() : null, mainFont))
                 {
                     Border = PdfPCell.RIGHT_BORDER,
                     HorizontalAlignment = PdfPCell.ALIGN_CENTER
@@ -292,7 +286,7 @@ namespace DradaLix.Pdf
             // Left ear tag of the animal itself. The black, 1pt left border and grey top and right
             // borders need UseVariableBorders; without it the per-side colours and widths would
             // not be applied.
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase(ovca.LUC, boldFont))
+            table.AddCell(new PdfPCell(new Phrase(ovca.LUC, boldFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.LEFT_BORDER | PdfPCell.RIGHT_BORDER,
                 BorderColorRight = Color.GRAY,
@@ -302,7 +296,7 @@ namespace DradaLix.Pdf
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER,
                 BorderWidthLeft = 1f, UseVariableBorders = true,
             });
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase(ovca.PUC, boldFont))
+            table.AddCell(new PdfPCell(new Phrase(ovca.PUC, boldFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                 BorderColorTop = Color.GRAY,
@@ -311,7 +305,7 @@ namespace DradaLix.Pdf
             });
             // Dots in JCCEHZ are printed as zeros. For example "12.45" becomes "12045". JCCEHZ
             // must not be null here.
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase(string.Format("{0} {1}", ovca.ZVSTAT, ovca.JCCEHZ.Replace(".", "0")), mainFont))
+            table.AddCell(new PdfPCell(new Phrase(string.Format("{0} {1}", ovca.ZVSTAT, ovca.JCCEHZ.Replace(".", "0")), mainFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                 BorderColorTop = Color.GRAY,
@@ -320,13 +314,13 @@ namespace DradaLix.Pdf
             });
             // Birth date is printed day.month.year, for example 05.03.2021. A missing date leaves
             // the cell empty.
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase(ovca.DATNAR.HasValue ? ovca.DATNAR.Value.ToString("dd.MM.yyyy") : null, mainFont))
+            table.AddCell(new PdfPCell(new Phrase(ovca.DATNAR.HasValue ? ovca.DATNAR.Value.ToString("dd.MM.yyyy") : null, mainFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                 BorderColorTop = Color.GRAY,
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER, UseVariableBorders = true,
             });
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase(ovca.SURV.HasValue ? ovca.SURV.Value.ToString() : null, mainFont))
+            table.AddCell(new PdfPCell(new Phrase(ovca.SURV.HasValue ? ovca.SURV.Value.ToString() : null, mainFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                 BorderColorTop = Color.GRAY,
@@ -336,14 +330,14 @@ namespace DradaLix.Pdf
             // The POP-only section cell fills the column under "Zápis v PK". In OOI that column
             // does not exist.
             if (typTlaciva == Tlaciva.OvcaPOP)
-                tabLavePravePozn.AddCell(new PdfPCell(phOddiel)
+                table.AddCell(new PdfPCell(phOddiel)
                 {
                     Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                     BorderColorTop = Color.GRAY,
                     HorizontalAlignment = PdfPCell.ALIGN_CENTER, UseVariableBorders = true,
                 });
 
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase(ovca.PATERN, mainFont))
+            table.AddCell(new PdfPCell(new Phrase(ovca.PATERN, mainFont))
             {
                 Border = PdfPCell.TOP_BORDER,
                 BorderColor = Color.GRAY,
@@ -353,15 +347,14 @@ namespace DradaLix.Pdf
             // Absolute placement at y=720 points from the page bottom, rendering all rows (0 to
             // -1). The table does not flow with the document. If it grows taller it runs into the
             // pedigree table, which is drawn at y=603.
-            tabLavePravePozn.WriteSelectedRows(0, -1, document.LeftMargin, 720, pdfWriter.DirectContent);
+            table.WriteSelectedRows(0, -1, document.LeftMargin, 720, pdfWriter.DirectContent);
             #endregion
             #region TlacivoTriediaRodokmen
             // Pedigree table of 8 columns. Sire and dam blocks each use the left 4 columns for the
             // parent and the right 4 for that parent's parents.
-            PdfPTable tabRodokmenTriedy = new PdfPTable(8);
-            tabRodokmenTriedy.TotalWidth = document.Right - document.Left;
+            PdfPTable rodTriedyTable = new PdfPTable(8);
+            rodTriedyTable.TotalWidth = document.Right - document.Left;
 
-            PdfPTable rodTriedyTable = tabRodokmenTriedy;
             // Relative widths summing to 523. Column 8 is the widest because it holds class and
             // performance text.
             rodTriedyTable.SetWidths(new float[] { 45f, 67.5f, 67.5f, 63f, 40f, 60f, 60f, 120f });
@@ -421,8 +414,7 @@ namespace DradaLix.Pdf
                 VerticalAlignment = PdfPCell.ALIGN_MIDDLE
             });
 
-            Paragraph paragraph = new Paragraph("Otec", boldFont);
-            rodTriedyTable.AddCell(new PdfPCell(paragraph)
+            rodTriedyTable.AddCell(new PdfPCell(new Paragraph("Otec", boldFont))
             {
                 Border = PdfPCell.RIGHT_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER,
