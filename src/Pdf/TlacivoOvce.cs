@@ -126,14 +126,14 @@ namespace DradaLix.Pdf
                 DatabaseUtils.Instance.InsertFromAlviriaPlemeno(ovca.PLEM, true);
             }
 
-            Ovca_Plemeno plLin = DatabaseUtils.Instance.GetFromAlviriaPlemeno(ovca.PLEM);
+            Ovca_Plemeno plemeno = DatabaseUtils.Instance.GetFromAlviriaPlemeno(ovca.PLEM);
 
             SC_SubLin linGenet = DatabaseUtils.Instance.GetLinia(ovca.CISLIN);
 
             Phrase phPlemeno = new Phrase("Plemeno: ", mainFont);
             // A pure breed prints only its name. Any mixed share prints the whole breed
-            // composition that plLin's ToString produces.
-            phPlemeno.Add(new Chunk(plLin.PodielKrvi.Is100Percent ? plLin.SC_Plemena1.NazovPlemena : plLin.ToString(), boldFont));
+            // composition that plemeno's ToString produces.
+            phPlemeno.Add(new Chunk(plemeno.PodielKrvi.Is100Percent ? plemeno.SC_Plemena1.NazovPlemena : plemeno.ToString(), boldFont));
 
             // Only the first character of KODPK is shown as the section. KODPK has to be non-empty
             // here, unlike the parents' codes further down, which are checked first.
@@ -149,7 +149,7 @@ namespace DradaLix.Pdf
                 UseVariableBorders = true
             });
 
-            table.AddCell(new PdfPCell(new Phrase(string.Format("Genet. podiel: {0}", plLin.PodielKrvi.ToString()), mainFont))
+            table.AddCell(new PdfPCell(new Phrase(string.Format("Genet. podiel: {0}", plemeno.PodielKrvi.ToString()), mainFont))
             {
                 Colspan = typTlaciva == Tlaciva.OvcaPOP ? 4 : 3,
                 Border = PdfPCell.NO_BORDER,
@@ -700,7 +700,7 @@ namespace DradaLix.Pdf
 
             SM_BARAN baran = DatabaseUtils.SelectPKOvcaByJedCis<SM_BARAN>(matka?.OTCIS);
 
-            SM_BAHNICA otcovaMatka = DatabaseUtils.SelectPKOvcaByJedCis<SM_BAHNICA>(matka?.MACIS);
+            SM_BAHNICA matkinaMatka = DatabaseUtils.SelectPKOvcaByJedCis<SM_BAHNICA>(matka?.MACIS);
 
             Phrase phMatkaOddiel = new Phrase("oddiel ", mainFont)
             {
@@ -711,11 +711,11 @@ namespace DradaLix.Pdf
                 new Chunk(!string.IsNullOrEmpty(baran?.KODPK) ? baran?.KODPK.Substring(0, 1) : "", boldFont)
             };
             Phrase phBaranTrieda = new Phrase("Výsl.trieda: ", mainFont) { new Chunk(baran?.TRIED, boldFont) };
-            Phrase phOtcovaMatkaOddiel = new Phrase("PK: oddiel ", mainFont)
+            Phrase phMatkinaMatkaOddiel = new Phrase("PK: oddiel ", mainFont)
             {
-                new Chunk(!string.IsNullOrEmpty(otcovaMatka?.KODPK) ? otcovaMatka?.KODPK.Substring(0, 1) : "", boldFont)
+                new Chunk(!string.IsNullOrEmpty(matkinaMatka?.KODPK) ? matkinaMatka?.KODPK.Substring(0, 1) : "", boldFont)
             };
-            Phrase phOtcovaMatkaTrieda = new Phrase("Výsl. trieda: ", mainFont) { new Chunk(otcovaMatka?.TRIED, boldFont) };
+            Phrase phMatkinaMatkaTrieda = new Phrase("Výsl. trieda: ", mainFont) { new Chunk(matkinaMatka?.TRIED, boldFont) };
             Phrase phMatkaTrieda = new Phrase("Výsledná trieda: ", mainFont) { new Chunk(matka?.TRIED, boldFont) };
 
             #region Ovca
@@ -773,7 +773,7 @@ namespace DradaLix.Pdf
             // Only the last five characters of the maternal grandsire's PUC are shown. For example
             // "SK1234567" gives "34567". Values of up to 4 characters are shown whole. When baran
             // is present, PUC must not be null.
-            string barLuc = baran != null && baran.PUC.Length > 4 ? baran.PUC.Substring(baran.PUC.Length - 5) : baran?.PUC;
+            string barPuc = baran != null && baran.PUC.Length > 4 ? baran.PUC.Substring(baran.PUC.Length - 5) : baran?.PUC;
 
             rodTriedyTable.AddCell(new PdfPCell(new Phrase("Matka", boldFont))
             {
@@ -815,9 +815,9 @@ namespace DradaLix.Pdf
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER
             });
 
-            // The right-hand cell here shows the shortened value barLuc; the left-hand cell shows
+            // The right-hand cell here shows the shortened value barPuc; the left-hand cell shows
             // baran.LUC in full.
-            rodTriedyTable.AddCell(new PdfPCell(new Phrase(barLuc, mainFont))
+            rodTriedyTable.AddCell(new PdfPCell(new Phrase(barPuc, mainFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                 BorderColor = Color.GRAY,
@@ -893,7 +893,7 @@ namespace DradaLix.Pdf
                 HorizontalAlignment = PdfPCell.ALIGN_LEFT
             });
             #endregion
-            #region OtcovaMatka
+            #region MatkinaMatka
             rodTriedyTable.AddCell(new PdfPCell(new Paragraph("Matka", boldFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
@@ -912,7 +912,7 @@ namespace DradaLix.Pdf
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER
             });
 
-            rodTriedyTable.AddCell(new PdfPCell(phOtcovaMatkaOddiel)
+            rodTriedyTable.AddCell(new PdfPCell(phMatkinaMatkaOddiel)
             {
                 Border = PdfPCell.TOP_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_LEFT
@@ -931,14 +931,14 @@ namespace DradaLix.Pdf
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER
             });
 
-            rodTriedyTable.AddCell(new PdfPCell(new Phrase(otcovaMatka?.LUC, mainFont))
+            rodTriedyTable.AddCell(new PdfPCell(new Phrase(matkinaMatka?.LUC, mainFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER,
                 BorderColor = Color.GRAY
             });
 
-            rodTriedyTable.AddCell(new PdfPCell(new Phrase(otcovaMatka?.PUC, mainFont))
+            rodTriedyTable.AddCell(new PdfPCell(new Phrase(matkinaMatka?.PUC, mainFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER,
@@ -946,7 +946,7 @@ namespace DradaLix.Pdf
                 UseVariableBorders = true
             });
 
-            rodTriedyTable.AddCell(new PdfPCell(new Phrase(phOtcovaMatkaTrieda))
+            rodTriedyTable.AddCell(new PdfPCell(new Phrase(phMatkinaMatkaTrieda))
             {
                 Border = PdfPCell.NO_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_LEFT
@@ -964,7 +964,7 @@ namespace DradaLix.Pdf
                 Border = PdfPCell.RIGHT_BORDER
             });
 
-            rodTriedyTable.AddCell(new PdfPCell(new Phrase(otcovaMatka?.ZVSTAT + " " + otcovaMatka?.JCCEHZ, mainFont))
+            rodTriedyTable.AddCell(new PdfPCell(new Phrase(matkinaMatka?.ZVSTAT + " " + matkinaMatka?.JCCEHZ, mainFont))
             {
                 Colspan = 2,
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
@@ -989,7 +989,7 @@ namespace DradaLix.Pdf
                 Border = PdfPCell.RIGHT_BORDER
             });
 
-            rodTriedyTable.AddCell(new PdfPCell(new Phrase(string.Format("Ch: {0} {1} {2}", otcovaMatka?.KROKR, otcovaMatka?.PODNIK, otcovaMatka?.STADO), mainFont))
+            rodTriedyTable.AddCell(new PdfPCell(new Phrase(string.Format("Ch: {0} {1} {2}", matkinaMatka?.KROKR, matkinaMatka?.PODNIK, matkinaMatka?.STADO), mainFont))
             {
                 Colspan = 2,
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
@@ -998,7 +998,7 @@ namespace DradaLix.Pdf
 
             // TrimStart drops the leading space left when HVPORML is null, so the text starts with
             // the lactation number.
-            rodTriedyTable.AddCell(new PdfPCell(new Phrase(string.Format("{0} {1}{2}", otcovaMatka?.HVPORML, otcovaMatka?.PORLAK, otcovaMatka?.PORLAK != null ? ". laktácia" : null).TrimStart(), mainFont))
+            rodTriedyTable.AddCell(new PdfPCell(new Phrase(string.Format("{0} {1}{2}", matkinaMatka?.HVPORML, matkinaMatka?.PORLAK, matkinaMatka?.PORLAK != null ? ". laktácia" : null).TrimStart(), mainFont))
             {
                 Border = PdfPCell.NO_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_LEFT
@@ -1351,7 +1351,7 @@ namespace DradaLix.Pdf
             // Missing parts count as 0, and BVLPP is added only when IsValaska. For example BVLS 5
             // + BVLCH 3 + BVLPP 2 gives 10 for such an animal and 8 otherwise. The sum is never
             // null, so the "Vlna" cell always shows a number, 0 when nothing is known.
-            int? valaska = (ovca.BVLS.GetValueOrDefault(0) + ovca.BVLCH.GetValueOrDefault(0)) + (ovca.IsValaska ? ovca.BVLPP.GetValueOrDefault(0) : 0);
+            int? bodyVlna = (ovca.BVLS.GetValueOrDefault(0) + ovca.BVLCH.GetValueOrDefault(0)) + (ovca.IsValaska ? ovca.BVLPP.GetValueOrDefault(0) : 0);
 
             legendaTable.AddCell(new PdfPCell()
             {
@@ -1365,7 +1365,7 @@ namespace DradaLix.Pdf
                 BorderColor = Color.GRAY
             });
 
-            legendaTable.AddCell(new PdfPCell(new Phrase(valaska.HasValue ? valaska.Value.ToString() : null, mainFont))
+            legendaTable.AddCell(new PdfPCell(new Phrase(bodyVlna.HasValue ? bodyVlna.Value.ToString() : null, mainFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER,
