@@ -23,7 +23,7 @@ namespace DradaLix.Pdf
         /// </summary>
         protected override void ShowDatumHodnotenia(PdfWriter writer, Document document)
             => writer.DirectContent
-                .ExtendedShowTextAligned(0, string.Format("Dátum bonitácie: {0}", this.menovka.GetAssociatedDbRecord()?.DatumBonitacieDospele?.ToString("dd.MM.yy")), 
+                .ExtendedShowTextAligned(PdfContentByte.ALIGN_LEFT, string.Format("Dátum bonitácie: {0}", this.menovka.GetAssociatedDbRecord()?.DatumBonitacieDospele?.ToString("dd.MM.yy")), 
                     document.Left, 
                     document.Top - 20, 
                     0);

@@ -30,7 +30,7 @@ namespace DradaLix.Pdf
         /// </summary>
         protected override void ShowDatumHodnotenia(PdfWriter writer, Document document)
             => writer.DirectContent
-                .ExtendedShowTextAligned(0, "Dátum hodnotenia:", 
+                .ExtendedShowTextAligned(PdfContentByte.ALIGN_LEFT, "Dátum hodnotenia:", 
                     document.Left, 
                     document.Top - 20, 
                     0);

@@ -2045,7 +2045,7 @@ namespace DradaLix.Pdf
 	                table.AddCell(GetCell());
 
 	                // The value 2 is Element.ALIGN_RIGHT, passed as the alignment argument.
-	                table.AddCell(GetCell(animals.Count(x => x.POHL == Pohlavie.Baran).ToString(), 2));
+	                table.AddCell(GetCell(animals.Count(x => x.POHL == Pohlavie.Baran).ToString(), Element.ALIGN_RIGHT));
                 }
 
                 if (animals.Any(x => x.POHL == Pohlavie.Bahnica))
@@ -2056,7 +2056,7 @@ namespace DradaLix.Pdf
 
 	                table.AddCell(GetCell());
 
-	                table.AddCell(GetCell(animals.Count(x => x.POHL == Pohlavie.Bahnica).ToString(), 2));
+	                table.AddCell(GetCell(animals.Count(x => x.POHL == Pohlavie.Bahnica).ToString(), Element.ALIGN_RIGHT));
                 }
             }
 
@@ -2074,7 +2074,7 @@ namespace DradaLix.Pdf
 
 						table.AddCell(GetCell());
 
-						table.AddCell(GetCell(animals.Count().ToString(), 2));
+						table.AddCell(GetCell(animals.Count().ToString(), Element.ALIGN_RIGHT));
 					}
                 }
             }
@@ -2084,7 +2084,7 @@ namespace DradaLix.Pdf
 
                 table.AddCell(GetCell());
 
-				table.AddCell(GetCell(animals.Count().ToString(), 2));
+				table.AddCell(GetCell(animals.Count().ToString(), Element.ALIGN_RIGHT));
 			}
 
             document.Add(table);

@@ -1220,23 +1220,23 @@ namespace DradaLix.Pdf
             if (ovca.POHL == Pohlavie.Baran)
             {
                 // Barany tabulka - RIADOK 1
-                cb.ExtendedShowTextAligned(0, string.Format("Živá hmotnosť v kg (z prihlášky na NT): {0}", ovca.PZIVHMOTNT), document.Left + 4, 279, 0);
+                cb.ExtendedShowTextAligned(PdfContentByte.ALIGN_LEFT, string.Format("Živá hmotnosť v kg (z prihlášky na NT): {0}", ovca.PZIVHMOTNT), document.Left + 4, 279, 0);
                 // The first argument is the alignment: 0 left, 1 centre, 2 right. Right-aligned
                 // text ends 4pt inside the right margin, matching the 4pt inset of the
                 // left-aligned text.
-                cb.ExtendedShowTextAligned(2, string.Format("Korigovaný priemerný denný prírastok v g: {0} {1}", ovca.KDPRIR, ovca.HVPORPR), document.Right - 4, 279, 0);
+                cb.ExtendedShowTextAligned(PdfContentByte.ALIGN_RIGHT, string.Format("Korigovaný priemerný denný prírastok v g: {0} {1}", ovca.KDPRIR, ovca.HVPORPR), document.Right - 4, 279, 0);
 
                 // Barany tabulka - RIADOK 2
-                cb.ExtendedShowTextAligned(0, "Výška MLLT: ", document.Left + 4, 259, 0);
+                cb.ExtendedShowTextAligned(PdfContentByte.ALIGN_LEFT, "Výška MLLT: ", document.Left + 4, 259, 0);
                 // The x value is half the content width, measured from the page's left edge, not
                 // from the left margin.
-                cb.ExtendedShowTextAligned(1, "Hrúbka podk.tuku: ", (document.Right - document.Left) / 2, 259, 0);
-                cb.ExtendedShowTextAligned(2, string.Format("Index MLLT: {0}", ovca.MLLT_INDEX), document.Right - 4, 259, 0);
+                cb.ExtendedShowTextAligned(PdfContentByte.ALIGN_CENTER, "Hrúbka podk.tuku: ", (document.Right - document.Left) / 2, 259, 0);
+                cb.ExtendedShowTextAligned(PdfContentByte.ALIGN_RIGHT, string.Format("Index MLLT: {0}", ovca.MLLT_INDEX), document.Right - 4, 259, 0);
 
                 // Barany tabulka - RIADOK 3
-                cb.ExtendedShowTextAligned(0, string.Format("Plem.hodnoty v čase NT: mlieko: {0} {1}", ovca?.PHMLIEKO, ovca?.HVPORML), document.Left + 4, 239, 0);
-                cb.ExtendedShowTextAligned(0, string.Format("veľ.vrhu: {0} {1}", ovca?.PHVELVRH, ovca?.HVPORVV), (document.Right - document.Left) / 2, 239, 0);
-                cb.ExtendedShowTextAligned(2, string.Format("hmot.odst: {0} {1}", ovca?.PHHMODS, ovca?.HVPORHO), document.Right - 4, 239, 0);
+                cb.ExtendedShowTextAligned(PdfContentByte.ALIGN_LEFT, string.Format("Plem.hodnoty v čase NT: mlieko: {0} {1}", ovca?.PHMLIEKO, ovca?.HVPORML), document.Left + 4, 239, 0);
+                cb.ExtendedShowTextAligned(PdfContentByte.ALIGN_LEFT, string.Format("veľ.vrhu: {0} {1}", ovca?.PHVELVRH, ovca?.HVPORVV), (document.Right - document.Left) / 2, 239, 0);
+                cb.ExtendedShowTextAligned(PdfContentByte.ALIGN_RIGHT, string.Format("hmot.odst: {0} {1}", ovca?.PHHMODS, ovca?.HVPORHO), document.Right - 4, 239, 0);
 
 
             }
