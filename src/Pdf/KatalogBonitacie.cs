@@ -1883,35 +1883,35 @@ namespace DradaLix.Pdf
 			// this second line span 1+1+2+1+4+2 = 11 columns.
 			table.AddCell(new PdfPCell(new Phrase("Dôvod vyradenia:", valueFont))
 			{
-				Border = 2
+				Border = Rectangle.BOTTOM_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase(" "))
 			{
-				Border = 2
+				Border = Rectangle.BOTTOM_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase("Dátum vyradenia:", valueFont))
 			{
 				Colspan = 2,
-				Border = 2
+				Border = Rectangle.BOTTOM_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase(" "))
 			{
-				Border = 2
+				Border = Rectangle.BOTTOM_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase("Poznámka:", valueFont))
 			{
 				Colspan = 4,
-				Border = 2
+				Border = Rectangle.BOTTOM_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase(" "))
 			{
 				Colspan = 2,
-				Border = 2
+				Border = Rectangle.BOTTOM_BORDER
 			});
 		}
 
@@ -1978,23 +1978,23 @@ namespace DradaLix.Pdf
 
             table.AddCell(new PdfPCell(new Phrase("Dôvod vyradenia:", valueFont))
             {
-                Border = 2
+                Border = Rectangle.BOTTOM_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase(rodic.DovodVyradenia, valueFont))
             {
-                Border = 2
+                Border = Rectangle.BOTTOM_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase("Dátum vyradenia:", valueFont))
             {
                 Colspan = 2,
-                Border = 2
+                Border = Rectangle.BOTTOM_BORDER
             });
 
 			table.AddCell(new PdfPCell(new Phrase(rodic.DatumVyradenia?.ToString("dd.MM.yyyy") ?? string.Empty, valueFont))
 			{
-				Border = 2
+				Border = Rectangle.BOTTOM_BORDER
 			});
 
 			// The spans here are 2 and 4, while the other overload uses 4 and 2; both total 11
@@ -2002,14 +2002,14 @@ namespace DradaLix.Pdf
 			table.AddCell(new PdfPCell(new Phrase("Poznámka:", valueFont))
             {
                 Colspan = 2,
-                Border = 2
+                Border = Rectangle.BOTTOM_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase(rodic.Ovca.Poznamka, valueFont))
             {
                 Colspan = 4,
                 HorizontalAlignment = Element.ALIGN_LEFT,
-                Border = 2
+                Border = Rectangle.BOTTOM_BORDER
             });
         }
 
