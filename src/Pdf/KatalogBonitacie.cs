@@ -143,9 +143,9 @@ namespace DradaLix.Pdf
 				WidthPercentage = 100
 			};
 
-			(SM_BAHNICA matka, SC_SubLin linka, SM_BARAN otec) maxCache = (null, null, null);
+			(SM_BAHNICA matka, SC_SubLin linka, SM_BARAN otec) matkaCache = (null, null, null);
 
-			(SM_BARAN otec, MenovkaModel menovka) minCache = (null, null);
+			(SM_BARAN otec, MenovkaModel menovka) otecCache = (null, null);
 
 			SC_SubLin linka = null;
 
@@ -163,14 +163,14 @@ namespace DradaLix.Pdf
 
 				// The parent and line lookups are only skipped when consecutive animals share the
 				// same key, so sorting the animals by mother or line cuts database calls.
-				if (animal.MACIS != maxCache.matka?.JEDCIS)
+				if (animal.MACIS != matkaCache.matka?.JEDCIS)
 				{
-					maxCache = DatabaseUtils.SelectMatkaFromPK(animal.MACIS);
+					matkaCache = DatabaseUtils.SelectMatkaFromPK(animal.MACIS);
 				}
 
-				if (animal.OTCIS != minCache.otec?.JEDCIS)
+				if (animal.OTCIS != otecCache.otec?.JEDCIS)
 				{
-					minCache = DatabaseUtils.SelectOtecFromPK(animal.OTCIS);
+					otecCache = DatabaseUtils.SelectOtecFromPK(animal.OTCIS);
 				}
 
 				if (animal.CISLIN != linka?.CISLIN)
@@ -229,13 +229,13 @@ namespace DradaLix.Pdf
 					Border = 0
 				});
 
-				table.AddCell(new PdfPCell(new Phrase($"{minCache.otec?.LUC} - {minCache.otec?.PUC}", baseFont))
+				table.AddCell(new PdfPCell(new Phrase($"{otecCache.otec?.LUC} - {otecCache.otec?.PUC}", baseFont))
 				{
 					Colspan = 2,
 					Border = 0
 				});
 
-				table.AddCell(new PdfPCell(new Phrase($"{maxCache.matka?.LUC} - {maxCache.matka?.PUC}", baseFont))
+				table.AddCell(new PdfPCell(new Phrase($"{matkaCache.matka?.LUC} - {matkaCache.matka?.PUC}", baseFont))
 				{
 					Colspan = 2,
 					Border = 0
@@ -322,7 +322,7 @@ namespace DradaLix.Pdf
 					Border = 0
 				});
 
-				table.AddCell(new PdfPCell(new Phrase($"{minCache.menovka?.KrajOkres} {minCache.menovka?.Podnik} {minCache.menovka?.Stado}", baseFont))
+				table.AddCell(new PdfPCell(new Phrase($"{otecCache.menovka?.KrajOkres} {otecCache.menovka?.Podnik} {otecCache.menovka?.Stado}", baseFont))
 				{
 					Colspan = 2,
 					Border = 0
@@ -332,7 +332,7 @@ namespace DradaLix.Pdf
 				{
 					if (group == 1 || (group == 3 && menovka.UzitkoveZameranieStada == 4))
 					{
-						table.AddCell(new PdfPCell(new Phrase($"max. MÚ: {maxCache.matka?.MNL3L.GetValueOrDefault(0)}", baseFont))
+						table.AddCell(new PdfPCell(new Phrase($"max. MÚ: {matkaCache.matka?.MNL3L.GetValueOrDefault(0)}", baseFont))
 						{
 							Colspan = 2,
 							Border = 0
@@ -420,13 +420,13 @@ namespace DradaLix.Pdf
 					Border = 0
 				});
 
-				table.AddCell(new PdfPCell(new Phrase($"{minCache.menovka?.SkratenyNazovPodniku}", baseFont))
+				table.AddCell(new PdfPCell(new Phrase($"{otecCache.menovka?.SkratenyNazovPodniku}", baseFont))
 				{
 					Colspan = 2,
 					Border = 0
 				});
 
-				table.AddCell(new PdfPCell(new Phrase($"{maxCache.linka?.NAZLIN}", baseFont))
+				table.AddCell(new PdfPCell(new Phrase($"{matkaCache.linka?.NAZLIN}", baseFont))
 				{
 					Colspan = 2,
 					Border = 0
@@ -513,7 +513,7 @@ namespace DradaLix.Pdf
 					Border = 0
 				});
 
-				table.AddCell(new PdfPCell(new Phrase($"{maxCache.otec?.LUC} - {maxCache.otec?.PUC}", baseFont))
+				table.AddCell(new PdfPCell(new Phrase($"{matkaCache.otec?.LUC} - {matkaCache.otec?.PUC}", baseFont))
 				{
 					Colspan = 2,
 					Border = 0
@@ -600,13 +600,13 @@ namespace DradaLix.Pdf
 					Border = Rectangle.BOTTOM_BORDER
 				});
 
-				table.AddCell(new PdfPCell(new Phrase($"{minCache.otec?.TRIED}", baseFont))
+				table.AddCell(new PdfPCell(new Phrase($"{otecCache.otec?.TRIED}", baseFont))
 				{
 					Colspan = 2,
 					Border = Rectangle.BOTTOM_BORDER
 				});
 
-				table.AddCell(new PdfPCell(new Phrase($"{maxCache.matka?.TRIED}", baseFont))
+				table.AddCell(new PdfPCell(new Phrase($"{matkaCache.matka?.TRIED}", baseFont))
 				{
 					Colspan = 2,
 					Border = Rectangle.BOTTOM_BORDER
@@ -721,9 +721,9 @@ namespace DradaLix.Pdf
 						WidthPercentage = 100
 					};
 
-					(SM_BAHNICA matka, SC_SubLin linka, SM_BARAN otec) maxCache = (null, null, null);
+					(SM_BAHNICA matka, SC_SubLin linka, SM_BARAN otec) matkaCache = (null, null, null);
 
-					(SM_BARAN otec, MenovkaModel menovka) minCache = (null, null);
+					(SM_BARAN otec, MenovkaModel menovka) otecCache = (null, null);
 
 					SC_SubLin linka = null;
 
@@ -734,14 +734,14 @@ namespace DradaLix.Pdf
 							TotalWidth = document.Right - document.Left
 						};
 
-						if (ovca.MatkaCislo != maxCache.matka?.JEDCIS)
+						if (ovca.MatkaCislo != matkaCache.matka?.JEDCIS)
 						{
-							maxCache = DatabaseUtils.SelectMatkaFromPK(ovca.MatkaCislo);
+							matkaCache = DatabaseUtils.SelectMatkaFromPK(ovca.MatkaCislo);
 						}
 
-						if (ovca.OtecCislo != minCache.otec?.JEDCIS)
+						if (ovca.OtecCislo != otecCache.otec?.JEDCIS)
 						{
-							minCache = DatabaseUtils.SelectOtecFromPK(ovca.OtecCislo);
+							otecCache = DatabaseUtils.SelectOtecFromPK(ovca.OtecCislo);
 						}
 
 						if (ovca.CisloLinie != linka?.CISLIN)
@@ -787,13 +787,13 @@ namespace DradaLix.Pdf
 							Border = 0
 						});
 
-						table.AddCell(new PdfPCell(new Phrase($"{minCache.otec?.LUC} - {minCache.otec?.PUC}", baseFont))
+						table.AddCell(new PdfPCell(new Phrase($"{otecCache.otec?.LUC} - {otecCache.otec?.PUC}", baseFont))
 						{
 							Colspan = 2,
 							Border = 0
 						});
 
-						table.AddCell(new PdfPCell(new Phrase($"{maxCache.matka?.LUC} - {maxCache.matka?.PUC}", baseFont))
+						table.AddCell(new PdfPCell(new Phrase($"{matkaCache.matka?.LUC} - {matkaCache.matka?.PUC}", baseFont))
 						{
 							Colspan = 2,
 							Border = 0
@@ -881,7 +881,7 @@ namespace DradaLix.Pdf
 							Border = 0
 						});
 
-						table.AddCell(new PdfPCell(new Phrase($"{minCache.menovka?.KrajOkres} {minCache.menovka?.Podnik} {minCache.menovka?.Stado}", baseFont))
+						table.AddCell(new PdfPCell(new Phrase($"{otecCache.menovka?.KrajOkres} {otecCache.menovka?.Podnik} {otecCache.menovka?.Stado}", baseFont))
 						{
 							Colspan = 2,
 							Border = 0
@@ -891,7 +891,7 @@ namespace DradaLix.Pdf
 						{
 							if (group == 1 || (group == 3 && menovka.UzitkoveZameranieStada == 4))
 							{
-								table.AddCell(new PdfPCell(new Phrase($"max. MÚ: {maxCache.matka?.MNL3L.GetValueOrDefault(0)}", baseFont))
+								table.AddCell(new PdfPCell(new Phrase($"max. MÚ: {matkaCache.matka?.MNL3L.GetValueOrDefault(0)}", baseFont))
 								{
 									Colspan = 2,
 									Border = 0
@@ -978,13 +978,13 @@ namespace DradaLix.Pdf
 							Border = 0
 						});
 
-						table.AddCell(new PdfPCell(new Phrase($"{minCache.menovka?.SkratenyNazovPodniku}", baseFont))
+						table.AddCell(new PdfPCell(new Phrase($"{otecCache.menovka?.SkratenyNazovPodniku}", baseFont))
 						{
 							Colspan = 2,
 							Border = 0
 						});
 
-						table.AddCell(new PdfPCell(new Phrase($"{maxCache.linka?.NAZLIN}", baseFont))
+						table.AddCell(new PdfPCell(new Phrase($"{matkaCache.linka?.NAZLIN}", baseFont))
 						{
 							Colspan = 2,
 							Border = 0
@@ -1083,7 +1083,7 @@ namespace DradaLix.Pdf
 							Border = 0
 						});
 
-						table.AddCell(new PdfPCell(new Phrase($"{maxCache.otec?.LUC} - {maxCache.otec?.PUC}", baseFont))
+						table.AddCell(new PdfPCell(new Phrase($"{matkaCache.otec?.LUC} - {matkaCache.otec?.PUC}", baseFont))
 						{
 							Colspan = 2,
 							Border = 0
@@ -1170,13 +1170,13 @@ namespace DradaLix.Pdf
 							Border = Rectangle.BOTTOM_BORDER
 						});
 
-						table.AddCell(new PdfPCell(new Phrase($"{minCache.otec?.TRIED}", baseFont))
+						table.AddCell(new PdfPCell(new Phrase($"{otecCache.otec?.TRIED}", baseFont))
 						{
 							Colspan = 2,
 							Border = Rectangle.BOTTOM_BORDER
 						});
 
-						table.AddCell(new PdfPCell(new Phrase($"{maxCache.matka?.TRIED}", baseFont))
+						table.AddCell(new PdfPCell(new Phrase($"{matkaCache.matka?.TRIED}", baseFont))
 						{
 							Colspan = 2,
 							Border = Rectangle.BOTTOM_BORDER
