@@ -1278,12 +1278,12 @@ namespace DradaLix.Pdf
 		{
 			if (animals.Any(x => x.POHL == Pohlavie.Baran))
 			{
-				var mergedProperty = new Paragraph("Plemenné barany")
+				var baranTitle = new Paragraph("Plemenné barany")
 				{
 					SpacingAfter = 10
 				};
 
-				document.Add(mergedProperty);
+				document.Add(baranTitle);
 
 				document.Add(AddShortCatalogueColumns(animals.Where(x => x.POHL == Pohlavie.Baran)));
 
@@ -1292,12 +1292,12 @@ namespace DradaLix.Pdf
 
 			if (animals.Any(x => x.POHL == Pohlavie.Bahnica))
 			{
-				var registrationNumberProperty = new Paragraph("Plemenné bahnice")
+				var bahnicaTitle = new Paragraph("Plemenné bahnice")
 				{
 					SpacingAfter = 10
 				};
 
-				document.Add(registrationNumberProperty);
+				document.Add(bahnicaTitle);
 
 				document.Add(AddShortCatalogueColumns(animals.Where(x => x.POHL == Pohlavie.Bahnica)));
 			}
@@ -1310,12 +1310,12 @@ namespace DradaLix.Pdf
 
 			SC_SubLin linka = null;
 
-            var mergedProperty = new Paragraph("Plemenné barany")
+            var baranTitle = new Paragraph("Plemenné barany")
             {
                 SpacingAfter = 10
             };
 
-            document.Add(mergedProperty);
+            document.Add(baranTitle);
 
             var baranTable = new PdfPTable(new float[] { 5.4f, 2.3f, 2.3f, 4f, 4f, 3.7f, 1.5f, 1.5f, 2.8f, 3f, 3f })
             {
@@ -1344,12 +1344,12 @@ namespace DradaLix.Pdf
 
 			document.NewPage();
 
-            var registrationNumberProperty = new Paragraph("Plemenné bahnice")
+            var bahnicaTitle = new Paragraph("Plemenné bahnice")
             {
                 SpacingAfter = 10
             };
 
-            document.Add(registrationNumberProperty);
+            document.Add(bahnicaTitle);
 
             var bahnicaTable = new PdfPTable(new float[] { 5.4f, 2.3f, 2.3f, 4f, 4f, 3.7f, 1.5f, 1.5f, 2.8f, 3f, 3f })
             {
@@ -1395,12 +1395,12 @@ namespace DradaLix.Pdf
 					// elsewhere use Pohlavie.Baran and Pohlavie.Bahnica.
 					if (ovce.Any(x => x.Ovca.Pohlavie == 2))
 					{
-						var mergedProperty = new Paragraph("Plemenné barany")
+						var baranTitle = new Paragraph("Plemenné barany")
 						{
 							SpacingAfter = 10
 						};
 
-						document.Add(mergedProperty);
+						document.Add(baranTitle);
 
 						var baranTable = new PdfPTable(widths)
 						{
@@ -1423,12 +1423,12 @@ namespace DradaLix.Pdf
 
 					if (ovce.Any(x => x.Ovca.Pohlavie == 1))
 					{
-						var registrationNumberProperty = new Paragraph("Plemenné bahnice")
+						var bahnicaTitle = new Paragraph("Plemenné bahnice")
 						{
 							SpacingAfter = 10
 						};
 
-						document.Add(registrationNumberProperty);
+						document.Add(bahnicaTitle);
 
 						var bahnicaTable = new PdfPTable(widths)
 						{
@@ -2019,11 +2019,11 @@ namespace DradaLix.Pdf
 
             // Adult lists get an extra label column and rows per sex; young lists get only a total
             // row.
-            var isAjfi = animals.All(x => x is IPKRodic);
+            var isDospele = animals.All(x => x is IPKRodic);
 
-			PdfPTable table = new PdfPTable(isAjfi ? 4 : 3) { WidthPercentage = 100 };
+			PdfPTable table = new PdfPTable(isDospele ? 4 : 3) { WidthPercentage = 100 };
 
-            if (isAjfi)
+            if (isDospele)
             {
                 table.AddCell(GetCell());
             }
@@ -2034,7 +2034,7 @@ namespace DradaLix.Pdf
 
             table.AddCell(GetCell("Celkovo"));
 
-            if (isAjfi)
+            if (isDospele)
             {
                 if (animals.Any(x => x.POHL == Pohlavie.Baran))
                 {
@@ -2060,7 +2060,7 @@ namespace DradaLix.Pdf
                 }
             }
 
-            if (isAjfi)
+            if (isDospele)
             {
                 if (animals.Any(x => x.POHL == Pohlavie.Baran))
                 {
