@@ -226,25 +226,25 @@ namespace DradaLix.Pdf
 				table.AddCell(new PdfPCell(new Phrase(linka?.NAZLIN, baseFont))
 				{
 					Colspan = 3,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				table.AddCell(new PdfPCell(new Phrase($"{otecCache.otec?.LUC} - {otecCache.otec?.PUC}", baseFont))
 				{
 					Colspan = 2,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				table.AddCell(new PdfPCell(new Phrase($"{matkaCache.matka?.LUC} - {matkaCache.matka?.PUC}", baseFont))
 				{
 					Colspan = 2,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				table.AddCell(new PdfPCell
 				{
 					Colspan = 2,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				// The IsValaska and other branches must give the same total span (6 here),
@@ -253,79 +253,79 @@ namespace DradaLix.Pdf
 				{
 					table.AddCell(new PdfPCell(new Phrase("Podsada: ", baseFont))
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase("Pesík:", baseFont))
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell
 					{
 						Colspan = 2,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 				else
 				{
 					table.AddCell(new PdfPCell(new Phrase("Defekt: ", baseFont))
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase("Vlna: ", baseFont))
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase("Osvalenie: ", baseFont))
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 
 				table.AddCell(new PdfPCell(new Phrase($"{animal.LUC} - {animal.PUC}", baseFont))
 				{
 					Colspan = 2,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				table.AddCell(new PdfPCell(new Phrase($"{animal.DATNAR:dd.MM.yy}", baseFont))
 				{
 					HorizontalAlignment = Element.ALIGN_RIGHT,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				table.AddCell(new PdfPCell(new Phrase($"{otecCache.menovka?.KrajOkres} {otecCache.menovka?.Podnik} {otecCache.menovka?.Stado}", baseFont))
 				{
 					Colspan = 2,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				if (animal.IsValaska)
@@ -335,7 +335,7 @@ namespace DradaLix.Pdf
 						table.AddCell(new PdfPCell(new Phrase($"max. MÚ: {matkaCache.matka?.MNL3L.GetValueOrDefault(0)}", baseFont))
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 					}
 					else
@@ -343,7 +343,7 @@ namespace DradaLix.Pdf
 						table.AddCell(new PdfPCell
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 					}
 				}
@@ -352,14 +352,14 @@ namespace DradaLix.Pdf
 					table.AddCell(new PdfPCell
 					{
 						Colspan = 2,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 
 				table.AddCell(new PdfPCell
 				{
 					Colspan = 2,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				if (animal.IsValaska)
@@ -367,48 +367,48 @@ namespace DradaLix.Pdf
 					table.AddCell(new PdfPCell(new Phrase("Pods./Pes.:", baseFont))
 					{
 						Colspan = 3,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase($"%", baseFont))
 					{
 						HorizontalAlignment = Element.ALIGN_RIGHT,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 				else
 				{
 					table.AddCell(new PdfPCell(new Phrase("Plod.", baseFont))
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase($"{animal.PHVELVRH} {animal.HVPORVV?.Replace('-', 'N')} {animal.KODPLOD}", baseFont))
 					{
 						Colspan = 2,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase($"{animal.BPOVOD}", baseFont))
 					{
 						HorizontalAlignment = Element.ALIGN_RIGHT,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 
 				table.AddCell(new PdfPCell(new Phrase("Exteriér: ", baseFont))
 				{
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				table.AddCell(new PdfPCell
 				{
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				table.AddCell(new PdfPCell(new Phrase("CEHZ:", baseFont))
 				{
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				// Leading zeros are stripped and the number is padded with dots to 12 characters.
@@ -417,77 +417,77 @@ namespace DradaLix.Pdf
 				{
 					Colspan = 2,
 					HorizontalAlignment = Element.ALIGN_JUSTIFIED_ALL,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				table.AddCell(new PdfPCell(new Phrase($"{otecCache.menovka?.SkratenyNazovPodniku}", baseFont))
 				{
 					Colspan = 2,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				table.AddCell(new PdfPCell(new Phrase($"{matkaCache.linka?.NAZLIN}", baseFont))
 				{
 					Colspan = 2,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				table.AddCell(new PdfPCell(new Phrase("Sortiment: ", baseFont))
 				{
 					Colspan = 2,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				if (animal.IsValaska)
 				{
 					table.AddCell(new PdfPCell(new Phrase("Defekt: ", baseFont))
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase("Vlna: ", baseFont))
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 				else
 				{
 					table.AddCell(new PdfPCell(new Phrase("Int. r.: ", baseFont))
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase($"{animal.PHHMODS:F4} {animal.HVPORHO?.Replace('-', 'N')}", baseFont))
 					{
 						Colspan = 2,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase($"{animal.BVU}", baseFont))
 					{
 						HorizontalAlignment = Element.ALIGN_RIGHT,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 
 				table.AddCell(new PdfPCell(new Phrase("Body celkom:", baseFont))
 				{
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				table.AddCell(new PdfPCell
 				{
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				if (plemeno.PodielKrviKod == "00" || plemeno.PodielKrviKod == "01")
@@ -495,7 +495,7 @@ namespace DradaLix.Pdf
 					table.AddCell(new PdfPCell(new Phrase(plemeno.SC_Plemena1.NazovPlemena, baseFont))
 					{
 						Colspan = 3,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 				else
@@ -503,95 +503,95 @@ namespace DradaLix.Pdf
 					table.AddCell(new PdfPCell(new Phrase($"{plemeno.ToString()}", baseFont))
 					{
 						Colspan = 3,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 
 				table.AddCell(new PdfPCell
 				{
 					Colspan = 2,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				table.AddCell(new PdfPCell(new Phrase($"{matkaCache.otec?.LUC} - {matkaCache.otec?.PUC}", baseFont))
 				{
 					Colspan = 2,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				table.AddCell(new PdfPCell
 				{
 					Colspan = 2,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				if (animal.IsValaska)
 				{
 					table.AddCell(new PdfPCell(new Phrase("Plod.:", baseFont))
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase($"{animal.PHVELVRH} {animal.HVPORVV?.Replace('-', 'N')} {animal.KODPLOD}", baseFont))
 					{
 						Colspan = 2,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase($"{animal.BPOVOD}", baseFont))
 					{
 						HorizontalAlignment = Element.ALIGN_RIGHT,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 				else if(!animal.IsValaska && group == 2)
 				{
 					table.AddCell(new PdfPCell(new Phrase("MLLT:", baseFont))
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase($"{animal.MLD} cm", baseFont))
 					{
 						HorizontalAlignment = Element.ALIGN_RIGHT,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase("PT:", baseFont))
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase($"{animal.TUK} cm", baseFont))
 					{
 						HorizontalAlignment = Element.ALIGN_RIGHT,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 				else if(!animal.IsValaska && group != 2)
 				{
 					table.AddCell(new PdfPCell(new Phrase("Ml. úž.: ", baseFont))
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase($"{animal.PHMLIEKO} {animal.HVPORML?.Replace('-', 'N')}", baseFont))
 					{
 						Colspan = 2,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase($"{animal.BMLUZMA}", baseFont))
 					{
 						HorizontalAlignment = Element.ALIGN_RIGHT,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 
 				table.AddCell(new PdfPCell
 				{
 					Colspan = 2,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				table.AddCell(new PdfPCell(new Phrase($"{plemeno.PodielKrvi}", baseFont))
@@ -638,7 +638,7 @@ namespace DradaLix.Pdf
 					table.AddCell(new PdfPCell(new Phrase($"{animal.BMLUZMA}", baseFont))
 					{
 						HorizontalAlignment = Element.ALIGN_RIGHT,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 				else if(!animal.IsValaska && group == 2)
@@ -657,7 +657,7 @@ namespace DradaLix.Pdf
 					table.AddCell(new PdfPCell(new Phrase($"{animal.BOSVAL}", baseFont))
 					{
 						HorizontalAlignment = Element.ALIGN_RIGHT,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 				else
@@ -678,7 +678,7 @@ namespace DradaLix.Pdf
 
 				table.AddCell(new PdfPCell
 				{
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				identificationTable.AddCell(new PdfPCell(table)
@@ -784,87 +784,87 @@ namespace DradaLix.Pdf
 						table.AddCell(new PdfPCell(new Phrase(linka?.NAZLIN ?? string.Empty, baseFont))
 						{
 							Colspan = 3,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						table.AddCell(new PdfPCell(new Phrase($"{otecCache.otec?.LUC} - {otecCache.otec?.PUC}", baseFont))
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						table.AddCell(new PdfPCell(new Phrase($"{matkaCache.matka?.LUC} - {matkaCache.matka?.PUC}", baseFont))
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						table.AddCell(new PdfPCell
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						if (ovca.Plemeno.IsValaska)
 						{
 							table.AddCell(new PdfPCell(new Phrase("Podsada: ", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.DLVLPO}", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase("Pesík:", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.DLVLPE}", baseFont))
 							{
 								HorizontalAlignment = Element.ALIGN_RIGHT,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell
 							{
 								Colspan = 2,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 						}
 						else
 						{
 							table.AddCell(new PdfPCell(new Phrase("Defekt: ", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.Body.BDEFEKT}", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase("Vlna: ", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.Body.BVLNA}", baseFont))
 							{
-								Border = 0,
+								Border = Rectangle.NO_BORDER,
 								HorizontalAlignment = Element.ALIGN_RIGHT
 							});
 
 							table.AddCell(new PdfPCell(new Phrase("Osvalenie: ", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.Body.BOSVAL}", baseFont))
 							{
-								Border = 0,
+								Border = Rectangle.NO_BORDER,
 								HorizontalAlignment = Element.ALIGN_RIGHT
 							});
 						}
@@ -872,19 +872,19 @@ namespace DradaLix.Pdf
 						table.AddCell(new PdfPCell(new Phrase($"{ovca.LUC} - {ovca.PUC}", baseFont))
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						table.AddCell(new PdfPCell(new Phrase($"{ovca.DatumNarodenia:dd.MM.yy}", baseFont))
 						{
 							HorizontalAlignment = Element.ALIGN_RIGHT,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						table.AddCell(new PdfPCell(new Phrase($"{otecCache.menovka?.KrajOkres} {otecCache.menovka?.Podnik} {otecCache.menovka?.Stado}", baseFont))
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						if (ovca.IsValaska)
@@ -894,7 +894,7 @@ namespace DradaLix.Pdf
 								table.AddCell(new PdfPCell(new Phrase($"max. MÚ: {matkaCache.matka?.MNL3L.GetValueOrDefault(0)}", baseFont))
 								{
 									Colspan = 2,
-									Border = 0
+									Border = Rectangle.NO_BORDER
 								});
 							}
 							else
@@ -902,7 +902,7 @@ namespace DradaLix.Pdf
 								table.AddCell(new PdfPCell
 								{
 									Colspan = 2,
-									Border = 0
+									Border = Rectangle.NO_BORDER
 								});
 							}
 						}
@@ -911,14 +911,14 @@ namespace DradaLix.Pdf
 							table.AddCell(new PdfPCell
 							{
 								Colspan = 2,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 						}
 
 						table.AddCell(new PdfPCell
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						if (ovca.IsValaska)
@@ -926,96 +926,96 @@ namespace DradaLix.Pdf
 							table.AddCell(new PdfPCell(new Phrase("Pods./Pes.:", baseFont))
 							{
 								Colspan = 3,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.PodielPodsadaPesik:F1} %", baseFont))
 							{
 								HorizontalAlignment = Element.ALIGN_RIGHT,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 						}
 						else
 						{
 							table.AddCell(new PdfPCell(new Phrase("Plod.", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.PlemenneHodnoty?.VelkostVrhu} {ovca.PlemenneHodnoty?.HodnotenieVrh?.Replace('-', 'N')} {ovca.KodPlod}", baseFont))
 							{
 								Colspan = 2,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.Body.BPOVOD}", baseFont))
 							{
 								HorizontalAlignment = Element.ALIGN_RIGHT,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 						}
 
 						table.AddCell(new PdfPCell(new Phrase("Exteriér: ", baseFont))
 						{
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						table.AddCell(new PdfPCell(new Phrase($"{ovca.Body.BEXTER}", baseFont))
 						{
 							HorizontalAlignment = Element.ALIGN_RIGHT,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						table.AddCell(new PdfPCell(new Phrase("CEHZ:", baseFont))
 						{
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						table.AddCell(new PdfPCell(new Phrase($"{ovca.CEHZ}", baseFont))
 						{
 							Colspan = 2,
 							HorizontalAlignment = Element.ALIGN_RIGHT,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						table.AddCell(new PdfPCell(new Phrase($"{otecCache.menovka?.SkratenyNazovPodniku}", baseFont))
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						table.AddCell(new PdfPCell(new Phrase($"{matkaCache.linka?.NAZLIN}", baseFont))
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						table.AddCell(new PdfPCell(new Phrase($"Sortiment: {ovca.Sortiment}", baseFont))
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						if (ovca.IsValaska)
 						{
 							table.AddCell(new PdfPCell(new Phrase("Defekt: ", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.Body.BDEFEKT}", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase("Vlna: ", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.Body.BVLNA}", baseFont))
 							{
-								Border = 0,
+								Border = Rectangle.NO_BORDER,
 								HorizontalAlignment = Element.ALIGN_RIGHT
 							});
 						}
@@ -1023,25 +1023,25 @@ namespace DradaLix.Pdf
 						{
 							table.AddCell(new PdfPCell(new Phrase("Int. r.: ", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.PlemenneHodnoty?.Hmotnost:F4} {ovca.PlemenneHodnoty?.HodnotenieHmotnost?.Replace('-', 'N')}", baseFont))
 							{
 								Colspan = 2,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.Body.BVU}", baseFont))
 							{
-								Border = 0,
+								Border = Rectangle.NO_BORDER,
 								HorizontalAlignment = Element.ALIGN_RIGHT
 							});
 						}
 
 						table.AddCell(new PdfPCell(new Phrase("Body celkom:", baseFont))
 						{
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						if (ovca.Predvedena)
@@ -1049,14 +1049,14 @@ namespace DradaLix.Pdf
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.Body.BCELKOM}", baseFont))
 							{
 								HorizontalAlignment = Element.ALIGN_RIGHT,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 						}
 						else
 						{
 							table.AddCell(new PdfPCell
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 						}
 
@@ -1065,7 +1065,7 @@ namespace DradaLix.Pdf
 							table.AddCell(new PdfPCell(new Phrase(ovca.Plemeno.SC_Plemena1.NazovPlemena, baseFont))
 							{
 								Colspan = 3,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 						}
 						else
@@ -1073,95 +1073,95 @@ namespace DradaLix.Pdf
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.Plemeno.ToString()}", baseFont))
 							{
 								Colspan = 3,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 						}
 
 						table.AddCell(new PdfPCell
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						table.AddCell(new PdfPCell(new Phrase($"{matkaCache.otec?.LUC} - {matkaCache.otec?.PUC}", baseFont))
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						table.AddCell(new PdfPCell
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						if (ovca.IsValaska)
 						{
 							table.AddCell(new PdfPCell(new Phrase("Plod.:", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.PlemenneHodnoty?.VelkostVrhu} {ovca.PlemenneHodnoty?.HodnotenieVrh?.Replace('-', 'N')} {ovca.KodPlod}", baseFont))
 							{
 								Colspan = 2,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.Body.BPOVOD}", baseFont))
 							{
 								HorizontalAlignment = Element.ALIGN_RIGHT,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 						}
 						else if (!ovca.IsValaska && group == 2)
 						{
 							table.AddCell(new PdfPCell(new Phrase("MLLT:", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.MLLT?.Mld} cm", baseFont))
 							{
 								HorizontalAlignment = Element.ALIGN_RIGHT,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase("PT:", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.MLLT?.Tuk} cm", baseFont))
 							{
 								HorizontalAlignment = Element.ALIGN_RIGHT,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 						}
 						else if (!ovca.IsValaska && group != 2)
 						{
 							table.AddCell(new PdfPCell(new Phrase("Ml. úž.: ", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.PlemenneHodnoty?.Mlieko} {ovca.PlemenneHodnoty?.HodnotenieMlieko?.Replace('-', 'N')}", baseFont))
 							{
 								Colspan = 2,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.Body.BMLUZMA}", baseFont))
 							{
 								HorizontalAlignment = Element.ALIGN_RIGHT,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 						}
 
 						table.AddCell(new PdfPCell
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						table.AddCell(new PdfPCell(new Phrase($"{ovca.Plemeno.PodielKrvi}", baseFont))
@@ -1208,7 +1208,7 @@ namespace DradaLix.Pdf
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.Body.BMLUZMA}", baseFont))
 							{
 								HorizontalAlignment = Element.ALIGN_RIGHT,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 						}
 						else if (!ovca.IsValaska && group == 2)
@@ -1227,7 +1227,7 @@ namespace DradaLix.Pdf
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.Body.BOSVAL}", baseFont))
 							{
 								HorizontalAlignment = Element.ALIGN_RIGHT,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 						}
@@ -1248,7 +1248,7 @@ namespace DradaLix.Pdf
 						table.AddCell(new PdfPCell(new Phrase($"{ovca.Trieda}", baseFont))
 						{
 							HorizontalAlignment = Element.ALIGN_RIGHT,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						identificationTable.AddCell(new PdfPCell(table)
@@ -1721,7 +1721,7 @@ namespace DradaLix.Pdf
 				table.AddCell(new PdfPCell(new Phrase(animal.ZVSTAT))
 				{
 					HorizontalAlignment = Element.ALIGN_LEFT,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				// A JCCEHZ of null would throw here; the catalogue assumes every animal has an
@@ -1729,7 +1729,7 @@ namespace DradaLix.Pdf
 				table.AddCell(new PdfPCell(new Phrase(animal.JCCEHZ.TrimStart('0').PadLeft(12, '.')))
 				{
 					HorizontalAlignment = Element.ALIGN_RIGHT,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				// LUC is padded to 5 characters with dots, so "42" becomes "...42" and the numbers
@@ -1737,7 +1737,7 @@ namespace DradaLix.Pdf
 				table.AddCell(new PdfPCell(new Phrase(animal.LUC.PadLeft(5, '.')))
 				{
 					HorizontalAlignment = Element.ALIGN_RIGHT,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				multiColumn.AddElement(table);
@@ -1823,60 +1823,60 @@ namespace DradaLix.Pdf
 		{
 			table.AddCell(new PdfPCell(new Phrase($"{ovca.ZVSTAT}{ovca.JCCEHZ.TrimStart('0').PadLeft(12, '.')}", valueFont))
 			{
-				Border = 0
+				Border = Rectangle.NO_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase($"{ovca.LUC.PadLeft(5, '.')}", valueFont))
 			{
-				Border = 0
+				Border = Rectangle.NO_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase(ovca.PUC, valueFont))
 			{
-				Border = 0
+				Border = Rectangle.NO_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase($"{ovca.GENOTYP} {ovca.RIZ_SKUP}", valueFont))
 			{
-				Border = 0
+				Border = Rectangle.NO_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase(nazlin ?? string.Empty, valueFont))
 			{
-				Border = 0
+				Border = Rectangle.NO_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase(ovca.PLEM, valueFont))
 			{
-				Border = 0
+				Border = Rectangle.NO_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase(ovca.TRIED, valueFont))
 			{
-				Border = 0
+				Border = Rectangle.NO_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase(ovca.KODPK, valueFont))
 			{
-				Border = 0
+				Border = Rectangle.NO_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase($"{ovca?.PHMLIEKO}", valueFont))
 			{
 				HorizontalAlignment = Element.ALIGN_RIGHT,
-				Border = 0
+				Border = Rectangle.NO_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase($"{ovca?.PHVELVRH}", valueFont))
 			{
 				HorizontalAlignment = Element.ALIGN_RIGHT,
-				Border = 0
+				Border = Rectangle.NO_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase($"{ovca?.PHHMODS}", valueFont))
 			{
 				HorizontalAlignment = Element.ALIGN_RIGHT,
-				Border = 0
+				Border = Rectangle.NO_BORDER
 			});
 
 			// Border value 2 is the bottom border, which closes each animal block. The cells of
@@ -1920,60 +1920,60 @@ namespace DradaLix.Pdf
         {
             table.AddCell(new PdfPCell(new Phrase(rodic.Ovca.CEHZ, valueFont))
             {
-                Border = 0
+                Border = Rectangle.NO_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase(rodic.Ovca.LUC.PadLeft(5, '.'), valueFont))
             {
-                Border = 0
+                Border = Rectangle.NO_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase(rodic.Ovca.PUC, valueFont))
             {
-                Border = 0
+                Border = Rectangle.NO_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase($"{rodic.Ovca.Genotyp?.Typ} {rodic.Ovca.Genotyp?.RizSkup}", valueFont))
             {
-                Border = 0
+                Border = Rectangle.NO_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase(rodic.Ovca.Linia?.NAZLIN ?? string.Empty, valueFont))
             {
-                Border = 0
+                Border = Rectangle.NO_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase($"{rodic.Ovca.Plemeno} {rodic.Ovca.Plemeno.PodielKrviKod}", valueFont))
             {
-                Border = 0
+                Border = Rectangle.NO_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase(rodic.Ovca.Trieda, valueFont))
             {
-                Border = 0
+                Border = Rectangle.NO_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase(rodic.Ovca.KodPlemennejKnihy, valueFont))
             {
-                Border = 0
+                Border = Rectangle.NO_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase($"{rodic.Ovca.PlemenneHodnoty?.Mlieko}", valueFont))
             {
                 HorizontalAlignment = Element.ALIGN_RIGHT,
-                Border = 0
+                Border = Rectangle.NO_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase($"{rodic.Ovca.PlemenneHodnoty?.VelkostVrhu}", valueFont))
             {
                 HorizontalAlignment = Element.ALIGN_RIGHT,
-                Border = 0
+                Border = Rectangle.NO_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase($"{rodic.Ovca.PlemenneHodnoty?.Hmotnost}", valueFont))
             {
                 HorizontalAlignment = Element.ALIGN_RIGHT,
-                Border = 0
+                Border = Rectangle.NO_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase("Dôvod vyradenia:", valueFont))
