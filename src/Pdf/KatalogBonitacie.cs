@@ -143,9 +143,9 @@ namespace DradaLix.Pdf
 				WidthPercentage = 100
 			};
 
-			(SM_BAHNICA matka, SC_SubLin linka, SM_BARAN otec) maxCache = (null, null, null);
+			(SM_BAHNICA matka, SC_SubLin linka, SM_BARAN otec) matkaCache = (null, null, null);
 
-			(SM_BARAN otec, MenovkaModel menovka) minCache = (null, null);
+			(SM_BARAN otec, MenovkaModel menovka) otecCache = (null, null);
 
 			SC_SubLin linka = null;
 
@@ -163,14 +163,14 @@ namespace DradaLix.Pdf
 
 				// The parent and line lookups are only skipped when consecutive animals share the
 				// same key, so sorting the animals by mother or line cuts database calls.
-				if (animal.MACIS != maxCache.matka?.JEDCIS)
+				if (animal.MACIS != matkaCache.matka?.JEDCIS)
 				{
-					maxCache = DatabaseUtils.SelectMatkaFromPK(animal.MACIS);
+					matkaCache = DatabaseUtils.SelectMatkaFromPK(animal.MACIS);
 				}
 
-				if (animal.OTCIS != minCache.otec?.JEDCIS)
+				if (animal.OTCIS != otecCache.otec?.JEDCIS)
 				{
-					minCache = DatabaseUtils.SelectOtecFromPK(animal.OTCIS);
+					otecCache = DatabaseUtils.SelectOtecFromPK(animal.OTCIS);
 				}
 
 				if (animal.CISLIN != linka?.CISLIN)
@@ -226,25 +226,25 @@ namespace DradaLix.Pdf
 				table.AddCell(new PdfPCell(new Phrase(linka?.NAZLIN, baseFont))
 				{
 					Colspan = 3,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
-				table.AddCell(new PdfPCell(new Phrase($"{minCache.otec?.LUC} - {minCache.otec?.PUC}", baseFont))
+				table.AddCell(new PdfPCell(new Phrase($"{otecCache.otec?.LUC} - {otecCache.otec?.PUC}", baseFont))
 				{
 					Colspan = 2,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
-				table.AddCell(new PdfPCell(new Phrase($"{maxCache.matka?.LUC} - {maxCache.matka?.PUC}", baseFont))
+				table.AddCell(new PdfPCell(new Phrase($"{matkaCache.matka?.LUC} - {matkaCache.matka?.PUC}", baseFont))
 				{
 					Colspan = 2,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				table.AddCell(new PdfPCell
 				{
 					Colspan = 2,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				// The IsValaska and other branches must give the same total span (6 here),
@@ -253,89 +253,89 @@ namespace DradaLix.Pdf
 				{
 					table.AddCell(new PdfPCell(new Phrase("Podsada: ", baseFont))
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase("Pesík:", baseFont))
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell
 					{
 						Colspan = 2,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 				else
 				{
 					table.AddCell(new PdfPCell(new Phrase("Defekt: ", baseFont))
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase("Vlna: ", baseFont))
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase("Osvalenie: ", baseFont))
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 
 				table.AddCell(new PdfPCell(new Phrase($"{animal.LUC} - {animal.PUC}", baseFont))
 				{
 					Colspan = 2,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				table.AddCell(new PdfPCell(new Phrase($"{animal.DATNAR:dd.MM.yy}", baseFont))
 				{
 					HorizontalAlignment = Element.ALIGN_RIGHT,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
-				table.AddCell(new PdfPCell(new Phrase($"{minCache.menovka?.KrajOkres} {minCache.menovka?.Podnik} {minCache.menovka?.Stado}", baseFont))
+				table.AddCell(new PdfPCell(new Phrase($"{otecCache.menovka?.KrajOkres} {otecCache.menovka?.Podnik} {otecCache.menovka?.Stado}", baseFont))
 				{
 					Colspan = 2,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				if (animal.IsValaska)
 				{
 					if (group == 1 || (group == 3 && menovka.UzitkoveZameranieStada == 4))
 					{
-						table.AddCell(new PdfPCell(new Phrase($"max. MÚ: {maxCache.matka?.MNL3L.GetValueOrDefault(0)}", baseFont))
+						table.AddCell(new PdfPCell(new Phrase($"max. MÚ: {matkaCache.matka?.MNL3L.GetValueOrDefault(0)}", baseFont))
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 					}
 					else
@@ -343,7 +343,7 @@ namespace DradaLix.Pdf
 						table.AddCell(new PdfPCell
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 					}
 				}
@@ -352,14 +352,14 @@ namespace DradaLix.Pdf
 					table.AddCell(new PdfPCell
 					{
 						Colspan = 2,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 
 				table.AddCell(new PdfPCell
 				{
 					Colspan = 2,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				if (animal.IsValaska)
@@ -367,48 +367,48 @@ namespace DradaLix.Pdf
 					table.AddCell(new PdfPCell(new Phrase("Pods./Pes.:", baseFont))
 					{
 						Colspan = 3,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase($"%", baseFont))
 					{
 						HorizontalAlignment = Element.ALIGN_RIGHT,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 				else
 				{
 					table.AddCell(new PdfPCell(new Phrase("Plod.", baseFont))
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase($"{animal.PHVELVRH} {animal.HVPORVV?.Replace('-', 'N')} {animal.KODPLOD}", baseFont))
 					{
 						Colspan = 2,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase($"{animal.BPOVOD}", baseFont))
 					{
 						HorizontalAlignment = Element.ALIGN_RIGHT,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 
 				table.AddCell(new PdfPCell(new Phrase("Exteriér: ", baseFont))
 				{
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				table.AddCell(new PdfPCell
 				{
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				table.AddCell(new PdfPCell(new Phrase("CEHZ:", baseFont))
 				{
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				// Leading zeros are stripped and the number is padded with dots to 12 characters.
@@ -417,77 +417,77 @@ namespace DradaLix.Pdf
 				{
 					Colspan = 2,
 					HorizontalAlignment = Element.ALIGN_JUSTIFIED_ALL,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
-				table.AddCell(new PdfPCell(new Phrase($"{minCache.menovka?.SkratenyNazovPodniku}", baseFont))
+				table.AddCell(new PdfPCell(new Phrase($"{otecCache.menovka?.SkratenyNazovPodniku}", baseFont))
 				{
 					Colspan = 2,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
-				table.AddCell(new PdfPCell(new Phrase($"{maxCache.linka?.NAZLIN}", baseFont))
+				table.AddCell(new PdfPCell(new Phrase($"{matkaCache.linka?.NAZLIN}", baseFont))
 				{
 					Colspan = 2,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				table.AddCell(new PdfPCell(new Phrase("Sortiment: ", baseFont))
 				{
 					Colspan = 2,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				if (animal.IsValaska)
 				{
 					table.AddCell(new PdfPCell(new Phrase("Defekt: ", baseFont))
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase("Vlna: ", baseFont))
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 				else
 				{
 					table.AddCell(new PdfPCell(new Phrase("Int. r.: ", baseFont))
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase($"{animal.PHHMODS:F4} {animal.HVPORHO?.Replace('-', 'N')}", baseFont))
 					{
 						Colspan = 2,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase($"{animal.BVU}", baseFont))
 					{
 						HorizontalAlignment = Element.ALIGN_RIGHT,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 
 				table.AddCell(new PdfPCell(new Phrase("Body celkom:", baseFont))
 				{
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				table.AddCell(new PdfPCell
 				{
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				if (plemeno.PodielKrviKod == "00" || plemeno.PodielKrviKod == "01")
@@ -495,7 +495,7 @@ namespace DradaLix.Pdf
 					table.AddCell(new PdfPCell(new Phrase(plemeno.SC_Plemena1.NazovPlemena, baseFont))
 					{
 						Colspan = 3,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 				else
@@ -503,95 +503,95 @@ namespace DradaLix.Pdf
 					table.AddCell(new PdfPCell(new Phrase($"{plemeno.ToString()}", baseFont))
 					{
 						Colspan = 3,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 
 				table.AddCell(new PdfPCell
 				{
 					Colspan = 2,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
-				table.AddCell(new PdfPCell(new Phrase($"{maxCache.otec?.LUC} - {maxCache.otec?.PUC}", baseFont))
+				table.AddCell(new PdfPCell(new Phrase($"{matkaCache.otec?.LUC} - {matkaCache.otec?.PUC}", baseFont))
 				{
 					Colspan = 2,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				table.AddCell(new PdfPCell
 				{
 					Colspan = 2,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				if (animal.IsValaska)
 				{
 					table.AddCell(new PdfPCell(new Phrase("Plod.:", baseFont))
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase($"{animal.PHVELVRH} {animal.HVPORVV?.Replace('-', 'N')} {animal.KODPLOD}", baseFont))
 					{
 						Colspan = 2,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase($"{animal.BPOVOD}", baseFont))
 					{
 						HorizontalAlignment = Element.ALIGN_RIGHT,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 				else if(!animal.IsValaska && group == 2)
 				{
 					table.AddCell(new PdfPCell(new Phrase("MLLT:", baseFont))
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase($"{animal.MLD} cm", baseFont))
 					{
 						HorizontalAlignment = Element.ALIGN_RIGHT,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase("PT:", baseFont))
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase($"{animal.TUK} cm", baseFont))
 					{
 						HorizontalAlignment = Element.ALIGN_RIGHT,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 				else if(!animal.IsValaska && group != 2)
 				{
 					table.AddCell(new PdfPCell(new Phrase("Ml. úž.: ", baseFont))
 					{
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase($"{animal.PHMLIEKO} {animal.HVPORML?.Replace('-', 'N')}", baseFont))
 					{
 						Colspan = 2,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 
 					table.AddCell(new PdfPCell(new Phrase($"{animal.BMLUZMA}", baseFont))
 					{
 						HorizontalAlignment = Element.ALIGN_RIGHT,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 
 				table.AddCell(new PdfPCell
 				{
 					Colspan = 2,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				table.AddCell(new PdfPCell(new Phrase($"{plemeno.PodielKrvi}", baseFont))
@@ -600,13 +600,13 @@ namespace DradaLix.Pdf
 					Border = Rectangle.BOTTOM_BORDER
 				});
 
-				table.AddCell(new PdfPCell(new Phrase($"{minCache.otec?.TRIED}", baseFont))
+				table.AddCell(new PdfPCell(new Phrase($"{otecCache.otec?.TRIED}", baseFont))
 				{
 					Colspan = 2,
 					Border = Rectangle.BOTTOM_BORDER
 				});
 
-				table.AddCell(new PdfPCell(new Phrase($"{maxCache.matka?.TRIED}", baseFont))
+				table.AddCell(new PdfPCell(new Phrase($"{matkaCache.matka?.TRIED}", baseFont))
 				{
 					Colspan = 2,
 					Border = Rectangle.BOTTOM_BORDER
@@ -638,7 +638,7 @@ namespace DradaLix.Pdf
 					table.AddCell(new PdfPCell(new Phrase($"{animal.BMLUZMA}", baseFont))
 					{
 						HorizontalAlignment = Element.ALIGN_RIGHT,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 				else if(!animal.IsValaska && group == 2)
@@ -657,7 +657,7 @@ namespace DradaLix.Pdf
 					table.AddCell(new PdfPCell(new Phrase($"{animal.BOSVAL}", baseFont))
 					{
 						HorizontalAlignment = Element.ALIGN_RIGHT,
-						Border = 0
+						Border = Rectangle.NO_BORDER
 					});
 				}
 				else
@@ -678,7 +678,7 @@ namespace DradaLix.Pdf
 
 				table.AddCell(new PdfPCell
 				{
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				identificationTable.AddCell(new PdfPCell(table)
@@ -721,9 +721,9 @@ namespace DradaLix.Pdf
 						WidthPercentage = 100
 					};
 
-					(SM_BAHNICA matka, SC_SubLin linka, SM_BARAN otec) maxCache = (null, null, null);
+					(SM_BAHNICA matka, SC_SubLin linka, SM_BARAN otec) matkaCache = (null, null, null);
 
-					(SM_BARAN otec, MenovkaModel menovka) minCache = (null, null);
+					(SM_BARAN otec, MenovkaModel menovka) otecCache = (null, null);
 
 					SC_SubLin linka = null;
 
@@ -734,14 +734,14 @@ namespace DradaLix.Pdf
 							TotalWidth = document.Right - document.Left
 						};
 
-						if (ovca.MatkaCislo != maxCache.matka?.JEDCIS)
+						if (ovca.MatkaCislo != matkaCache.matka?.JEDCIS)
 						{
-							maxCache = DatabaseUtils.SelectMatkaFromPK(ovca.MatkaCislo);
+							matkaCache = DatabaseUtils.SelectMatkaFromPK(ovca.MatkaCislo);
 						}
 
-						if (ovca.OtecCislo != minCache.otec?.JEDCIS)
+						if (ovca.OtecCislo != otecCache.otec?.JEDCIS)
 						{
-							minCache = DatabaseUtils.SelectOtecFromPK(ovca.OtecCislo);
+							otecCache = DatabaseUtils.SelectOtecFromPK(ovca.OtecCislo);
 						}
 
 						if (ovca.CisloLinie != linka?.CISLIN)
@@ -784,87 +784,87 @@ namespace DradaLix.Pdf
 						table.AddCell(new PdfPCell(new Phrase(linka?.NAZLIN ?? string.Empty, baseFont))
 						{
 							Colspan = 3,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
-						table.AddCell(new PdfPCell(new Phrase($"{minCache.otec?.LUC} - {minCache.otec?.PUC}", baseFont))
+						table.AddCell(new PdfPCell(new Phrase($"{otecCache.otec?.LUC} - {otecCache.otec?.PUC}", baseFont))
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
-						table.AddCell(new PdfPCell(new Phrase($"{maxCache.matka?.LUC} - {maxCache.matka?.PUC}", baseFont))
+						table.AddCell(new PdfPCell(new Phrase($"{matkaCache.matka?.LUC} - {matkaCache.matka?.PUC}", baseFont))
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						table.AddCell(new PdfPCell
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						if (ovca.Plemeno.IsValaska)
 						{
 							table.AddCell(new PdfPCell(new Phrase("Podsada: ", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.DLVLPO}", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase("Pesík:", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.DLVLPE}", baseFont))
 							{
 								HorizontalAlignment = Element.ALIGN_RIGHT,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell
 							{
 								Colspan = 2,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 						}
 						else
 						{
 							table.AddCell(new PdfPCell(new Phrase("Defekt: ", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.Body.BDEFEKT}", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase("Vlna: ", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.Body.BVLNA}", baseFont))
 							{
-								Border = 0,
+								Border = Rectangle.NO_BORDER,
 								HorizontalAlignment = Element.ALIGN_RIGHT
 							});
 
 							table.AddCell(new PdfPCell(new Phrase("Osvalenie: ", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.Body.BOSVAL}", baseFont))
 							{
-								Border = 0,
+								Border = Rectangle.NO_BORDER,
 								HorizontalAlignment = Element.ALIGN_RIGHT
 							});
 						}
@@ -872,29 +872,29 @@ namespace DradaLix.Pdf
 						table.AddCell(new PdfPCell(new Phrase($"{ovca.LUC} - {ovca.PUC}", baseFont))
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						table.AddCell(new PdfPCell(new Phrase($"{ovca.DatumNarodenia:dd.MM.yy}", baseFont))
 						{
 							HorizontalAlignment = Element.ALIGN_RIGHT,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
-						table.AddCell(new PdfPCell(new Phrase($"{minCache.menovka?.KrajOkres} {minCache.menovka?.Podnik} {minCache.menovka?.Stado}", baseFont))
+						table.AddCell(new PdfPCell(new Phrase($"{otecCache.menovka?.KrajOkres} {otecCache.menovka?.Podnik} {otecCache.menovka?.Stado}", baseFont))
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						if (ovca.IsValaska)
 						{
 							if (group == 1 || (group == 3 && menovka.UzitkoveZameranieStada == 4))
 							{
-								table.AddCell(new PdfPCell(new Phrase($"max. MÚ: {maxCache.matka?.MNL3L.GetValueOrDefault(0)}", baseFont))
+								table.AddCell(new PdfPCell(new Phrase($"max. MÚ: {matkaCache.matka?.MNL3L.GetValueOrDefault(0)}", baseFont))
 								{
 									Colspan = 2,
-									Border = 0
+									Border = Rectangle.NO_BORDER
 								});
 							}
 							else
@@ -902,7 +902,7 @@ namespace DradaLix.Pdf
 								table.AddCell(new PdfPCell
 								{
 									Colspan = 2,
-									Border = 0
+									Border = Rectangle.NO_BORDER
 								});
 							}
 						}
@@ -911,14 +911,14 @@ namespace DradaLix.Pdf
 							table.AddCell(new PdfPCell
 							{
 								Colspan = 2,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 						}
 
 						table.AddCell(new PdfPCell
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						if (ovca.IsValaska)
@@ -926,96 +926,96 @@ namespace DradaLix.Pdf
 							table.AddCell(new PdfPCell(new Phrase("Pods./Pes.:", baseFont))
 							{
 								Colspan = 3,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.PodielPodsadaPesik:F1} %", baseFont))
 							{
 								HorizontalAlignment = Element.ALIGN_RIGHT,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 						}
 						else
 						{
 							table.AddCell(new PdfPCell(new Phrase("Plod.", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.PlemenneHodnoty?.VelkostVrhu} {ovca.PlemenneHodnoty?.HodnotenieVrh?.Replace('-', 'N')} {ovca.KodPlod}", baseFont))
 							{
 								Colspan = 2,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.Body.BPOVOD}", baseFont))
 							{
 								HorizontalAlignment = Element.ALIGN_RIGHT,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 						}
 
 						table.AddCell(new PdfPCell(new Phrase("Exteriér: ", baseFont))
 						{
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						table.AddCell(new PdfPCell(new Phrase($"{ovca.Body.BEXTER}", baseFont))
 						{
 							HorizontalAlignment = Element.ALIGN_RIGHT,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						table.AddCell(new PdfPCell(new Phrase("CEHZ:", baseFont))
 						{
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						table.AddCell(new PdfPCell(new Phrase($"{ovca.CEHZ}", baseFont))
 						{
 							Colspan = 2,
 							HorizontalAlignment = Element.ALIGN_RIGHT,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
-						table.AddCell(new PdfPCell(new Phrase($"{minCache.menovka?.SkratenyNazovPodniku}", baseFont))
+						table.AddCell(new PdfPCell(new Phrase($"{otecCache.menovka?.SkratenyNazovPodniku}", baseFont))
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
-						table.AddCell(new PdfPCell(new Phrase($"{maxCache.linka?.NAZLIN}", baseFont))
+						table.AddCell(new PdfPCell(new Phrase($"{matkaCache.linka?.NAZLIN}", baseFont))
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						table.AddCell(new PdfPCell(new Phrase($"Sortiment: {ovca.Sortiment}", baseFont))
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						if (ovca.IsValaska)
 						{
 							table.AddCell(new PdfPCell(new Phrase("Defekt: ", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.Body.BDEFEKT}", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase("Vlna: ", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.Body.BVLNA}", baseFont))
 							{
-								Border = 0,
+								Border = Rectangle.NO_BORDER,
 								HorizontalAlignment = Element.ALIGN_RIGHT
 							});
 						}
@@ -1023,25 +1023,25 @@ namespace DradaLix.Pdf
 						{
 							table.AddCell(new PdfPCell(new Phrase("Int. r.: ", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.PlemenneHodnoty?.Hmotnost:F4} {ovca.PlemenneHodnoty?.HodnotenieHmotnost?.Replace('-', 'N')}", baseFont))
 							{
 								Colspan = 2,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.Body.BVU}", baseFont))
 							{
-								Border = 0,
+								Border = Rectangle.NO_BORDER,
 								HorizontalAlignment = Element.ALIGN_RIGHT
 							});
 						}
 
 						table.AddCell(new PdfPCell(new Phrase("Body celkom:", baseFont))
 						{
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						if (ovca.Predvedena)
@@ -1049,14 +1049,14 @@ namespace DradaLix.Pdf
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.Body.BCELKOM}", baseFont))
 							{
 								HorizontalAlignment = Element.ALIGN_RIGHT,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 						}
 						else
 						{
 							table.AddCell(new PdfPCell
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 						}
 
@@ -1065,7 +1065,7 @@ namespace DradaLix.Pdf
 							table.AddCell(new PdfPCell(new Phrase(ovca.Plemeno.SC_Plemena1.NazovPlemena, baseFont))
 							{
 								Colspan = 3,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 						}
 						else
@@ -1073,95 +1073,95 @@ namespace DradaLix.Pdf
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.Plemeno.ToString()}", baseFont))
 							{
 								Colspan = 3,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 						}
 
 						table.AddCell(new PdfPCell
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
-						table.AddCell(new PdfPCell(new Phrase($"{maxCache.otec?.LUC} - {maxCache.otec?.PUC}", baseFont))
+						table.AddCell(new PdfPCell(new Phrase($"{matkaCache.otec?.LUC} - {matkaCache.otec?.PUC}", baseFont))
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						table.AddCell(new PdfPCell
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						if (ovca.IsValaska)
 						{
 							table.AddCell(new PdfPCell(new Phrase("Plod.:", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.PlemenneHodnoty?.VelkostVrhu} {ovca.PlemenneHodnoty?.HodnotenieVrh?.Replace('-', 'N')} {ovca.KodPlod}", baseFont))
 							{
 								Colspan = 2,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.Body.BPOVOD}", baseFont))
 							{
 								HorizontalAlignment = Element.ALIGN_RIGHT,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 						}
 						else if (!ovca.IsValaska && group == 2)
 						{
 							table.AddCell(new PdfPCell(new Phrase("MLLT:", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.MLLT?.Mld} cm", baseFont))
 							{
 								HorizontalAlignment = Element.ALIGN_RIGHT,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase("PT:", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.MLLT?.Tuk} cm", baseFont))
 							{
 								HorizontalAlignment = Element.ALIGN_RIGHT,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 						}
 						else if (!ovca.IsValaska && group != 2)
 						{
 							table.AddCell(new PdfPCell(new Phrase("Ml. úž.: ", baseFont))
 							{
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.PlemenneHodnoty?.Mlieko} {ovca.PlemenneHodnoty?.HodnotenieMlieko?.Replace('-', 'N')}", baseFont))
 							{
 								Colspan = 2,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.Body.BMLUZMA}", baseFont))
 							{
 								HorizontalAlignment = Element.ALIGN_RIGHT,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 						}
 
 						table.AddCell(new PdfPCell
 						{
 							Colspan = 2,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						table.AddCell(new PdfPCell(new Phrase($"{ovca.Plemeno.PodielKrvi}", baseFont))
@@ -1170,13 +1170,13 @@ namespace DradaLix.Pdf
 							Border = Rectangle.BOTTOM_BORDER
 						});
 
-						table.AddCell(new PdfPCell(new Phrase($"{minCache.otec?.TRIED}", baseFont))
+						table.AddCell(new PdfPCell(new Phrase($"{otecCache.otec?.TRIED}", baseFont))
 						{
 							Colspan = 2,
 							Border = Rectangle.BOTTOM_BORDER
 						});
 
-						table.AddCell(new PdfPCell(new Phrase($"{maxCache.matka?.TRIED}", baseFont))
+						table.AddCell(new PdfPCell(new Phrase($"{matkaCache.matka?.TRIED}", baseFont))
 						{
 							Colspan = 2,
 							Border = Rectangle.BOTTOM_BORDER
@@ -1208,7 +1208,7 @@ namespace DradaLix.Pdf
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.Body.BMLUZMA}", baseFont))
 							{
 								HorizontalAlignment = Element.ALIGN_RIGHT,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 						}
 						else if (!ovca.IsValaska && group == 2)
@@ -1227,7 +1227,7 @@ namespace DradaLix.Pdf
 							table.AddCell(new PdfPCell(new Phrase($"{ovca.Body.BOSVAL}", baseFont))
 							{
 								HorizontalAlignment = Element.ALIGN_RIGHT,
-								Border = 0
+								Border = Rectangle.NO_BORDER
 							});
 
 						}
@@ -1248,7 +1248,7 @@ namespace DradaLix.Pdf
 						table.AddCell(new PdfPCell(new Phrase($"{ovca.Trieda}", baseFont))
 						{
 							HorizontalAlignment = Element.ALIGN_RIGHT,
-							Border = 0
+							Border = Rectangle.NO_BORDER
 						});
 
 						identificationTable.AddCell(new PdfPCell(table)
@@ -1278,12 +1278,12 @@ namespace DradaLix.Pdf
 		{
 			if (animals.Any(x => x.POHL == Pohlavie.Baran))
 			{
-				var mergedProperty = new Paragraph("Plemenné barany")
+				var baranTitle = new Paragraph("Plemenné barany")
 				{
 					SpacingAfter = 10
 				};
 
-				document.Add(mergedProperty);
+				document.Add(baranTitle);
 
 				document.Add(AddShortCatalogueColumns(animals.Where(x => x.POHL == Pohlavie.Baran)));
 
@@ -1292,12 +1292,12 @@ namespace DradaLix.Pdf
 
 			if (animals.Any(x => x.POHL == Pohlavie.Bahnica))
 			{
-				var registrationNumberProperty = new Paragraph("Plemenné bahnice")
+				var bahnicaTitle = new Paragraph("Plemenné bahnice")
 				{
 					SpacingAfter = 10
 				};
 
-				document.Add(registrationNumberProperty);
+				document.Add(bahnicaTitle);
 
 				document.Add(AddShortCatalogueColumns(animals.Where(x => x.POHL == Pohlavie.Bahnica)));
 			}
@@ -1310,12 +1310,12 @@ namespace DradaLix.Pdf
 
 			SC_SubLin linka = null;
 
-            var mergedProperty = new Paragraph("Plemenné barany")
+            var baranTitle = new Paragraph("Plemenné barany")
             {
                 SpacingAfter = 10
             };
 
-            document.Add(mergedProperty);
+            document.Add(baranTitle);
 
             var baranTable = new PdfPTable(new float[] { 5.4f, 2.3f, 2.3f, 4f, 4f, 3.7f, 1.5f, 1.5f, 2.8f, 3f, 3f })
             {
@@ -1344,12 +1344,12 @@ namespace DradaLix.Pdf
 
 			document.NewPage();
 
-            var registrationNumberProperty = new Paragraph("Plemenné bahnice")
+            var bahnicaTitle = new Paragraph("Plemenné bahnice")
             {
                 SpacingAfter = 10
             };
 
-            document.Add(registrationNumberProperty);
+            document.Add(bahnicaTitle);
 
             var bahnicaTable = new PdfPTable(new float[] { 5.4f, 2.3f, 2.3f, 4f, 4f, 3.7f, 1.5f, 1.5f, 2.8f, 3f, 3f })
             {
@@ -1395,12 +1395,12 @@ namespace DradaLix.Pdf
 					// elsewhere use Pohlavie.Baran and Pohlavie.Bahnica.
 					if (ovce.Any(x => x.Ovca.Pohlavie == 2))
 					{
-						var mergedProperty = new Paragraph("Plemenné barany")
+						var baranTitle = new Paragraph("Plemenné barany")
 						{
 							SpacingAfter = 10
 						};
 
-						document.Add(mergedProperty);
+						document.Add(baranTitle);
 
 						var baranTable = new PdfPTable(widths)
 						{
@@ -1423,12 +1423,12 @@ namespace DradaLix.Pdf
 
 					if (ovce.Any(x => x.Ovca.Pohlavie == 1))
 					{
-						var registrationNumberProperty = new Paragraph("Plemenné bahnice")
+						var bahnicaTitle = new Paragraph("Plemenné bahnice")
 						{
 							SpacingAfter = 10
 						};
 
-						document.Add(registrationNumberProperty);
+						document.Add(bahnicaTitle);
 
 						var bahnicaTable = new PdfPTable(widths)
 						{
@@ -1721,7 +1721,7 @@ namespace DradaLix.Pdf
 				table.AddCell(new PdfPCell(new Phrase(animal.ZVSTAT))
 				{
 					HorizontalAlignment = Element.ALIGN_LEFT,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				// A JCCEHZ of null would throw here; the catalogue assumes every animal has an
@@ -1729,7 +1729,7 @@ namespace DradaLix.Pdf
 				table.AddCell(new PdfPCell(new Phrase(animal.JCCEHZ.TrimStart('0').PadLeft(12, '.')))
 				{
 					HorizontalAlignment = Element.ALIGN_RIGHT,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				// LUC is padded to 5 characters with dots, so "42" becomes "...42" and the numbers
@@ -1737,7 +1737,7 @@ namespace DradaLix.Pdf
 				table.AddCell(new PdfPCell(new Phrase(animal.LUC.PadLeft(5, '.')))
 				{
 					HorizontalAlignment = Element.ALIGN_RIGHT,
-					Border = 0
+					Border = Rectangle.NO_BORDER
 				});
 
 				multiColumn.AddElement(table);
@@ -1823,95 +1823,95 @@ namespace DradaLix.Pdf
 		{
 			table.AddCell(new PdfPCell(new Phrase($"{ovca.ZVSTAT}{ovca.JCCEHZ.TrimStart('0').PadLeft(12, '.')}", valueFont))
 			{
-				Border = 0
+				Border = Rectangle.NO_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase($"{ovca.LUC.PadLeft(5, '.')}", valueFont))
 			{
-				Border = 0
+				Border = Rectangle.NO_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase(ovca.PUC, valueFont))
 			{
-				Border = 0
+				Border = Rectangle.NO_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase($"{ovca.GENOTYP} {ovca.RIZ_SKUP}", valueFont))
 			{
-				Border = 0
+				Border = Rectangle.NO_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase(nazlin ?? string.Empty, valueFont))
 			{
-				Border = 0
+				Border = Rectangle.NO_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase(ovca.PLEM, valueFont))
 			{
-				Border = 0
+				Border = Rectangle.NO_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase(ovca.TRIED, valueFont))
 			{
-				Border = 0
+				Border = Rectangle.NO_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase(ovca.KODPK, valueFont))
 			{
-				Border = 0
+				Border = Rectangle.NO_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase($"{ovca?.PHMLIEKO}", valueFont))
 			{
 				HorizontalAlignment = Element.ALIGN_RIGHT,
-				Border = 0
+				Border = Rectangle.NO_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase($"{ovca?.PHVELVRH}", valueFont))
 			{
 				HorizontalAlignment = Element.ALIGN_RIGHT,
-				Border = 0
+				Border = Rectangle.NO_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase($"{ovca?.PHHMODS}", valueFont))
 			{
 				HorizontalAlignment = Element.ALIGN_RIGHT,
-				Border = 0
+				Border = Rectangle.NO_BORDER
 			});
 
 			// Border value 2 is the bottom border, which closes each animal block. The cells of
 			// this second line span 1+1+2+1+4+2 = 11 columns.
 			table.AddCell(new PdfPCell(new Phrase("Dôvod vyradenia:", valueFont))
 			{
-				Border = 2
+				Border = Rectangle.BOTTOM_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase(" "))
 			{
-				Border = 2
+				Border = Rectangle.BOTTOM_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase("Dátum vyradenia:", valueFont))
 			{
 				Colspan = 2,
-				Border = 2
+				Border = Rectangle.BOTTOM_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase(" "))
 			{
-				Border = 2
+				Border = Rectangle.BOTTOM_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase("Poznámka:", valueFont))
 			{
 				Colspan = 4,
-				Border = 2
+				Border = Rectangle.BOTTOM_BORDER
 			});
 
 			table.AddCell(new PdfPCell(new Phrase(" "))
 			{
 				Colspan = 2,
-				Border = 2
+				Border = Rectangle.BOTTOM_BORDER
 			});
 		}
 
@@ -1920,81 +1920,81 @@ namespace DradaLix.Pdf
         {
             table.AddCell(new PdfPCell(new Phrase(rodic.Ovca.CEHZ, valueFont))
             {
-                Border = 0
+                Border = Rectangle.NO_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase(rodic.Ovca.LUC.PadLeft(5, '.'), valueFont))
             {
-                Border = 0
+                Border = Rectangle.NO_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase(rodic.Ovca.PUC, valueFont))
             {
-                Border = 0
+                Border = Rectangle.NO_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase($"{rodic.Ovca.Genotyp?.Typ} {rodic.Ovca.Genotyp?.RizSkup}", valueFont))
             {
-                Border = 0
+                Border = Rectangle.NO_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase(rodic.Ovca.Linia?.NAZLIN ?? string.Empty, valueFont))
             {
-                Border = 0
+                Border = Rectangle.NO_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase($"{rodic.Ovca.Plemeno} {rodic.Ovca.Plemeno.PodielKrviKod}", valueFont))
             {
-                Border = 0
+                Border = Rectangle.NO_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase(rodic.Ovca.Trieda, valueFont))
             {
-                Border = 0
+                Border = Rectangle.NO_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase(rodic.Ovca.KodPlemennejKnihy, valueFont))
             {
-                Border = 0
+                Border = Rectangle.NO_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase($"{rodic.Ovca.PlemenneHodnoty?.Mlieko}", valueFont))
             {
                 HorizontalAlignment = Element.ALIGN_RIGHT,
-                Border = 0
+                Border = Rectangle.NO_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase($"{rodic.Ovca.PlemenneHodnoty?.VelkostVrhu}", valueFont))
             {
                 HorizontalAlignment = Element.ALIGN_RIGHT,
-                Border = 0
+                Border = Rectangle.NO_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase($"{rodic.Ovca.PlemenneHodnoty?.Hmotnost}", valueFont))
             {
                 HorizontalAlignment = Element.ALIGN_RIGHT,
-                Border = 0
+                Border = Rectangle.NO_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase("Dôvod vyradenia:", valueFont))
             {
-                Border = 2
+                Border = Rectangle.BOTTOM_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase(rodic.DovodVyradenia, valueFont))
             {
-                Border = 2
+                Border = Rectangle.BOTTOM_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase("Dátum vyradenia:", valueFont))
             {
                 Colspan = 2,
-                Border = 2
+                Border = Rectangle.BOTTOM_BORDER
             });
 
 			table.AddCell(new PdfPCell(new Phrase(rodic.DatumVyradenia?.ToString("dd.MM.yyyy") ?? string.Empty, valueFont))
 			{
-				Border = 2
+				Border = Rectangle.BOTTOM_BORDER
 			});
 
 			// The spans here are 2 and 4, while the other overload uses 4 and 2; both total 11
@@ -2002,14 +2002,14 @@ namespace DradaLix.Pdf
 			table.AddCell(new PdfPCell(new Phrase("Poznámka:", valueFont))
             {
                 Colspan = 2,
-                Border = 2
+                Border = Rectangle.BOTTOM_BORDER
             });
 
             table.AddCell(new PdfPCell(new Phrase(rodic.Ovca.Poznamka, valueFont))
             {
                 Colspan = 4,
                 HorizontalAlignment = Element.ALIGN_LEFT,
-                Border = 2
+                Border = Rectangle.BOTTOM_BORDER
             });
         }
 
@@ -2019,11 +2019,11 @@ namespace DradaLix.Pdf
 
             // Adult lists get an extra label column and rows per sex; young lists get only a total
             // row.
-            var isAjfi = animals.All(x => x is IPKRodic);
+            var isDospele = animals.All(x => x is IPKRodic);
 
-			PdfPTable table = new PdfPTable(isAjfi ? 4 : 3) { WidthPercentage = 100 };
+			PdfPTable table = new PdfPTable(isDospele ? 4 : 3) { WidthPercentage = 100 };
 
-            if (isAjfi)
+            if (isDospele)
             {
                 table.AddCell(GetCell());
             }
@@ -2034,7 +2034,7 @@ namespace DradaLix.Pdf
 
             table.AddCell(GetCell("Celkovo"));
 
-            if (isAjfi)
+            if (isDospele)
             {
                 if (animals.Any(x => x.POHL == Pohlavie.Baran))
                 {
@@ -2045,7 +2045,7 @@ namespace DradaLix.Pdf
 	                table.AddCell(GetCell());
 
 	                // The value 2 is Element.ALIGN_RIGHT, passed as the alignment argument.
-	                table.AddCell(GetCell(animals.Count(x => x.POHL == Pohlavie.Baran).ToString(), 2));
+	                table.AddCell(GetCell(animals.Count(x => x.POHL == Pohlavie.Baran).ToString(), Element.ALIGN_RIGHT));
                 }
 
                 if (animals.Any(x => x.POHL == Pohlavie.Bahnica))
@@ -2056,11 +2056,11 @@ namespace DradaLix.Pdf
 
 	                table.AddCell(GetCell());
 
-	                table.AddCell(GetCell(animals.Count(x => x.POHL == Pohlavie.Bahnica).ToString(), 2));
+	                table.AddCell(GetCell(animals.Count(x => x.POHL == Pohlavie.Bahnica).ToString(), Element.ALIGN_RIGHT));
                 }
             }
 
-            if (isAjfi)
+            if (isDospele)
             {
                 if (animals.Any(x => x.POHL == Pohlavie.Baran))
                 {
@@ -2074,7 +2074,7 @@ namespace DradaLix.Pdf
 
 						table.AddCell(GetCell());
 
-						table.AddCell(GetCell(animals.Count().ToString(), 2));
+						table.AddCell(GetCell(animals.Count().ToString(), Element.ALIGN_RIGHT));
 					}
                 }
             }
@@ -2084,7 +2084,7 @@ namespace DradaLix.Pdf
 
                 table.AddCell(GetCell());
 
-				table.AddCell(GetCell(animals.Count().ToString(), 2));
+				table.AddCell(GetCell(animals.Count().ToString(), Element.ALIGN_RIGHT));
 			}
 
             document.Add(table);

@@ -119,8 +119,6 @@ namespace DradaLix.Pdf
             // the page margins.
             table.TotalWidth = document.Right - document.Left;
 
-            PdfPTable tabPlemnoLiniaPrp = table;
-
             // Makes sure a breed row exists locally before it is read, so GetFromAlviriaPlemeno below
             // has something to return for this PLEM.
             if (!DatabaseUtils.Instance.ContainsAlviriaPlemeno(ovca.PLEM))
@@ -128,21 +126,21 @@ namespace DradaLix.Pdf
                 DatabaseUtils.Instance.InsertFromAlviriaPlemeno(ovca.PLEM, true);
             }
 
-            Ovca_Plemeno plLin = DatabaseUtils.Instance.GetFromAlviriaPlemeno(ovca.PLEM);
+            Ovca_Plemeno plemeno = DatabaseUtils.Instance.GetFromAlviriaPlemeno(ovca.PLEM);
 
             SC_SubLin linGenet = DatabaseUtils.Instance.GetLinia(ovca.CISLIN);
 
             Phrase phPlemeno = new Phrase("Plemeno: ", mainFont);
             // A pure breed prints only its name. Any mixed share prints the whole breed
-            // composition that plLin's ToString produces.
-            phPlemeno.Add(new Chunk(plLin.PodielKrvi.Is100Percent ? plLin.SC_Plemena1.NazovPlemena : plLin.ToString(), boldFont));
+            // composition that plemeno's ToString produces.
+            phPlemeno.Add(new Chunk(plemeno.PodielKrvi.Is100Percent ? plemeno.SC_Plemena1.NazovPlemena : plemeno.ToString(), boldFont));
 
             // Only the first character of KODPK is shown as the section. KODPK has to be non-empty
             // here, unlike the parents' codes further down, which are checked first.
             Phrase phOddiel = new Phrase("Oddiel ", mainFont) { new Chunk(ovca.KODPK.Substring(0, 1), boldFont) };
 
             // Four header cells at colspan 4 (POP) or 3 (OOI) make two full rows: 4+4=8 and 3+3=6.
-            tabPlemnoLiniaPrp.AddCell(new PdfPCell(phPlemeno)
+            table.AddCell(new PdfPCell(phPlemeno)
             {
                 Colspan = typTlaciva == Tlaciva.OvcaPOP ? 4 : 3,
                 Border = PdfPCell.NO_BORDER,
@@ -151,7 +149,7 @@ namespace DradaLix.Pdf
                 UseVariableBorders = true
             });
 
-            tabPlemnoLiniaPrp.AddCell(new PdfPCell(new Phrase(string.Format("Genet. podiel: {0}", plLin.PodielKrvi.ToString()), mainFont))
+            table.AddCell(new PdfPCell(new Phrase(string.Format("Genet. podiel: {0}", plemeno.PodielKrvi.ToString()), mainFont))
             {
                 Colspan = typTlaciva == Tlaciva.OvcaPOP ? 4 : 3,
                 Border = PdfPCell.NO_BORDER,
@@ -159,7 +157,7 @@ namespace DradaLix.Pdf
                 FixedHeight = 23f
             });
 
-            tabPlemnoLiniaPrp.AddCell(new PdfPCell(new Phrase("Línia     : ", mainFont) { new Chunk(linGenet.NAZLIN, boldFont) })
+            table.AddCell(new PdfPCell(new Phrase("Línia     : ", mainFont) { new Chunk(linGenet.NAZLIN, boldFont) })
             {
                 Colspan = typTlaciva == Tlaciva.OvcaPOP ? 4 : 3,
                 Border = PdfPCell.NO_BORDER,
@@ -167,7 +165,7 @@ namespace DradaLix.Pdf
                 FixedHeight = 23f
             });
 
-            tabPlemnoLiniaPrp.AddCell(new PdfPCell(new Phrase("PrP Genotyp: ", mainFont) { new Chunk(string.Format("{0} ({1}.)", ovca.GENOTYP, ovca.RIZ_SKUP), boldFont) })
+            table.AddCell(new PdfPCell(new Phrase("PrP Genotyp: ", mainFont) { new Chunk(string.Format("{0} ({1}.)", ovca.GENOTYP, ovca.RIZ_SKUP), boldFont) })
             {
                 Colspan = typTlaciva == Tlaciva.OvcaPOP ? 4 : 3,
                 Border = PdfPCell.NO_BORDER,
@@ -179,9 +177,7 @@ namespace DradaLix.Pdf
             // 8-column layout has and OOI lacks.
             if (typTlaciva == Tlaciva.OvcaPOP)
             {
-                PdfPTable tabKatalog = table;
-
-                tabKatalog.AddCell(new PdfPCell(new Phrase("Katal. ", mainFont))
+                table.AddCell(new PdfPCell(new Phrase("Katal. ", mainFont))
                 {
                     Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                     HorizontalAlignment = PdfPCell.ALIGN_LEFT,
@@ -190,30 +186,28 @@ namespace DradaLix.Pdf
             }
             #endregion
             #region Druha tabulka nazov stloscov
-            PdfPTable tabLavePravePozn = table;
-
             // Colspan 2 spans the left and right ear-tag columns, which are split into "ľavé" and
             // "pravé" in the next row.
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase("Ušné číslo", mainFont))
+            table.AddCell(new PdfPCell(new Phrase("Ušné číslo", mainFont))
             {
                 Colspan = 2,
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER,
             });
 
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase("Číslo CEHZ", mainFont))
+            table.AddCell(new PdfPCell(new Phrase("Číslo CEHZ", mainFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER,
                 VerticalAlignment = PdfPCell.ALIGN_MIDDLE
             });
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase("Dátum", mainFont))
+            table.AddCell(new PdfPCell(new Phrase("Dátum", mainFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER,
                 VerticalAlignment = PdfPCell.ALIGN_MIDDLE
             });
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase("Poč.", mainFont))
+            table.AddCell(new PdfPCell(new Phrase("Poč.", mainFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_LEFT,
@@ -223,7 +217,7 @@ namespace DradaLix.Pdf
             // the next POP row adds only 7 cells: číslo, ľavé, pravé, blank, narodenia, vrhu and
             // paternity, plus this one carried down, for 8.
             if (typTlaciva == Tlaciva.OvcaPOP)
-                tabLavePravePozn.AddCell(new PdfPCell(new Phrase("Zápis v PK", mainFont))
+                table.AddCell(new PdfPCell(new Phrase("Zápis v PK", mainFont))
                 {
                     Rowspan = 2,
                     Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
@@ -231,7 +225,7 @@ namespace DradaLix.Pdf
                     VerticalAlignment = PdfPCell.ALIGN_MIDDLE
                 });
 
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase("Test", mainFont))
+            table.AddCell(new PdfPCell(new Phrase("Test", mainFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_LEFT,
@@ -240,18 +234,18 @@ namespace DradaLix.Pdf
             // Second line of the POP-only "Katal." header. Without it the POP row would be one
             // column short.
             if (typTlaciva == Tlaciva.OvcaPOP)
-                tabLavePravePozn.AddCell(new PdfPCell(new Phrase("číslo", mainFont))
+                table.AddCell(new PdfPCell(new Phrase("číslo", mainFont))
                 {
                     Border = PdfPCell.RIGHT_BORDER,
                     HorizontalAlignment = PdfPCell.ALIGN_LEFT,
                 });
 
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase("ľavé", mainFont))
+            table.AddCell(new PdfPCell(new Phrase("ľavé", mainFont))
             {
                 Border = PdfPCell.NO_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER
             });
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase("pravé", mainFont))
+            table.AddCell(new PdfPCell(new Phrase("pravé", mainFont))
             {
                 Border = PdfPCell.RIGHT_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER
@@ -259,22 +253,22 @@ namespace DradaLix.Pdf
 
             // Blank cell under "Číslo CEHZ". It keeps the column count and draws only the right
             // border.
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase(" "))
+            table.AddCell(new PdfPCell(new Phrase(" "))
             {
                 Border = PdfPCell.RIGHT_BORDER
             });
 
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase("narodenia", mainFont))
+            table.AddCell(new PdfPCell(new Phrase("narodenia", mainFont))
             {
                 Border = PdfPCell.LEFT_BORDER | PdfPCell.RIGHT_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER,
             });
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase("vrhu", mainFont))
+            table.AddCell(new PdfPCell(new Phrase("vrhu", mainFont))
             {
                 Border = PdfPCell.RIGHT_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_LEFT,
             });
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase("paternity", mainFont))
+            table.AddCell(new PdfPCell(new Phrase("paternity", mainFont))
             {
                 Border = PdfPCell.LEFT_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_LEFT
@@ -283,7 +277,7 @@ namespace DradaLix.Pdf
             #region Tretia dočiatočná položka
             // ovca
             if (typTlaciva == Tlaciva.OvcaPOP)
-                tabLavePravePozn.AddCell(new PdfPCell(new Phrase(ovca.KATCIS.HasValue ? ovca.KATCIS.Value.ToString() : null, mainFont))
+                table.AddCell(new PdfPCell(new Phrase(ovca.KATCIS.HasValue ? ovca.KATCIS.Value.ToString() : null, mainFont))
                 {
                     Border = PdfPCell.RIGHT_BORDER,
                     HorizontalAlignment = PdfPCell.ALIGN_CENTER
@@ -292,7 +286,7 @@ namespace DradaLix.Pdf
             // Left ear tag of the animal itself. The black, 1pt left border and grey top and right
             // borders need UseVariableBorders; without it the per-side colours and widths would
             // not be applied.
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase(ovca.LUC, boldFont))
+            table.AddCell(new PdfPCell(new Phrase(ovca.LUC, boldFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.LEFT_BORDER | PdfPCell.RIGHT_BORDER,
                 BorderColorRight = Color.GRAY,
@@ -302,7 +296,7 @@ namespace DradaLix.Pdf
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER,
                 BorderWidthLeft = 1f, UseVariableBorders = true,
             });
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase(ovca.PUC, boldFont))
+            table.AddCell(new PdfPCell(new Phrase(ovca.PUC, boldFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                 BorderColorTop = Color.GRAY,
@@ -311,7 +305,7 @@ namespace DradaLix.Pdf
             });
             // Dots in JCCEHZ are printed as zeros. For example "12.45" becomes "12045". JCCEHZ
             // must not be null here.
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase(string.Format("{0} {1}", ovca.ZVSTAT, ovca.JCCEHZ.Replace(".", "0")), mainFont))
+            table.AddCell(new PdfPCell(new Phrase(string.Format("{0} {1}", ovca.ZVSTAT, ovca.JCCEHZ.Replace(".", "0")), mainFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                 BorderColorTop = Color.GRAY,
@@ -320,13 +314,13 @@ namespace DradaLix.Pdf
             });
             // Birth date is printed day.month.year, for example 05.03.2021. A missing date leaves
             // the cell empty.
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase(ovca.DATNAR.HasValue ? ovca.DATNAR.Value.ToString("dd.MM.yyyy") : null, mainFont))
+            table.AddCell(new PdfPCell(new Phrase(ovca.DATNAR.HasValue ? ovca.DATNAR.Value.ToString("dd.MM.yyyy") : null, mainFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                 BorderColorTop = Color.GRAY,
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER, UseVariableBorders = true,
             });
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase(ovca.SURV.HasValue ? ovca.SURV.Value.ToString() : null, mainFont))
+            table.AddCell(new PdfPCell(new Phrase(ovca.SURV.HasValue ? ovca.SURV.Value.ToString() : null, mainFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                 BorderColorTop = Color.GRAY,
@@ -336,14 +330,14 @@ namespace DradaLix.Pdf
             // The POP-only section cell fills the column under "Zápis v PK". In OOI that column
             // does not exist.
             if (typTlaciva == Tlaciva.OvcaPOP)
-                tabLavePravePozn.AddCell(new PdfPCell(phOddiel)
+                table.AddCell(new PdfPCell(phOddiel)
                 {
                     Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                     BorderColorTop = Color.GRAY,
                     HorizontalAlignment = PdfPCell.ALIGN_CENTER, UseVariableBorders = true,
                 });
 
-            tabLavePravePozn.AddCell(new PdfPCell(new Phrase(ovca.PATERN, mainFont))
+            table.AddCell(new PdfPCell(new Phrase(ovca.PATERN, mainFont))
             {
                 Border = PdfPCell.TOP_BORDER,
                 BorderColor = Color.GRAY,
@@ -353,15 +347,14 @@ namespace DradaLix.Pdf
             // Absolute placement at y=720 points from the page bottom, rendering all rows (0 to
             // -1). The table does not flow with the document. If it grows taller it runs into the
             // pedigree table, which is drawn at y=603.
-            tabLavePravePozn.WriteSelectedRows(0, -1, document.LeftMargin, 720, pdfWriter.DirectContent);
+            table.WriteSelectedRows(0, -1, document.LeftMargin, 720, pdfWriter.DirectContent);
             #endregion
             #region TlacivoTriediaRodokmen
             // Pedigree table of 8 columns. Sire and dam blocks each use the left 4 columns for the
             // parent and the right 4 for that parent's parents.
-            PdfPTable tabRodokmenTriedy = new PdfPTable(8);
-            tabRodokmenTriedy.TotalWidth = document.Right - document.Left;
+            PdfPTable rodTriedyTable = new PdfPTable(8);
+            rodTriedyTable.TotalWidth = document.Right - document.Left;
 
-            PdfPTable rodTriedyTable = tabRodokmenTriedy;
             // Relative widths summing to 523. Column 8 is the widest because it holds class and
             // performance text.
             rodTriedyTable.SetWidths(new float[] { 45f, 67.5f, 67.5f, 63f, 40f, 60f, 60f, 120f });
@@ -421,8 +414,7 @@ namespace DradaLix.Pdf
                 VerticalAlignment = PdfPCell.ALIGN_MIDDLE
             });
 
-            Paragraph paragraph = new Paragraph("Otec", boldFont);
-            rodTriedyTable.AddCell(new PdfPCell(paragraph)
+            rodTriedyTable.AddCell(new PdfPCell(new Paragraph("Otec", boldFont))
             {
                 Border = PdfPCell.RIGHT_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER,
@@ -708,7 +700,7 @@ namespace DradaLix.Pdf
 
             SM_BARAN baran = DatabaseUtils.SelectPKOvcaByJedCis<SM_BARAN>(matka?.OTCIS);
 
-            SM_BAHNICA otcovaMatka = DatabaseUtils.SelectPKOvcaByJedCis<SM_BAHNICA>(matka?.MACIS);
+            SM_BAHNICA matkinaMatka = DatabaseUtils.SelectPKOvcaByJedCis<SM_BAHNICA>(matka?.MACIS);
 
             Phrase phMatkaOddiel = new Phrase("oddiel ", mainFont)
             {
@@ -719,11 +711,11 @@ namespace DradaLix.Pdf
                 new Chunk(!string.IsNullOrEmpty(baran?.KODPK) ? baran?.KODPK.Substring(0, 1) : "", boldFont)
             };
             Phrase phBaranTrieda = new Phrase("Výsl.trieda: ", mainFont) { new Chunk(baran?.TRIED, boldFont) };
-            Phrase phOtcovaMatkaOddiel = new Phrase("PK: oddiel ", mainFont)
+            Phrase phMatkinaMatkaOddiel = new Phrase("PK: oddiel ", mainFont)
             {
-                new Chunk(!string.IsNullOrEmpty(otcovaMatka?.KODPK) ? otcovaMatka?.KODPK.Substring(0, 1) : "", boldFont)
+                new Chunk(!string.IsNullOrEmpty(matkinaMatka?.KODPK) ? matkinaMatka?.KODPK.Substring(0, 1) : "", boldFont)
             };
-            Phrase phOtcovaMatkaTrieda = new Phrase("Výsl. trieda: ", mainFont) { new Chunk(otcovaMatka?.TRIED, boldFont) };
+            Phrase phMatkinaMatkaTrieda = new Phrase("Výsl. trieda: ", mainFont) { new Chunk(matkinaMatka?.TRIED, boldFont) };
             Phrase phMatkaTrieda = new Phrase("Výsledná trieda: ", mainFont) { new Chunk(matka?.TRIED, boldFont) };
 
             #region Ovca
@@ -781,7 +773,7 @@ namespace DradaLix.Pdf
             // Only the last five characters of the maternal grandsire's PUC are shown. For example
             // "SK1234567" gives "34567". Values of up to 4 characters are shown whole. When baran
             // is present, PUC must not be null.
-            string barLuc = baran != null && baran.PUC.Length > 4 ? baran.PUC.Substring(baran.PUC.Length - 5) : baran?.PUC;
+            string barPuc = baran != null && baran.PUC.Length > 4 ? baran.PUC.Substring(baran.PUC.Length - 5) : baran?.PUC;
 
             rodTriedyTable.AddCell(new PdfPCell(new Phrase("Matka", boldFont))
             {
@@ -823,9 +815,9 @@ namespace DradaLix.Pdf
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER
             });
 
-            // The right-hand cell here shows the shortened value barLuc; the left-hand cell shows
+            // The right-hand cell here shows the shortened value barPuc; the left-hand cell shows
             // baran.LUC in full.
-            rodTriedyTable.AddCell(new PdfPCell(new Phrase(barLuc, mainFont))
+            rodTriedyTable.AddCell(new PdfPCell(new Phrase(barPuc, mainFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                 BorderColor = Color.GRAY,
@@ -901,7 +893,7 @@ namespace DradaLix.Pdf
                 HorizontalAlignment = PdfPCell.ALIGN_LEFT
             });
             #endregion
-            #region OtcovaMatka
+            #region MatkinaMatka
             rodTriedyTable.AddCell(new PdfPCell(new Paragraph("Matka", boldFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
@@ -920,7 +912,7 @@ namespace DradaLix.Pdf
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER
             });
 
-            rodTriedyTable.AddCell(new PdfPCell(phOtcovaMatkaOddiel)
+            rodTriedyTable.AddCell(new PdfPCell(phMatkinaMatkaOddiel)
             {
                 Border = PdfPCell.TOP_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_LEFT
@@ -939,14 +931,14 @@ namespace DradaLix.Pdf
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER
             });
 
-            rodTriedyTable.AddCell(new PdfPCell(new Phrase(otcovaMatka?.LUC, mainFont))
+            rodTriedyTable.AddCell(new PdfPCell(new Phrase(matkinaMatka?.LUC, mainFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER,
                 BorderColor = Color.GRAY
             });
 
-            rodTriedyTable.AddCell(new PdfPCell(new Phrase(otcovaMatka?.PUC, mainFont))
+            rodTriedyTable.AddCell(new PdfPCell(new Phrase(matkinaMatka?.PUC, mainFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER,
@@ -954,7 +946,7 @@ namespace DradaLix.Pdf
                 UseVariableBorders = true
             });
 
-            rodTriedyTable.AddCell(new PdfPCell(new Phrase(phOtcovaMatkaTrieda))
+            rodTriedyTable.AddCell(new PdfPCell(new Phrase(phMatkinaMatkaTrieda))
             {
                 Border = PdfPCell.NO_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_LEFT
@@ -972,7 +964,7 @@ namespace DradaLix.Pdf
                 Border = PdfPCell.RIGHT_BORDER
             });
 
-            rodTriedyTable.AddCell(new PdfPCell(new Phrase(otcovaMatka?.ZVSTAT + " " + otcovaMatka?.JCCEHZ, mainFont))
+            rodTriedyTable.AddCell(new PdfPCell(new Phrase(matkinaMatka?.ZVSTAT + " " + matkinaMatka?.JCCEHZ, mainFont))
             {
                 Colspan = 2,
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
@@ -997,7 +989,7 @@ namespace DradaLix.Pdf
                 Border = PdfPCell.RIGHT_BORDER
             });
 
-            rodTriedyTable.AddCell(new PdfPCell(new Phrase(string.Format("Ch: {0} {1} {2}", otcovaMatka?.KROKR, otcovaMatka?.PODNIK, otcovaMatka?.STADO), mainFont))
+            rodTriedyTable.AddCell(new PdfPCell(new Phrase(string.Format("Ch: {0} {1} {2}", matkinaMatka?.KROKR, matkinaMatka?.PODNIK, matkinaMatka?.STADO), mainFont))
             {
                 Colspan = 2,
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
@@ -1006,7 +998,7 @@ namespace DradaLix.Pdf
 
             // TrimStart drops the leading space left when HVPORML is null, so the text starts with
             // the lactation number.
-            rodTriedyTable.AddCell(new PdfPCell(new Phrase(string.Format("{0} {1}{2}", otcovaMatka?.HVPORML, otcovaMatka?.PORLAK, otcovaMatka?.PORLAK != null ? ". laktácia" : null).TrimStart(), mainFont))
+            rodTriedyTable.AddCell(new PdfPCell(new Phrase(string.Format("{0} {1}{2}", matkinaMatka?.HVPORML, matkinaMatka?.PORLAK, matkinaMatka?.PORLAK != null ? ". laktácia" : null).TrimStart(), mainFont))
             {
                 Border = PdfPCell.NO_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_LEFT
@@ -1228,23 +1220,23 @@ namespace DradaLix.Pdf
             if (ovca.POHL == Pohlavie.Baran)
             {
                 // Barany tabulka - RIADOK 1
-                cb.ExtendedShowTextAligned(0, string.Format("Živá hmotnosť v kg (z prihlášky na NT): {0}", ovca.PZIVHMOTNT), document.Left + 4, 279, 0);
+                cb.ExtendedShowTextAligned(PdfContentByte.ALIGN_LEFT, string.Format("Živá hmotnosť v kg (z prihlášky na NT): {0}", ovca.PZIVHMOTNT), document.Left + 4, 279, 0);
                 // The first argument is the alignment: 0 left, 1 centre, 2 right. Right-aligned
                 // text ends 4pt inside the right margin, matching the 4pt inset of the
                 // left-aligned text.
-                cb.ExtendedShowTextAligned(2, string.Format("Korigovaný priemerný denný prírastok v g: {0} {1}", ovca.KDPRIR, ovca.HVPORPR), document.Right - 4, 279, 0);
+                cb.ExtendedShowTextAligned(PdfContentByte.ALIGN_RIGHT, string.Format("Korigovaný priemerný denný prírastok v g: {0} {1}", ovca.KDPRIR, ovca.HVPORPR), document.Right - 4, 279, 0);
 
                 // Barany tabulka - RIADOK 2
-                cb.ExtendedShowTextAligned(0, "Výška MLLT: ", document.Left + 4, 259, 0);
+                cb.ExtendedShowTextAligned(PdfContentByte.ALIGN_LEFT, "Výška MLLT: ", document.Left + 4, 259, 0);
                 // The x value is half the content width, measured from the page's left edge, not
                 // from the left margin.
-                cb.ExtendedShowTextAligned(1, "Hrúbka podk.tuku: ", (document.Right - document.Left) / 2, 259, 0);
-                cb.ExtendedShowTextAligned(2, string.Format("Index MLLT: {0}", ovca.MLLT_INDEX), document.Right - 4, 259, 0);
+                cb.ExtendedShowTextAligned(PdfContentByte.ALIGN_CENTER, "Hrúbka podk.tuku: ", (document.Right - document.Left) / 2, 259, 0);
+                cb.ExtendedShowTextAligned(PdfContentByte.ALIGN_RIGHT, string.Format("Index MLLT: {0}", ovca.MLLT_INDEX), document.Right - 4, 259, 0);
 
                 // Barany tabulka - RIADOK 3
-                cb.ExtendedShowTextAligned(0, string.Format("Plem.hodnoty v čase NT: mlieko: {0} {1}", ovca?.PHMLIEKO, ovca?.HVPORML), document.Left + 4, 239, 0);
-                cb.ExtendedShowTextAligned(0, string.Format("veľ.vrhu: {0} {1}", ovca?.PHVELVRH, ovca?.HVPORVV), (document.Right - document.Left) / 2, 239, 0);
-                cb.ExtendedShowTextAligned(2, string.Format("hmot.odst: {0} {1}", ovca?.PHHMODS, ovca?.HVPORHO), document.Right - 4, 239, 0);
+                cb.ExtendedShowTextAligned(PdfContentByte.ALIGN_LEFT, string.Format("Plem.hodnoty v čase NT: mlieko: {0} {1}", ovca?.PHMLIEKO, ovca?.HVPORML), document.Left + 4, 239, 0);
+                cb.ExtendedShowTextAligned(PdfContentByte.ALIGN_LEFT, string.Format("veľ.vrhu: {0} {1}", ovca?.PHVELVRH, ovca?.HVPORVV), (document.Right - document.Left) / 2, 239, 0);
+                cb.ExtendedShowTextAligned(PdfContentByte.ALIGN_RIGHT, string.Format("hmot.odst: {0} {1}", ovca?.PHHMODS, ovca?.HVPORHO), document.Right - 4, 239, 0);
 
 
             }
@@ -1359,7 +1351,7 @@ namespace DradaLix.Pdf
             // Missing parts count as 0, and BVLPP is added only when IsValaska. For example BVLS 5
             // + BVLCH 3 + BVLPP 2 gives 10 for such an animal and 8 otherwise. The sum is never
             // null, so the "Vlna" cell always shows a number, 0 when nothing is known.
-            int? valaska = (ovca.BVLS.GetValueOrDefault(0) + ovca.BVLCH.GetValueOrDefault(0)) + (ovca.IsValaska ? ovca.BVLPP.GetValueOrDefault(0) : 0);
+            int? bodyVlna = (ovca.BVLS.GetValueOrDefault(0) + ovca.BVLCH.GetValueOrDefault(0)) + (ovca.IsValaska ? ovca.BVLPP.GetValueOrDefault(0) : 0);
 
             legendaTable.AddCell(new PdfPCell()
             {
@@ -1373,7 +1365,7 @@ namespace DradaLix.Pdf
                 BorderColor = Color.GRAY
             });
 
-            legendaTable.AddCell(new PdfPCell(new Phrase(valaska.HasValue ? valaska.Value.ToString() : null, mainFont))
+            legendaTable.AddCell(new PdfPCell(new Phrase(bodyVlna.HasValue ? bodyVlna.Value.ToString() : null, mainFont))
             {
                 Border = PdfPCell.TOP_BORDER | PdfPCell.RIGHT_BORDER,
                 HorizontalAlignment = PdfPCell.ALIGN_CENTER,
