@@ -2044,7 +2044,6 @@ namespace DradaLix.Pdf
 
 	                table.AddCell(GetCell());
 
-	                // The value 2 is Element.ALIGN_RIGHT, passed as the alignment argument.
 	                table.AddCell(GetCell(animals.Count(x => x.POHL == Pohlavie.Baran).ToString(), Element.ALIGN_RIGHT));
                 }
 

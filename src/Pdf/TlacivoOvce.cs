@@ -1221,9 +1221,8 @@ namespace DradaLix.Pdf
             {
                 // Barany tabulka - RIADOK 1
                 cb.ExtendedShowTextAligned(PdfContentByte.ALIGN_LEFT, string.Format("Živá hmotnosť v kg (z prihlášky na NT): {0}", ovca.PZIVHMOTNT), document.Left + 4, 279, 0);
-                // The first argument is the alignment: 0 left, 1 centre, 2 right. Right-aligned
-                // text ends 4pt inside the right margin, matching the 4pt inset of the
-                // left-aligned text.
+                // Right-aligned text ends 4pt inside the right margin, matching the 4pt inset of
+                // the left-aligned text.
                 cb.ExtendedShowTextAligned(PdfContentByte.ALIGN_RIGHT, string.Format("Korigovaný priemerný denný prírastok v g: {0} {1}", ovca.KDPRIR, ovca.HVPORPR), document.Right - 4, 279, 0);
 
                 // Barany tabulka - RIADOK 2
