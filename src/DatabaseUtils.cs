@@ -919,7 +919,6 @@ namespace DradaLix
                 backup.LogTruncation = BackupTruncateLogType.TruncateOnly;
 
                 backup.Devices.AddDevice(path, DeviceType.File);
-                backup.LogTruncation = BackupTruncateLogType.TruncateOnly;
                 // SMO runs the backup on a connection of its own client, built from the same
                 // connection string.
                 backup.SqlBackup(new Server(new Microsoft.SqlServer.Management.Common.ServerConnection(new Microsoft.Data.SqlClient.SqlConnection(Db.Connection.ConnectionString))));
@@ -1388,7 +1387,7 @@ namespace DradaLix
         {
             foreach (var spracovanie in SelectUnmarkedProcessesForUser(login))
             {
-                spracovanie.Stav = (int)DataProssesStates.Processed; ;
+                spracovanie.Stav = (int)DataProssesStates.Processed;
             }
 
             Db.SubmitChanges();
