@@ -22,7 +22,7 @@ namespace DradaLix.NakupneTrhy
         /// When true, the panel shows a past market: Up and Down do not change the number, and
         /// identifiers come from CEHZ.
         /// </summary>
-        public static readonly DependencyProperty IsPastNTProperty = DependencyProperty.Register(nameof(IsPast), typeof(bool), typeof(NakupnyTrhBaran), new FrameworkPropertyMetadata(false));
+        public static readonly DependencyProperty IsPastProperty = DependencyProperty.Register(nameof(IsPast), typeof(bool), typeof(NakupnyTrhBaran), new FrameworkPropertyMetadata(false));
 
         private readonly string LEN_DO_UCH = "Len do ÚCH";
         private Regex whiteSpaceRegex = new Regex(@"\s+");
@@ -767,8 +767,8 @@ namespace DradaLix.NakupneTrhy
         }
         public bool IsPast
         {
-            get { return (bool)GetValue(IsPastNTProperty); }
-            set { SetValue(IsPastNTProperty, value); }
+            get { return (bool)GetValue(IsPastProperty); }
+            set { SetValue(IsPastProperty, value); }
         }
         private void KeyDownHandler(object sender, KeyEventArgs e)
         {
