@@ -92,7 +92,7 @@ namespace DradaLix.Pdf
                             // There are sixteen relative column widths, and cells fill them left
                             // to right. The two sides of every IsValaska or typPrace branch must
                             // therefore span the same number of columns, otherwise every later
-                            // cell shifts. For example, 174–175 span 3+1 and 179–181 span 1+2+1.
+                            // cell shifts.
                             PdfPTable animalTable = new PdfPTable(new float[] { 0.4f, 1f, 1.4f, 1.5f, 1f, 2f, 1f, 0.8f, 0.8f, 0.8f, 1.2f, 0.4f, 1f, 0.4f, 1.5f, 0.4f })
                             {
                                 TotalWidth = doc.Right - doc.Left
